@@ -1,0 +1,273 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using MatterHackers.PolygonMesh;
+using MatterHackers.VectorMath;
+using MatterHackers.MatterControl.DesignTools.Operations;
+
+using OpenTK.Graphics.OpenGL;
+using MatterHackers.Agg;
+using MatterHackers.Agg.Image;
+using MatterHackers.DataConverters3D;
+using MatterHackers.Localizations;
+using MatterHackers.MatterControl;
+using MatterHackers.MatterControl.DesignTools;
+
+using MatterHackers.MatterControl.PartPreviewWindow;
+using MatterHackers.MatterControl.Library;
+using MatterHackers.Plugins.EditorTools;
+using MatterHackers.Agg.Platform;
+using MatterHackers.MatterControl.DesignTools.Interfaces;
+
+namespace Belraren.BelrarenHelper
+{
+    public static class ThreeDObjectExtension
+    {
+        /// <summary>
+        /// Rotates the group so a hull edge from its lowest point lies along the bed, then drops it
+        /// onto the bed; rotation must come first or the placement is lost.
+        /// </summary>
+        public static void Flat(this InteractiveScene scene,IObject3D objectToLayFlatGroup)
+        {
+            Flat(objectToLayFlatGroup);
+            PlatingHelper.PlaceOnBed(objectToLayFlatGroup);
+        }
+
+        private static void Flat(IObject3D objectToLayFlatGroup)
+        {
+            {
+                var objectToLayFlat = objectToLayFlatGroup;
+
+                var meshsToLayFlat = new Dictionary<VertexCollecton, Vector3>();
+
+                foreach(var item in objectToLayFlat.VisibleMeshes())
+                {
+                    var newMeshConvexHull = MeshConvexHull.GetConvexHull(item.Mesh, false);
+                    if(newMeshConvexHull != null && newMeshConvexHull.Vertices.Count >= 3)
+                    {
+                        var hullVertices = GetTransformedVertices(item);
+                        var tempMinZ = GetMinZvertex(hullVertices);
+                        meshsToLayFlat[hullVertices] = tempMinZ;
+                    }
+                }
+                // Ranks meshes by their lowest hull vertex; on an empty scene FirstOrDefault gives
+                // a null key and the loop below throws.
+                var getCornerankingZ = (from o in meshsToLayFlat select o).OrderBy(o => o.Value.Z);
+                var corner = getCornerankingZ.FirstOrDefault();
+                var min = corner.Value;
+                // Starts at 1.0, the largest possible sine, so any vertex sloping less than
+                // straight up replaces it.
+                var findMax = 1.0;
+                var findTemp = Vector3.Zero;
+                foreach (var vertex in corner.Key)
+                {
+                    var convHullMinZVertex = vertex.Position - min;
+
+                    var tempX = Math.Sqrt((convHullMinZVertex[0] * convHullMinZVertex[0]) + (convHullMinZVertex[1] * convHullMinZVertex[1]) + (convHullMinZVertex[2] * convHullMinZVertex[2]));
+                    // Vertices closer than 5 units to the lowest point are skipped so tiny edges
+                    // near the corner do not set the tilt.
+                    if (tempX < 5)
+                        continue;
+                    // Sine of the edge's elevation; the smallest marks the flattest edge. Example:
+                    // offset (8, 0, 6) has length 10, giving 0.6.
+                    var newAngle = convHullMinZVertex[2] / tempX;
+                    if (findMax > newAngle)
+                    {
+                        findMax = newAngle;
+                        findTemp = convHullMinZVertex;
+                    }
+                }
+
+                // make corners point down the axis away from the corner with the lowest Z
+                if (findTemp == Vector3.Zero)
+                    return;
+                // Turns about Z so the chosen edge points along +X; for offset (0, 5, 0) this is
+                // -π/2.
+                var angle = -Math.Atan2(findTemp[1], findTemp[0]);
+                objectToLayFlatGroup.Rotate(objectToLayFlatGroup.GetCenter(), Vector3.UnitZ, angle);
+
+                // Tilts about Y by the elevation so the edge drops to the bed; with 0.6 the angle
+                // is about -0.64 rad.
+                angle = -Math.Asin(findMax);
+                objectToLayFlatGroup.Rotate(objectToLayFlatGroup.GetCenter(), Vector3.UnitY, angle);
+
+                // Hull is rebuilt from the whole group after both rotations, so the second pass
+                // sees the new pose.
+                var transformedVertices = GetTransformedVertices(objectToLayFlatGroup);
+                min = GetMinZvertex(transformedVertices);
+
+                findMax = 1.0;
+                findTemp = Vector3.Zero;
+                foreach (var vertex in transformedVertices)
+                {
+                    var convHullMinZVertex = vertex.Position - min;
+
+                    // Only Y and Z count here because the next turn is about X, which leaves X
+                    // offsets unchanged.
+                    var tempX = Math.Sqrt((convHullMinZVertex[1] * convHullMinZVertex[1])
+                        + (convHullMinZVertex[2] * convHullMinZVertex[2]));
+                    if (tempX < 5)
+                        continue;
+                    var newAngle = convHullMinZVertex[2] / tempX;
+                    if (findMax > newAngle)
+                    {
+                        findMax = newAngle;
+                        findTemp = convHullMinZVertex;
+                    }
+                }
+
+                // make corners point down the axis away from the corner with the lowest Z
+                if (findTemp == Vector3.Zero)
+                    return;
+
+                // Sign follows which side of the pivot the edge lies on, so the edge is lowered
+                // rather than raised.
+                if (findTemp[1] < 0)
+                    angle = -Math.Asin(findMax);
+                else
+                    angle = Math.Asin(findMax);
+                objectToLayFlatGroup.Rotate(objectToLayFlatGroup.GetCenter(), Vector3.UnitX, angle);
+            }
+        }
+
+        /// <summary>
+        /// Same procedure as Flat with Y as the down axis.
+        /// </summary>
+        private static void FlatY(IObject3D objectToLayFlatGroup)
+        {
+            var transformedVertices = GetTransformedVertices(objectToLayFlatGroup);
+            var min = GetMinYvertex(transformedVertices);
+
+            var findMax = 1.0;
+            var findTemp = Vector3.Zero;
+            foreach (var vertex in transformedVertices)
+            {
+                var convHullMinZVertex = vertex.Position - min;
+
+                var tempX = Math.Sqrt((convHullMinZVertex[0] * convHullMinZVertex[0]) + (convHullMinZVertex[1] * convHullMinZVertex[1]) + (convHullMinZVertex[2] * convHullMinZVertex[2]));
+                if (tempX < 5)
+                    continue;
+                var newAngle = convHullMinZVertex[1] / tempX;
+                if (findMax > newAngle)
+                {
+                    findMax = newAngle;
+                    findTemp = convHullMinZVertex;
+                }
+            }
+
+            // make corners point down the axis away from the corner with the lowest Z
+            if (findTemp == Vector3.Zero)
+                return;
+
+            var angle = -Math.Atan2(findTemp[2], findTemp[0]);
+            var center = objectToLayFlatGroup.GetCenter();
+            objectToLayFlatGroup.Rotate(center, Vector3.UnitY, angle);
+
+            angle = -Math.Asin(findMax);
+            // The pivot is moved by the new world matrix so each later rotation turns about the
+            // shifted point.
+            center = Vector3.Transform(center, objectToLayFlatGroup.WorldMatrix());
+            objectToLayFlatGroup.Rotate(center, Vector3.UnitZ, angle);
+
+            transformedVertices = GetTransformedVertices(objectToLayFlatGroup);
+            min = GetMinYvertex(transformedVertices);
+
+            findMax = 1.0;
+            findTemp = Vector3.Zero;
+            foreach (var vertex in transformedVertices)
+            {
+                var convHullMinZVertex = vertex.Position - min;
+
+                var tempX = Math.Sqrt((convHullMinZVertex[1] * convHullMinZVertex[1])
+                    + (convHullMinZVertex[2] * convHullMinZVertex[2]));
+                if (tempX < 5)
+                    continue;
+                var newAngle = convHullMinZVertex[1] / tempX;
+                if (findMax > newAngle)
+                {
+                    findMax = newAngle;
+                    findTemp = convHullMinZVertex;
+                }
+            }
+
+            // make corners point down the axis away from the corner with the lowest Z
+            if (findTemp == Vector3.Zero)
+                return;
+
+            if (findTemp[2] < 0)
+                angle = -Math.Asin(findMax);
+            else
+                angle = Math.Asin(findMax);
+            center = Vector3.Transform(center, objectToLayFlatGroup.WorldMatrix());
+            objectToLayFlatGroup.Rotate(center, Vector3.UnitX, angle);
+        }
+
+        /// <summary>
+        /// Returns the origin when the collection is empty; ties keep the first vertex found.
+        /// </summary>
+        public static Vector3 GetMinZvertex(VertexCollecton transformedVertexes)
+        {
+            var z = double.MaxValue;
+            var minvertex = new Vector3(0, 0, 0);
+            foreach (var vector in transformedVertexes)
+            {
+                if (z > vector.Position.Z)
+                {
+                    z = vector.Position.Z;
+                    minvertex = vector.Position;
+                }
+            }
+            return minvertex;
+        }
+
+        public static Vector3 GetMinYvertex(VertexCollecton transformedVertexes)
+        {
+            var y = double.MaxValue;
+            var minvertex = new Vector3(0, 0, 0);
+            foreach (var vector in transformedVertexes)
+            {
+                if (y > vector.Position.Y)
+                {
+                    y = vector.Position.Y;
+                    minvertex = vector.Position;
+                }
+            }
+            return minvertex;
+        }
+
+        public static VertexCollecton GetTransformedVertices(VertexCollecton Vertices, Matrix3X3 m)
+        {
+            var transformedVertices = new VertexCollecton();
+
+            foreach (var vertex in Vertices)
+            {
+                var ver = new Vertex()
+                {
+                    Position = Vector3.Transform(vertex.Position, m)
+                };
+                transformedVertices.Add(ver);
+            }
+            return transformedVertices;
+        }
+
+        /// <summary>
+        /// Works on the convex hull of the object's own mesh only, mapped into world space.
+        /// </summary>
+        public static VertexCollecton GetTransformedVertices(IObject3D object3D)
+        {
+            var transformedVertices = new VertexCollecton();
+            var matrix = object3D.WorldMatrix();
+            var convexHull1 = MeshConvexHull.GetConvexHull(object3D.Mesh, false);
+            foreach (var ver in convexHull1.Vertices)
+            {
+                var temp = new Vertex()
+                {
+                    Position = Vector3.Transform(ver.Position, matrix)
+                };
+                transformedVertices.Add(temp);
+
+            }
+            return transformedVertices;
+        }
+    }
+}

@@ -1,0 +1,45 @@
+namespace Belraren
+{
+    /// <summary>
+    /// Settings for the rendered preview image. Size defaults to 200 and RotateAngle to 0.
+    /// </summary>
+    public class ModelThumbnail
+    {
+        public bool Visible;
+        public ThumbnailType Type;
+        public int Size = 200;
+        public int RotateAngle;
+        public string BackgroundColor;
+        public ModelThumbnail()
+        {
+            Visible = false;
+            Type = ThumbnailType.Jpeg;
+        }
+        public ModelThumbnail(bool visible, string type, string size, string angle, string backgroundColor)
+        {
+            Visible = visible;
+            Type = ParseThumbnailType(type);
+            // Size and angle are parsed as float and cut to int, so "120.9" gives 120. Text that
+            // does not parse keeps the default.
+            if (float.TryParse(size, out float s))
+            {
+                Size = (int)s;
+            }
+            if (float.TryParse(angle, out float s1))
+            {
+                RotateAngle = (int)s1;
+            }
+            BackgroundColor = backgroundColor;
+        }
+        public static ThumbnailType ParseThumbnailType(string typeStr)
+        {
+            var type = ThumbnailType.Jpeg;
+            // Only "sjpeg" (any case) picks Sjpeg; everything else is Jpeg.
+            if (typeStr?.ToLower() == "sjpeg")
+            {
+                type = ThumbnailType.Sjpeg;
+            }
+            return type;
+        }
+    }
+}
