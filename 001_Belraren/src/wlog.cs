@@ -9,7 +9,7 @@ using System.IO;
 namespace Belraren
 {
 
-    public class WLog {
+    public partial class WLog {
 
         public static readonly Logger Logger = LogManager.GetCurrentClassLogger();
 

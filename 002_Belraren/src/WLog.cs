@@ -4,7 +4,7 @@ using System.IO;
 
 namespace Belraren
 {
-    public class WLog
+    public partial class WLog
     {
         private static readonly ILog log = LogManager.GetLogger(typeof(WLog));
 
@@ -57,11 +57,6 @@ namespace Belraren
             log.Info(method, e);
         }
 
-        public static void Info(string type)
-        {
-            log.Info(type);
-        }
-
         public static void Error(Type type, Exception e, System.Diagnostics.StackTrace st = null)
         {
             string method = type.Name;
@@ -71,11 +66,6 @@ namespace Belraren
                 method += '.' + sf.GetMethod().Name;
             }
             log.Error(method, e);
-        }
-
-        public static void Error(String message)
-        {
-            log.Error(message);
         }
     }
 }

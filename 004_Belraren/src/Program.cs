@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Belraren.model;
+using Belraren.view;
 
 namespace Belraren
 {

@@ -1,4 +1,3 @@
-using Belraren.OpenGL.GUI;
 using System.Collections.Generic;
 
 namespace Belraren.Cloud

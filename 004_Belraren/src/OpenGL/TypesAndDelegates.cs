@@ -1,14 +1,7 @@
-using Belraren.OpenGL.Agg;
-using Belraren.OpenGL.MatterSlicePlugin;
-using Belraren.OpenGL.MatterSlicePlugin.Config;
 using Belraren.OpenGL;
-using Belraren.OpenGL.ImageProcessing;
-using Belraren.OpenGL.SetupWizard;
-using Belraren.OpenGL.SVG2GCode;
 using Belraren.model;
 using System.Timers;
 using System.Windows.Forms;
-using Belraren.Wlog;
 
 namespace Belraren.OpenGL
 {

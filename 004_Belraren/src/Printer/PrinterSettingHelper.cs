@@ -1,12 +1,9 @@
-using MatterHackers.GCodeVisualizer;
 using MatterHackers.MatterControl.SlicerConfiguration;
-using MatterHackers.OpenPrintQueue;
 using MatterHackers.VectorMath;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using Belraren.Addons.Printing;
 
 namespace Belraren.Printer
 {

@@ -1,0 +1,21 @@
+using Microsoft.Win32;
+
+namespace Belraren.model
+{
+    /// <summary>
+    /// The program's own settings root: a key under HKEY_CURRENT_USER that every window reads and
+    /// writes its values through.
+    /// </summary>
+    public static class Custom
+    {
+        public static RegistryKey BaseKey { get; private set; }
+
+        /// <summary>
+        /// Opens (or creates) the program's key. Called once at start, before anything reads it.
+        /// </summary>
+        public static void Initialize()
+        {
+            BaseKey = Registry.CurrentUser.CreateSubKey(@"Software\Belraren");
+        }
+    }
+}

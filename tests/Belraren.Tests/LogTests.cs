@@ -1,0 +1,67 @@
+using System;
+using System.IO;
+using System.Numerics;
+using log4net.Appender;
+using log4net.Layout;
+using NLog.Targets;
+using Xunit;
+
+namespace Belraren.Tests
+{
+    public class LogTests
+    {
+        [Fact]
+        public void ErrorLimitLogsEachKeyAtMostLimitTimes()
+        {
+            new WLog("BelrarenTests");
+            var memory = new MemoryTarget("memory") { Layout = "${message}" };
+            NLog.LogManager.Configuration.AddRuleForAllLevels(memory);
+            NLog.LogManager.ReconfigExistingLoggers();
+
+            for (int i = 0; i < 5; i++)
+            {
+                WLog.ErrorLimit("limit-key", 3, "twice " + i);
+                WLog.ErrorLimit("zero-key", 0, "zero " + i);
+            }
+            WLog.Error("plain");
+            WLog.Info("info");
+
+            Assert.Equal(new[] { "twice 0", "zero 0", "twice 1", "twice 2", "plain", "info" }, memory.Logs);
+        }
+
+        [Fact]
+        public void UpdateLogFilePathRepointsTheRollingFile()
+        {
+            var appender = new RollingFileAppender
+            {
+                File = Path.Combine(Path.GetTempPath(), "first.log"),
+                Layout = new PatternLayout("%message%newline"),
+            };
+            appender.ActivateOptions();
+            log4net.Config.BasicConfigurator.Configure(log4net.LogManager.GetRepository(typeof(WLog).Assembly), appender);
+
+            WLog.UpdateLogFilePath("BelrarenLogTest");
+            WLog.Info(typeof(LogTests), new Exception("boom"));
+
+            var expected = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "BelrarenLogTest", "log-belraren-s.log");
+            Assert.Equal(expected, appender.File);
+            appender.Close();
+            Assert.Contains("LogTests", File.ReadAllText(expected));
+        }
+
+        [Fact]
+        public void Vector2RotateTurnsCounterclockwiseAndNewLengthKeepsTheDirection()
+        {
+            var turned = new Vector2(1, 0).Rotate(90);
+            Assert.Equal(0, turned.X, 5);
+            Assert.Equal(1, turned.Y, 5);
+
+            var longer = new Vector2(3, 4).NewLength(10);
+            Assert.Equal(6, longer.X, 4);
+            Assert.Equal(8, longer.Y, 4);
+            var fromZero = Vector2.Zero.NewLength(2);
+            Assert.Equal(2, fromZero.X, 5);
+            Assert.Equal(0, fromZero.Y, 5);
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System.Xml;
+using Belraren.model;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Belraren.Tests
+{
+    /// <summary>
+    /// What every test needs before it touches the program: the settings root, as Program.Main
+    /// opens it first. The test run points HOME at a scratch folder, so the registry is the run's own.
+    /// </summary>
+    static class TestSetup
+    {
+        public static void Init()
+        {
+            if (Custom.BaseKey == null)
+            {
+                Custom.Initialize();
+            }
+        }
+
+        public static XmlNode Machine(string innerXml)
+        {
+            var doc = new XmlDocument();
+            doc.LoadXml("<machine>" + innerXml + "</machine>");
+            return doc.DocumentElement;
+        }
+    }
+}
