@@ -23,6 +23,11 @@ namespace Belraren.view
 
         public event languageChangedEvent languageChanged;
 
+        /// <summary>
+        /// The model or G-code file the user opened last; uploads and exports are named after it.
+        /// </summary>
+        public string lastFileLoadedName;
+
         public Main()
         {
             main = this;
@@ -57,6 +62,23 @@ namespace Belraren.view
             else
             {
                 main.BeginInvoke(action);
+            }
+        }
+
+        /// <summary>
+        /// Puts a G-code file into the editor. A file the slicer wrote keeps the name of the model it
+        /// came from; with showEditor the G-code tab comes to the front.
+        /// </summary>
+        public void LoadGCode(string file, bool fromSlicer, bool showEditor)
+        {
+            if (!fromSlicer)
+            {
+                lastFileLoadedName = file;
+            }
+            editor.LoadFile(file);
+            if (showEditor)
+            {
+                tabMain.SelectedTab = tabGCode;
             }
         }
 
