@@ -31,7 +31,7 @@ namespace Belraren.Slicing
         public string Label { get; set; }
         public string Type { get; set; }
         public string Unit { get; set; }
-        public JObject Options { get; set; } = new JObject();
+        public JObject Options { get; set; }
         public JToken Default { get; set; }
 
         public string GetStrDefaultValue()
