@@ -1,4 +1,3 @@
-using Belraren.OpenGL.GUI;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1240,7 +1240,7 @@ namespace Belraren.Cloud
                     }
 
                     buttonCloseConnection.Enabled = isConnected;
-                    buttonConnect.Enabled = status == WNetStatus.Start || status == WNetStatus.Error || status == WNetStatus.Timeout;
+                    buttonConnect.Enabled = status == WNetStatus.Disconnected || status == WNetStatus.Error || status == WNetStatus.Timeout;
                     //UdpBroadcastServer
                     wUdpBroadcastServer.OnUdpClientConnectionChanged(Address, wUdpClient.UdpPrinter.Version.Name, status);
                     switch (status)

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using Belraren.Cloud;
 using Microsoft.Win32;
 
 namespace Belraren.model
@@ -9,6 +11,11 @@ namespace Belraren.model
     public static class Custom
     {
         public static RegistryKey BaseKey { get; private set; }
+
+        /// <summary>
+        /// The cloud accounts signed in during this run, by account name.
+        /// </summary>
+        public static Dictionary<string, User> users { get; } = new Dictionary<string, User>();
 
         /// <summary>
         /// Opens (or creates) the program's key. Called once at start, before anything reads it.
