@@ -51,8 +51,16 @@ namespace StandIns
             {
                 http = new HttpListener();
                 http.Prefixes.Add("http://127.0.0.1:" + HttpPort + "/");
-                http.Start();
-                Run(HttpLoop);
+                try
+                {
+                    http.Start();
+                    Run(HttpLoop);
+                }
+                catch (SocketException e)
+                {
+                    http = null;
+                    Log("HTTP " + HttpPort + " not served: " + e.Message);
+                }
             }
             if (announce)
             {

@@ -60,7 +60,7 @@ namespace Belraren.view
             Text = Trans.T("Sign In");
             ClientSize = new Size(300, 155);
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
             buttonSignIn.Text = Trans.T("Sign In");
             buttonSignIn.Click += buttonSignIn_Click;
             AcceptButton = buttonSignIn;
@@ -103,6 +103,7 @@ namespace Belraren.view
             Text = Trans.T("Upload to Cloud Devices");
             ClientSize = new Size(280, 225);
             FormBorderStyle = FormBorderStyle.FixedDialog;
+            StartPosition = FormStartPosition.CenterScreen;
             buttonUpload.Text = Trans.T("Upload");
             buttonUpload.Click += buttonUpload_Click;
             buttonSubusers.Text = Trans.T("Subusers");
@@ -234,6 +235,7 @@ namespace Belraren.view
                 Close();
             };
             ClientSize = new Size(340, 340);
+            StartPosition = FormStartPosition.CenterScreen;
             Controls.AddRange(new Control[] { panel, comboIdle, comboUser, buttonAdd, buttonRemove, buttonSave });
         }
 
