@@ -185,7 +185,7 @@ namespace Belraren.Tests
         }
 
         [Fact]
-        public void SignInUploadToAChosenDeviceAndSignOut()
+        public void SignInUploadToChosenDevicesAndSignOut()
         {
             using (var service = new CloudServiceStandIn(AccountsFile()) { Log = _ => { } })
             using (var main = ShowMain())
@@ -195,35 +195,40 @@ namespace Belraren.Tests
 
                 main.toolSignIn.PerformClick();
                 SignInForm signIn = Application.OpenForms.OfType<SignInForm>().Last();
-                signIn.textAccount.Text = "maker@example.com";
+                signIn.textAccount.Text = "teacher@example.com";
                 signIn.textPassword.Text = "wrong";
                 signIn.buttonSignIn.PerformClick();
                 Assert.False(main.cloudAccount.signStatus);
                 Assert.NotEqual("", signIn.labelError.Text);
                 Assert.Equal("Sign In", main.toolSignIn.Text);
 
-                signIn.textPassword.Text = "make123";
+                signIn.textPassword.Text = "teach123";
                 signIn.buttonSignIn.PerformClick();
                 Assert.True(main.cloudAccount.signStatus);
-                Assert.Equal("maker@example.com", main.toolSignIn.Text);
+                Assert.Equal("teacher@example.com", main.toolSignIn.Text);
                 Assert.True(main.toolSignOut.Visible);
-                Assert.Equal("make123", Custom.users["maker@example.com"].password);
-                Assert.Equal(new[] { "WBX0100" }, main.uploadFileFrom.checkedListDevice.Items.Cast<string>());
+                Assert.Equal("teach123", Custom.users["teacher@example.com"].password);
+                Assert.Equal(new[] { "WBX0001", "WBX0002" }, main.uploadFileFrom.checkedListDevice.Items.Cast<string>());
 
                 main.toolSignIn.PerformClick();
                 Application.DoEvents();
                 Assert.True(main.uploadFileFrom.Visible);
-                Assert.False(main.uploadFileFrom.buttonSubusers.Visible);
-                main.uploadFileFrom.checkedListDevice.SetItemChecked(0, true);
                 main.uploadFileFrom.buttonUpload.PerformClick();
+                Assert.Empty(service.Uploads);
+                Assert.True(main.au.IsDisposed);
 
-                var sent = Assert.Single(service.Uploads);
-                Assert.Equal("WBX0100", sent.device);
+                main.uploadFileFrom.checkedListDevice.SetItemChecked(0, true);
+                main.uploadFileFrom.checkedListDevice.SetItemChecked(1, true);
+                main.uploadFileFrom.buttonUpload.PerformClick();
+                Assert.Equal(new[] { "WBX0001", "WBX0002" }, service.Uploads.Select(u => u.device));
+                var sent = service.Uploads[0];
                 Assert.Equal("post.gcode", sent.fileName);
                 Assert.Equal(Encoding.UTF8.GetBytes(main.editor.GetText()), sent.content);
                 Assert.Equal("true", sent.fields["print"]);
                 Assert.Equal("false", sent.fields["save"]);
-                Assert.Equal("WBX0100", sent.fields["deviceNames"]);
+                Assert.Equal("WBX0001|WBX0002", sent.fields["deviceNames"]);
+                Assert.Equal(main.zenrotixCloud.base64_encode("teacher@example.com"), sent.fields["account"]);
+                Assert.Equal(main.zenrotixCloud.base64_encode("teach123"), sent.fields["password"]);
                 Assert.Equal("File upload completed", main.au.labelProcess.Text);
                 Assert.Equal(100, main.au.progress.Value);
                 main.au.closeform();
@@ -233,6 +238,7 @@ namespace Belraren.Tests
                 Assert.Equal("Sign In", main.toolSignIn.Text);
                 Assert.False(main.toolSignOut.Visible);
                 Assert.Empty(main.uploadFileFrom.checkedListDevice.Items);
+                Assert.Empty(main.zenrotixCloud.deviceNames);
                 signIn.Close();
             }
         }
