@@ -1,6 +1,4 @@
 using MatterHackers.Agg.Image;
-using MatterHackers.Agg.VertexSource;
-using MatterHackers.GCodeVisualizer;
 using Belraren.machine;
 using Belraren.model;
 using Belraren.Printer;
