@@ -9,15 +9,9 @@ using OpenTK.Graphics.OpenGL;
 using MatterHackers.Agg;
 using MatterHackers.Agg.Image;
 using MatterHackers.DataConverters3D;
-using MatterHackers.Localizations;
 using MatterHackers.MatterControl;
-using MatterHackers.MatterControl.DesignTools;
 
 using MatterHackers.MatterControl.PartPreviewWindow;
-using MatterHackers.MatterControl.Library;
-using MatterHackers.Plugins.EditorTools;
-using MatterHackers.Agg.Platform;
-using MatterHackers.MatterControl.DesignTools.Interfaces;
 
 namespace Belraren.BelrarenHelper
 {

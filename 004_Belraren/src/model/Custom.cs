@@ -17,5 +17,13 @@ namespace Belraren.model
         {
             BaseKey = Registry.CurrentUser.CreateSubKey(@"Software\Belraren");
         }
+
+        /// <summary>
+        /// The shop page for filament in the given language.
+        /// </summary>
+        public static string GetBuyFilamentLink(string language)
+        {
+            return "http://service.example/Shop/Filament?lang=" + language;
+        }
     }
 }

@@ -56,6 +56,14 @@ namespace MatterHackers.DataConverters3D
         }
 
         /// <summary>
+        /// Puts the items in another order. The items stay the same, so ItemsModified is not raised.
+        /// </summary>
+        public void Sort(Comparison<T> comparison)
+        {
+            lock (locker) items.Sort(comparison);
+        }
+
+        /// <summary>
         /// Enumerates a copy, so the list may change meanwhile.
         /// </summary>
         public IEnumerator<T> GetEnumerator()
