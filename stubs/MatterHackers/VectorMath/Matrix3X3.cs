@@ -11,10 +11,8 @@ namespace MatterHackers.VectorMath
             get { return values == null ? (row == column ? 1 : 0) : values[row * 3 + column]; }
             set
             {
-                if (values == null)
-                {
-                    values = new double[] { 1, 0, 0, 0, 1, 0, 0, 0, 1 };
-                }
+                // Copies share their array, so a write works on a copy of its own.
+                values = (double[])(values ?? new double[] { 1, 0, 0, 0, 1, 0, 0, 0, 1 }).Clone();
                 values[row * 3 + column] = value;
             }
         }

@@ -22,10 +22,8 @@ namespace MatterHackers.VectorMath
             get { return values == null ? (row == column ? 1 : 0) : values[row * 4 + column]; }
             set
             {
-                if (values == null)
-                {
-                    values = (double[])Identity.values.Clone();
-                }
+                // Copies share their array, so a write works on a copy of its own.
+                values = (double[])(values ?? Identity.values).Clone();
                 values[row * 4 + column] = value;
             }
         }
@@ -54,14 +52,18 @@ namespace MatterHackers.VectorMath
         }
 
         /// <summary>
-        /// Turns about a line through the origin along axis by angle radians.
+        /// Turns about a line through the origin along axis by angle radians. The sense is the one
+        /// the program's lay-flat code relies on: about Z a positive angle turns X toward Y
+        /// (counter-clockwise seen from above), about X it turns Z toward Y and about Y it turns X
+        /// toward Z; that is the right-hand rule in a frame whose Z axis is mirrored.
         /// </summary>
         public static Matrix4X4 CreateRotation(Vector3 axis, double angle)
         {
             double length = axis.Length;
             double x = axis.X / length, y = axis.Y / length, z = axis.Z / length;
             double c = Math.Cos(angle), s = Math.Sin(angle), t = 1 - c;
-            // Column-vector rotation R (right-handed); stored transposed for row vectors.
+            // R (right-handed, for column vectors), mirrored in Z (S R S, S = diag(1, 1, -1)),
+            // then stored transposed for row vectors.
             double[,] r =
             {
                 { t * x * x + c, t * x * y - s * z, t * x * z + s * y },
@@ -73,7 +75,7 @@ namespace MatterHackers.VectorMath
             {
                 for (int column = 0; column < 3; column++)
                 {
-                    result[row, column] = r[column, row];
+                    result[row, column] = r[column, row] * (row == 2 ? -1 : 1) * (column == 2 ? -1 : 1);
                 }
             }
             return result;
