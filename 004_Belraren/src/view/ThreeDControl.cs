@@ -126,18 +126,28 @@ namespace Belraren.view
             UpdateChanges();
         }
 
+        public void Undo()
+        {
+            Scene.UndoBuffer.Undo();
+            UpdateChanges();
+        }
+
+        public void Redo()
+        {
+            Scene.UndoBuffer.Redo();
+            UpdateChanges();
+        }
+
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             if (keyData == (Keys.Control | Keys.Z))
             {
-                Scene.UndoBuffer.Undo();
-                UpdateChanges();
+                Undo();
                 return true;
             }
             if (keyData == (Keys.Control | Keys.Y))
             {
-                Scene.UndoBuffer.Redo();
-                UpdateChanges();
+                Redo();
                 return true;
             }
             return base.ProcessCmdKey(ref msg, keyData);
