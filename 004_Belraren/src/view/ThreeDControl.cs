@@ -50,6 +50,7 @@ namespace Belraren.view
                 glWindow = new OpenTK.GameWindow(16, 16) { Visible = false };
                 glWindow.MakeCurrent();
                 shaderProgram.OnLoad();
+                WLog.Info("3D view: OpenGL " + OpenTK.Graphics.OpenGL.GL.GetString(OpenTK.Graphics.OpenGL.StringName.Version) + ", striped shader loaded");
             }
             catch (Exception ex)
             {
