@@ -266,7 +266,12 @@ namespace Belraren.Tests
                 SplitAndWait(main);
                 var alternated = Scene(main).Children.Last();
                 Assert.Equal(new[] { 0, 1 }, alternated.Children.Select(part => part.WorldMaterialIndex()));
-                Assert.Equal(2, Find<TreeView>(main.objectEditor, "treeViewObject3D").Nodes[1].Nodes.Count);
+                var tree = Find<TreeView>(main.objectEditor, "treeViewObject3D");
+                Assert.Equal(2, tree.Nodes[1].Nodes.Count);
+                Scene(main).SelectedItem = alternated.Children.First();
+                Click(main, "toolRemoveObjects");
+                Assert.Single(alternated.Children);
+                Assert.Equal(1, tree.Nodes[1].Nodes.Count);
 
                 Click(main, "toolAutoposition");
                 var bounds = Scene(main).Children.Select(Bounds).ToList();

@@ -25,7 +25,13 @@ namespace Belraren.view
             var helper = threeDControl.meshViewHelper;
             var scene = helper.SceneContext.Scene;
             scene.SelectionChanged += (s, e) => objectEditor.SelectedItemChanged(scene);
-            threeDControl.SceneChanged += (s, e) => objectEditor.SelectedItemChanged(scene);
+            // A change made in the plate view (a part removed from a group, too) shows in the tree
+            // and the editor.
+            threeDControl.SceneChanged += (s, e) =>
+            {
+                objectEditor.OnSceneChildrenSorted(s, e);
+                objectEditor.SelectedItemChanged(scene);
+            };
             objectEditor.RegstrySceneLoadedEvent(this, EventArgs.Empty);
             helper.SceneChildrenSorted += objectEditor.OnSceneChildrenSorted;
             helper.RenderTypeChanged += (s, e) => objectEditor.SetMaterialColorBoxEnable();

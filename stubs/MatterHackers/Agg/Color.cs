@@ -41,8 +41,6 @@ namespace MatterHackers.Agg
 
         public int Blue0To255 => blue;
 
-        public int Alpha0To255 => alpha;
-
         public string GetAsHTMLString()
         {
             return $"#{red:X2}{green:X2}{blue:X2}{alpha:X2}";
@@ -102,7 +100,5 @@ namespace MatterHackers.Agg
     public class ProgressStatus : EventArgs
     {
         public double Progress0To1 { get; set; }
-
-        public string Status { get; set; }
     }
 }

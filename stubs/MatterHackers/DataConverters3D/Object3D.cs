@@ -71,8 +71,6 @@ namespace MatterHackers.DataConverters3D
             }
             return -1;
         }
-
-        public override string ToString() => Name;
     }
 
     /// <summary>

@@ -18,11 +18,6 @@ namespace MatterHackers.DataConverters3D
             get { lock (locker) return items.Count; }
         }
 
-        public T this[int index]
-        {
-            get { lock (locker) return items[index]; }
-        }
-
         public void Add(T item)
         {
             lock (locker) items.Add(item);

@@ -98,15 +98,5 @@ namespace MatterHackers.VectorMath
             }
             return new Matrix4X4(result);
         }
-
-        public override string ToString()
-        {
-            var rows = new string[4];
-            for (int row = 0; row < 4; row++)
-            {
-                rows[row] = $"[{this[row, 0]}, {this[row, 1]}, {this[row, 2]}, {this[row, 3]}]";
-            }
-            return string.Join(" ", rows);
-        }
     }
 }

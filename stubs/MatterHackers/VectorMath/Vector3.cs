@@ -89,7 +89,5 @@ namespace MatterHackers.VectorMath
         public override bool Equals(object obj) => obj is Vector3 other && this == other;
 
         public override int GetHashCode() => X.GetHashCode() ^ (Y.GetHashCode() * 397) ^ (Z.GetHashCode() * 7919);
-
-        public override string ToString() => $"[{X}, {Y}, {Z}]";
     }
 }

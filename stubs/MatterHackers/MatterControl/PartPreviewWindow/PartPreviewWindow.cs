@@ -10,8 +10,6 @@ namespace MatterHackers.MatterControl.PartPreviewWindow
 {
     public enum PartViewMode
     {
-        Layers2D,
-        Layers3D,
         Model
     }
 
