@@ -271,7 +271,7 @@ namespace Belraren.Tests
                 Scene(main).SelectedItem = alternated.Children.First();
                 Click(main, "toolRemoveObjects");
                 Assert.Single(alternated.Children);
-                Assert.Equal(1, tree.Nodes[1].Nodes.Count);
+                Assert.Single(tree.Nodes[1].Nodes);
 
                 Click(main, "toolAutoposition");
                 var bounds = Scene(main).Children.Select(Bounds).ToList();
