@@ -298,6 +298,7 @@ namespace Belraren.Tests
             using (var main = Start("Belraren Duo"))
             {
                 main.LoadFiles(new[] { WriteStl("box.stl", Box(Vector3.Zero, new Vector3(30, 20, 10))) });
+                Assert.Equal("Belraren Duo", main.threeDControl.meshViewHelper.Printer.Settings.PrinterName);
                 var combo = Find<ComboBox>(main.objectEditor, "comboMaterial");
                 Assert.Equal(new[] { "Right", "Left" }, combo.Items.Cast<string>());
                 Assert.Equal(0, combo.SelectedIndex);
