@@ -13,10 +13,8 @@ using Belraren.view.utils;
 using Belraren.model;
 using Belraren.Slicing;
 
-using BelrarenWin.model;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using MatterHackers.MatterControl.DataStorage;
 
 namespace Belraren.view
 {
@@ -459,16 +457,16 @@ namespace Belraren.view
 				var cancellingMatrix = "[";
 
 
-				// Writes the upper 3x4 part of the world matrix, row by row, with up to six
+				// Writes the upper-left 3x3 (rotation and scale) part of the world matrix, row by row, with up to six
 				// decimals. For example, the identity matrix becomes
-				// [[1,0,0,0],[0,1,0,0],[0,0,1,0]].
+				// [[1,0,0],[0,1,0],[0,0,1]].
 				for (int i = 0; i < 3; i++)
 				{
 					cancellingMatrix += "[";
-					for (int j = 0; j < 4; j++)
+					for (int j = 0; j < 3; j++)
 					{
 						cancellingMatrix += matrix[j, i].ToString("0.######");
-						if (j < 3) cancellingMatrix += ",";
+						if (j < 2) cancellingMatrix += ",";
 					}
 					cancellingMatrix += "]";
 					if (i < 2) cancellingMatrix += ",";
@@ -668,6 +666,8 @@ namespace Belraren.view
 				// in post-processing use a dot as the decimal separator.
 				Thread.CurrentThread.CurrentCulture
 						= CultureInfo.CreateSpecificCulture("en-US");
+				// The engine writes its closing summary on stderr; read it all before closing.
+				procConvert?.WaitForExit();
 				procConvert?.Close();
 				procConvert = null;
 

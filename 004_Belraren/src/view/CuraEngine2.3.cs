@@ -6,104 +6,11 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Belraren.model;
 using Belraren.view.utils;
-using Wlog;
 
 namespace Belraren.view
 {
   public partial class CuraEngine2 : Form
   {
-    private System.Windows.Forms.TextBox text_xy_offset_layer_0;
-    private System.Windows.Forms.CheckBox check_start_layers_at_same_position;
-    private System.Windows.Forms.ComboBox combo_retraction_combing;
-    private System.Windows.Forms.TextBox text_material_diameter;
-    private System.Windows.Forms.TextBox text_material_flow;
-    private System.Windows.Forms.CheckBox check_material_flow_dependent_temperature;
-    private System.Windows.Forms.CheckBox check_retract_at_layer_change;
-    private System.Windows.Forms.CheckBox check_retraction_enable;
-    private System.Windows.Forms.TextBox text_retraction_amount;
-    private System.Windows.Forms.TextBox text_retraction_speed;
-    private System.Windows.Forms.TextBox text_raft_airgap;
-    private System.Windows.Forms.TextBox text_layer_0_z_overlap;
-    private System.Windows.Forms.TextBox text_raft_base_thickness;
-    private System.Windows.Forms.TextBox text_raft_margin;
-    private System.Windows.Forms.TextBox text_support_top_distance;
-    private System.Windows.Forms.TextBox textSupportDisXY;
-    private System.Windows.Forms.TextBox textSupportFillDensity;
-    private System.Windows.Forms.ComboBox combo_support_pattern;
-    private System.Windows.Forms.TextBox text_support_angle;
-    private System.Windows.Forms.ComboBox combo_infill_pattern;
-    private System.Windows.Forms.TextBox text_gradual_infill_steps;
-    private System.Windows.Forms.CheckBox check_infill_before_walls;
-    private System.Windows.Forms.TextBox textSpeed_travel;
-    private System.Windows.Forms.TextBox textSpeed_layer_0;
-    private System.Windows.Forms.TextBox textSpeed_support_interface;
-    private System.Windows.Forms.TextBox textSpeed_support_infill;
-    private System.Windows.Forms.TextBox textSpeed_infill;
-    private System.Windows.Forms.TextBox textOuterShellSpeed;
-    private System.Windows.Forms.TextBox textSpeed_topbottom;
-    private System.Windows.Forms.TextBox textInnerShellSpeed;
-    private System.Windows.Forms.TextBox text_support_bottom_distance;
-    private System.Windows.Forms.ComboBox combo_support_interface_pattern;
-    private System.Windows.Forms.TextBox text_support_interface_density;
-    private System.Windows.Forms.TextBox text_support_bottom_height;
-    private System.Windows.Forms.TextBox text_support_roof_height;
-    private System.Windows.Forms.CheckBox check_support_interface_enable;
-    private System.Windows.Forms.TextBox text_brim_line_count;
-    private System.Windows.Forms.TextBox text_skirt_line_count;
-    private System.Windows.Forms.CheckBox check_skin_alternate_rotation;
-    private System.Windows.Forms.TextBox text_skin_outline_count;
-    private System.Windows.Forms.TextBox text_layer_start_y;
-    private System.Windows.Forms.TextBox text_layer_start_x;
-    public System.Windows.Forms.ComboBox combo_support_extruder_nr;
-    public System.Windows.Forms.ComboBox combo_adhesion_extruder_nr;
-    private System.Windows.Forms.TextBox text_standby_temperature;
-    public System.Windows.Forms.ComboBox combo_support_interface_extruder_nr;
-    private System.Windows.Forms.TextBox text_ooze_shield_dist;
-    private System.Windows.Forms.TextBox text_prime_tower_size;
-    private System.Windows.Forms.CheckBox check_cool_fan_enabled;
-    private System.Windows.Forms.TextBox text_top_thickness;
-    public System.Windows.Forms.ComboBox combo_infill_extruder_nr;
-    private System.Windows.Forms.TextBox t_machine_nozzle0_size;
-    private System.Windows.Forms.TextBox t_wall_line_count;
-    private System.Windows.Forms.CheckBox check_draft_shield_enabled;
-    public System.Windows.Forms.TextBox t_machine_nozzle1_size;
-    private System.Windows.Forms.TextBox t_material_print_temperature_layer_0;
-    private System.Windows.Forms.ComboBox combo_z_seam_type;
-    private System.Windows.Forms.CheckBox check_z_seam_relative;
-    private System.Windows.Forms.ComboBox combo_z_seam_corner;
-    private System.Windows.Forms.TextBox t_z_seam_y;
-    private System.Windows.Forms.TextBox t_z_seam_x;
-    private System.Windows.Forms.CheckBox check_outer_inset_first;
-    private System.Windows.Forms.TextBox t_retraction_hop;
-    private System.Windows.Forms.TextBox t_retraction_min_travel;
-    private System.Windows.Forms.TextBox t_prime_tower_line_width;
-    private System.Windows.Forms.TextBox t_raft_base_line_width;
-    private System.Windows.Forms.TextBox t_raft_interface_line_width;
-    private System.Windows.Forms.TextBox t_raft_surface_line_width;
-    private System.Windows.Forms.TextBox t_skirt_brim_line_width;
-    private System.Windows.Forms.TextBox t_support_line_width;
-    private System.Windows.Forms.TextBox t_infill_line_width;
-    private System.Windows.Forms.TextBox t_skin_line_width;
-    private System.Windows.Forms.TextBox t_wall_line_width_0;
-    private System.Windows.Forms.TextBox t_wall_line_width_x;
-    private System.Windows.Forms.CheckBox check_support_connect_zigzags;
-    private System.Windows.Forms.TextBox t_prime_tower_position_y;
-    private System.Windows.Forms.TextBox t_prime_tower_position_x;
-    private System.Windows.Forms.CheckBox check_retraction_hop_enabled;
-    private System.Windows.Forms.TextBox t_switch_extruder_retraction_amount;
-    private System.Windows.Forms.TextBox t_raft_base_speed;
-    private System.Windows.Forms.TextBox t_raft_surface_speed;
-    private System.Windows.Forms.TextBox t_raft_interface_speed;
-    private System.Windows.Forms.TextBox t_initial_layer_line_width_factor;
-    private System.Windows.Forms.TextBox text_hole_xy_offset;
-    private System.Windows.Forms.TextBox t_wall_0_inset;
-    private System.Windows.Forms.CheckBox check_limit_support_retractions;
-    private System.Windows.Forms.TextBox t_support_material_flow;
-    private System.Windows.Forms.TextBox t_infill_material_flow;
-    private System.Windows.Forms.CheckBox check_print_thin_walls;
-    private System.Windows.Forms.TextBox t_min_wall_line_width;
-    private System.Windows.Forms.CheckBox checkBox_standby_temperature;
-    public double secondTemperature = 0;
 
     /// <summary>
     /// Copies every advanced setting from the combined profile into the advanced tab. Any failure
@@ -208,12 +115,12 @@ namespace Belraren.view
         // Combo indices come from parse helpers that map stored strings to list positions; the
         // order of items in each combo box must match what those helpers return, or the wrong
         // entry is selected.
-        this.combo_support_pattern.SelectedIndex = jFile.parseStoreInfillPattern(jFile.GetUISettingStringValue("support_pattern"));
-        this.combo_support_interface_pattern.SelectedIndex = jFile.parseStoreInfillPattern(jFile.GetUISettingStringValue("support_interface_pattern"));
-        this.combo_retraction_combing.SelectedIndex = jFile.parseCombingMode(jFile.GetUISettingStringValue("retraction_combing"));
-        this.combo_infill_pattern.SelectedIndex = jFile.parseStoreInfillPattern(jFile.GetUISettingStringValue("infill_pattern"));
-        this.combo_z_seam_type.SelectedIndex = jFile.parseSeamType(jFile.GetUISettingStringValue("z_seam_type"));
-        this.combo_z_seam_corner.SelectedIndex = jFile.parseSeamCorner(jFile.GetUISettingStringValue("z_seam_corner"));
+        this.combo_support_pattern.SelectedIndex = parseStoreInfillPattern(jFile.GetUISettingStringValue("support_pattern"));
+        this.combo_support_interface_pattern.SelectedIndex = parseStoreInfillPattern(jFile.GetUISettingStringValue("support_interface_pattern"));
+        this.combo_retraction_combing.SelectedIndex = parseCombingMode(jFile.GetUISettingStringValue("retraction_combing"));
+        this.combo_infill_pattern.SelectedIndex = parseStoreInfillPattern(jFile.GetUISettingStringValue("infill_pattern"));
+        this.combo_z_seam_type.SelectedIndex = parseSeamType(jFile.GetUISettingStringValue("z_seam_type"));
+        this.combo_z_seam_corner.SelectedIndex = parseSeamCorner(jFile.GetUISettingStringValue("z_seam_corner"));
         // Extruder choices are stored as strings and mapped to a combo index, so these combos must
         // list extruders in the order ParseExtruderUIStr2Index expects.
         this.combo_infill_extruder_nr.SelectedIndex = jFile.ParseExtruderUIStr2Index(jFile.GetUISettingStringValue("infill_extruder_nr"));

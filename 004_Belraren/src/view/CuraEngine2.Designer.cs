@@ -2,14 +2,9 @@ namespace Belraren.view{
     using System.Linq;
     using System.Windows.Forms;
     using Microsoft.Win32;
-    using MatterHackers.MatterControl.Plugins;
-    using MatterHackers.MatterSlice;
     using Belraren.view.utils;
-    using Belraren.view.logic;
-    using Belraren.view.logic.cura;
 
 
-    using Belraren.view.Properties;
 
     public partial class CuraEngine2
     {

@@ -4,18 +4,14 @@ namespace Belraren.view
 	using MatterHackers.VectorMath;
 	using Newtonsoft.Json;
 	using Newtonsoft.Json.Linq;
-	using SharpConfig;
 	using System;
 	using System.ComponentModel;
 	using System.Diagnostics;
 	using System.IO;
 	using System.Windows.Forms;
 	using Belraren;
-	using Belraren.IG;
 	using Belraren.model;
-	using Belraren.Plugin;
 	using Belraren.Slicing;
-	using Wlog;
 
 	public partial class CuraEngine2 : Form
 	{

@@ -2,7 +2,7 @@
 // a picture in memory.
 namespace MatterHackers.Agg.Image
 {
-    public class ImageBuffer
+    public partial class ImageBuffer
     {
     }
 }
