@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Belraren.model;
 
@@ -51,11 +52,19 @@ namespace Belraren.view
 
         public void toolGCodeLoad_Click(object sender, EventArgs e)
         {
-            using (var dialog = new OpenFileDialog { Multiselect = true, Filter = "STL-Files|*.stl;*.STL" })
+            using (var dialog = new OpenFileDialog { Multiselect = true, Filter = "STL-Files|*.stl;*.STL|G-code|*.gcode;*.GCODE" })
             {
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    LoadFiles(dialog.FileNames);
+                    var gcode = dialog.FileNames.Where(f => f.EndsWith(".gcode", StringComparison.OrdinalIgnoreCase)).ToArray();
+                    if (gcode.Length < dialog.FileNames.Length)
+                    {
+                        LoadFiles(dialog.FileNames.Except(gcode).ToArray());
+                    }
+                    foreach (var file in gcode)
+                    {
+                        LoadGCode(file, false, true); // G-code goes into the editor, to print without slicing
+                    }
                 }
             }
         }

@@ -54,16 +54,16 @@ namespace Belraren.view
                 ("Profile", comboProfile), ("Material", comboMaterial1), ("Layer height(mm)", textLayerHeight),
                 ("Speed(mm/s)", textSpeed), ("Infill(%)", textInfillDensity),
                 ("Temperature(°C)", text_default_material_print_temperature),
-                ("Left Temperature(°C)", textSecondExtruderTemperature), ("Bed Temperature(°C)", textPlatformTemperature),
+                ("Left Temp.(°C)", textSecondExtruderTemperature), ("Bed Temp.(°C)", textPlatformTemperature),
                 ("Support", combo_support_type), ("Build Plate Adhesion", comboAdhesion),
                 ("Prime Tower", check_prime_tower_enable), ("Ooze Shield", check_ooze_shield_enabled),
             };
             int y = 8;
             foreach (var (label, control) in rows)
             {
-                Controls.Add(new Label { Text = label.Translate(), Location = new Point(6, y + 3), Width = 110 });
-                control.Location = new Point(120, y);
-                control.Width = 120;
+                Controls.Add(new Label { Text = label.Translate(), Location = new Point(6, y + 3), Width = 134, AutoEllipsis = true });
+                control.Location = new Point(142, y);
+                control.Width = 100;
                 Controls.Add(control);
                 y += 28;
             }
