@@ -88,6 +88,7 @@ namespace Belraren.view.utils
                 Main.InvokeUI(() =>
                 {
                     Main.main.EnableSlcingControl(true);
+                    Main.main.toolProgress.Value = 0;
                     if (!killed) Main.main.toolWorkStatus.Text = Trans.T("Slicing failed, see the log.");
                 }, false);
                 return;
