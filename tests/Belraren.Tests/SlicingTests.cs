@@ -156,12 +156,14 @@ namespace Belraren.Tests
                 Assert.Contains("\nT1\n", gcode);
                 Assert.Contains("M109 T1 S", gcode.Replace("M109 S", "M109 T1 S"));
                 Assert.Contains("S220", gcode);
+                Assert.Contains("G28\nT1\nG92 E0\nT0\nG92 E0", gcode.Replace("\r", "")); // startCodeDual
 
                 objects[1].MaterialIndex = 0;
                 gcode = SliceAndWait(main);
                 Assert.DoesNotContain("\nT1\n", gcode);
                 Assert.Contains("M104 T1 S0", gcode);
                 Assert.DoesNotContain("S220", gcode);
+                Assert.DoesNotContain("G28\nT1", gcode.Replace("\r", ""));
             }
         }
 
@@ -171,7 +173,7 @@ namespace Belraren.Tests
             var dir = Path.Combine(Path.GetTempPath(), "slow-engine");
             Directory.CreateDirectory(dir);
             var script = Path.Combine(dir, "CuraEngine");
-            File.WriteAllText(script, "#!/bin/sh\nprintf 'Progress:inset+skin:10:20 \\t0.500000%%\\n' >&2\nsleep 30\n");
+            File.WriteAllText(script, "#!/bin/sh\nprintf 'Progress:inset+skin:10:20 \\t0.500000%%\\n' >&2\nexec sleep 30\n");
             Process.Start("chmod", "+x " + script).WaitForExit();
             return dir;
         }

@@ -40,10 +40,14 @@ namespace Belraren.view
                 .Any(extruder => extruder >= 0 && extruder != single.Item2);
         }
 
-        /// <summary>The machine's start and end G-code from machine.xml; dual prints use startCodeDual.</summary>
+        /// <summary>
+        /// The machine's start and end G-code from machine.xml; prints with both extruders (by the
+        /// settings or by the plate's materials) use startCodeDual when the machine has one.
+        /// </summary>
         private void SetStartEndCode(bool useDual)
         {
-            var start = useDual && machine.StartCodeDual != null ? machine.StartCodeDual : machine.StartCode;
+            var dual = useDual || !IsSingleMaterialModels().Item1;
+            var start = dual && machine.StartCodeDual != null ? machine.StartCodeDual : machine.StartCode;
             jFile.SetSettingValue("machine_start_gcode", start ?? "");
             jFile.SetSettingValue("machine_end_gcode", machine.EndCode ?? "");
         }
