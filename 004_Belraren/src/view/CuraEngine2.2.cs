@@ -457,7 +457,7 @@ namespace Belraren.view
 				var cancellingMatrix = "[";
 
 
-				// Writes the upper-left 3x3 (rotation and scale) part of the world matrix, row by row, with up to six
+				// Writes the upper-left 3x3 part of the world matrix, row by row, with up to six
 				// decimals. For example, the identity matrix becomes
 				// [[1,0,0],[0,1,0],[0,0,1]].
 				for (int i = 0; i < 3; i++)
