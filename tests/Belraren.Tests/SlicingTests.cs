@@ -251,7 +251,7 @@ namespace Belraren.Tests
         }
 
         [Fact]
-        public void SingleExtruderCommandLoadsTheExportedPlateOnExtruderZero()
+        public void SliceCommandLoadsTheExportedPlateByExtruder()
         {
             var path = Environment.GetEnvironmentVariable("PATH");
             Environment.SetEnvironmentVariable("PATH", SlowEngine() + ":" + path);
@@ -264,6 +264,19 @@ namespace Belraren.Tests
                     var engine = Main.slicer.cura.procConvert;
                     Assert.Equal($"slice -v -p -j \"{Main.slicer.cura.jFile.MaterialJsonPath}\" -o \"{Path.ChangeExtension(Main.slicer.CompositionFile, ".gcode")}\" -e0 -l \"{Main.slicer.CompositionFile}\"",
                         engine.StartInfo.Arguments);
+                    WaitFor(() => main.toolProgress.Value == 50, 20); // the engine's output has come in
+                    main.slicerPanel.buttonKill.PerformClick();
+                    WaitFor(() => main.slicerPanel.buttonSlice.Enabled && main.toolProgress.Value == 0, 10);
+
+                    main.comboPrinter.SelectedItem = "Belraren Duo"; // one object on each material
+                    main.LoadFiles(new[] { Cube(15) });
+                    main.threeDControl.meshViewHelper.SceneContext.Scene.Children.Last().MaterialIndex = 1;
+                    main.slicerPanel.textSecondExtruderTemperature.Text = "220";
+                    main.slicerPanel.buttonSlice.PerformClick();
+                    Assert.EndsWith($" -e0 -l \"{Main.slicer.CompositionFile}\" -e1 -s material_print_temperature=220 -s material_initial_print_temperature=220"
+                        + " -s material_final_print_temperature=220 -s material_print_temperature_layer_0=225 -s machine_nozzle_size=0.4"
+                        + $" -l \"{Main.slicer.CompositionDualFile}\"", Main.slicer.cura.procConvert.StartInfo.Arguments);
+                    WaitFor(() => main.toolProgress.Value == 50, 20); // the engine's output has come in
                     main.slicerPanel.buttonKill.PerformClick();
                     WaitFor(() => main.slicerPanel.buttonSlice.Enabled, 10);
                 }
