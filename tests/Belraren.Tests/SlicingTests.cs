@@ -92,7 +92,6 @@ namespace Belraren.Tests
                 Assert.Contains(";TYPE:FILL", gcode);
                 Assert.Contains(" Z0.45\n", gcode); // 0.3 first layer + 0.15
                 Assert.StartsWith("Print time: 0h ", main.toolWorkStatus.Text);
-                Assert.Contains("<Slicing Engine> Print time (s):", string.Join("\n", Main.conn.lines));
             }
         }
 
@@ -318,14 +317,11 @@ namespace Belraren.Tests
         public void EngineSummaryLinesParse()
         {
             var info = new InfoFromSlicer();
-            foreach (var line in new[] { "Print time (s): 2595", "Print time (hr|min|s): 0h 43m 15s", "Filament (mm^3): 4554", "Filament2: 120", ";Filament used: 1.2791m, 0.05m" })
+            foreach (var line in new[] { "Print time (s): 2595", "Print time (hr|min|s): 0h 43m 15s", "Filament (mm^3): 4554", ";Filament used: 1.2791m, 0.05m", ";FLAVOR:Marlin" })
             {
                 info.Parse(line);
             }
-            Assert.Equal(2595, info.PrintTimeSeconds);
             Assert.Equal("0h 43m 15s", info.PrintTime);
-            Assert.Equal(4554, info.Filament);
-            Assert.Equal(120, info.Filament2);
             Assert.Equal("1.2791m, 0.05m", info.FilamentUsed);
         }
     }

@@ -35,7 +35,7 @@ namespace Belraren.Slicing
         public JObject BaseJson { get; private set; }
         public JObject SpeedJson { get; private set; }
         public JObject MaterialJson { get; private set; }
-        public JObject NozzleJson { get; private set; }
+        private JObject NozzleJson;
 
         /// <summary>With a nozzle file the engine gets the nozzle's merged file, else the material's.</summary>
         public bool isNeedNozzleJson { get; private set; }
