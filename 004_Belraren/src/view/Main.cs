@@ -47,6 +47,7 @@ namespace Belraren.view
             InitPlate();
             InitSupport();
             InitCloud();
+            InitSlicing();
         }
 
         /// <summary>
