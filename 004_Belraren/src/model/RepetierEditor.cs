@@ -46,7 +46,18 @@ namespace Belraren.model
                 Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 9),
             };
             textBox.Leave += (s, e) => SetText(textBox.Text);
+            // A long G-code takes Mono's text box many seconds to lay out, so the text is put in
+            // only when the editor is on screen.
+            VisibleChanged += (s, e) => ShowText();
             Controls.Add(textBox);
+        }
+
+        private void ShowText()
+        {
+            if (Visible && textBox.Text != GetText())
+            {
+                textBox.Text = GetText();
+            }
         }
 
         public string GetText()
@@ -57,10 +68,7 @@ namespace Belraren.model
         public void SetText(string text)
         {
             lines = text.Replace("\r\n", "\n").Split('\n').Select(l => new GCodeShort(l)).ToList();
-            if (textBox.Text != text)
-            {
-                textBox.Text = text;
-            }
+            ShowText();
             GCodeContentChanged?.Invoke(this, lines);
         }
 
