@@ -27,7 +27,7 @@ namespace MatterHackers.MatterControl.SlicerConfiguration
     /// <summary>
     /// Key/value settings of one printer. A key that was never set reads as an empty string.
     /// </summary>
-    public class PrinterSettings
+    public partial class PrinterSettings
     {
         private readonly Dictionary<string, string> values = new Dictionary<string, string>();
 
