@@ -1,6 +1,9 @@
 // Stand-in for S3GLib's logger (S3GLib.Base.logger, LoggerEvent): the library's messages go to
 // whoever listens on LogEvent.
 using System;
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("Belraren.Tests")]
 
 namespace S3GLib
 {

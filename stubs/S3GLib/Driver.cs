@@ -20,8 +20,8 @@ namespace S3GLib.Drivers
         private const ushort HostVersion = 100;
 
         private readonly MJSerialObj serial;
-        private readonly Point5d position = new Point5d();
-        private bool positionKnown;
+        internal readonly Point5d position = new Point5d();
+        internal bool positionKnown;
         private int streamVersion;
         private string buildName = "";
 

@@ -59,7 +59,7 @@ namespace S3GLib.GCode
                 case "G21":
                     return true;
                 case "G28":
-                    Home(words, commandQueue);
+                    Home(line.Substring(1).ToUpperInvariant(), commandQueue);
                     return true;
                 case "G90":
                     driver.relative = false;
@@ -125,14 +125,15 @@ namespace S3GLib.GCode
             if (moves) queue.Enqueue(new QueuePoint(target, 0));
         }
 
-        private static void Home(Dictionary<char, double> words, Queue<DriverCommand> queue)
+        /// <summary>G28 names its axes without numbers ("G28 Z"); none named homes them all.</summary>
+        private static void Home(string axes, Queue<DriverCommand> queue)
         {
-            bool all = !"XYZ".Any(words.ContainsKey);
+            bool all = !"XYZ".Any(axes.Contains);
             var xy = new List<AxisId>();
-            if (all || words.ContainsKey('X')) xy.Add(AxisId.X_AXIS);
-            if (all || words.ContainsKey('Y')) xy.Add(AxisId.Y_AXIS);
+            if (all || axes.Contains('X')) xy.Add(AxisId.X_AXIS);
+            if (all || axes.Contains('Y')) xy.Add(AxisId.Y_AXIS);
             if (xy.Count > 0) queue.Enqueue(new HomeAxes(xy, DriverCommand.LinearDirection.LINEAR_POSITIVE, HomeSpeedXY));
-            if (all || words.ContainsKey('Z'))
+            if (all || axes.Contains('Z'))
                 queue.Enqueue(new HomeAxes(new List<AxisId> { AxisId.Z_AXIS }, DriverCommand.LinearDirection.LINEAR_NEGATIVE, HomeSpeedZ));
         }
 

@@ -1,45 +1,89 @@
 // Stand-in for S3GLib.Drivers.MJSerialObj, the serial port the machine talks through: it frames
 // X3G packets (0xD5, payload length, payload, CRC-8 of the payload) and waits for the answer.
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.IO.Ports;
+using System.Threading;
 
 namespace S3GLib.Drivers
 {
     public class MJSerialObj
     {
         private SerialPort port;
+        private Stream stream;
+        private BlockingCollection<byte> incoming;
         private readonly object sync = new object();
 
-        internal bool IsOpen => port != null && port.IsOpen;
+        internal bool IsOpen => stream != null;
 
         internal void Open(string portName, int baudRate)
         {
             Close();
-            port = new SerialPort(portName, baudRate) { ReadTimeout = 1000, WriteTimeout = 1000 };
-            port.Open();
+            var opened = new SerialPort(portName, baudRate);
+            try
+            {
+                opened.Open();
+                port = opened;
+                stream = opened.BaseStream;
+            }
+            catch (IOException) when (File.Exists(portName))
+            {
+                // Mono sets the modem lines while it opens a port; a pseudo-terminal has none and
+                // refuses. It is a plain character device, so the bytes go through a file stream.
+                stream = new FileStream(portName, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+            }
+            var received = incoming = new BlockingCollection<byte>();
+            var input = stream;
+            new Thread(() => Receive(input, received)) { IsBackground = true, Name = "X3G receive" }.Start();
+        }
+
+        private static void Receive(Stream input, BlockingCollection<byte> received)
+        {
+            var buffer = new byte[256];
+            try
+            {
+                int n;
+                while ((n = input.Read(buffer, 0, buffer.Length)) > 0)
+                    for (int i = 0; i < n; i++) received.Add(buffer[i]);
+            }
+            catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is InvalidOperationException) { }
+            finally { received.CompleteAdding(); }
         }
 
         internal void Close()
         {
             lock (sync)
             {
-                try { port?.Close(); } catch (IOException) { }
+                try
+                {
+                    if (port != null) port.Close();
+                    else stream?.Dispose();
+                }
+                catch (IOException) { }
                 port = null;
+                stream = null;
             }
         }
 
-        /// <summary>Sends one packet and returns the answer's payload (response code first).</summary>
+        /// <summary>Sends one packet and returns the answer's payload (response code first); no
+        /// answer within the time is a TimeoutException.</summary>
         internal byte[] Exchange(byte[] payload, int timeoutMs)
         {
             lock (sync)
             {
-                if (!IsOpen) throw new IOException("port closed");
-                port.ReadTimeout = timeoutMs;
-                port.DiscardInBuffer();
+                if (stream == null) throw new IOException("port closed");
+                while (incoming.TryTake(out _)) { }
                 var packet = Packet.Encode(payload);
-                port.Write(packet, 0, packet.Length);
-                return Packet.Read(() => port.ReadByte());
+                stream.Write(packet, 0, packet.Length);
+                stream.Flush();
+                var received = incoming;
+                return Packet.Read(() =>
+                {
+                    if (received.TryTake(out byte b, timeoutMs)) return b;
+                    if (received.IsCompleted) return -1;
+                    throw new TimeoutException("no answer to command " + payload[0]);
+                });
             }
         }
     }
