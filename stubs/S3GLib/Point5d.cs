@@ -20,9 +20,5 @@ namespace S3GLib.Point
         public double axis(AxisId axis) => values[(int)axis];
 
         public void setAxis(AxisId axis, double value) { values[(int)axis] = value; }
-
-        public override string ToString() =>
-            string.Format(System.Globalization.CultureInfo.InvariantCulture, "X{0:0.###} Y{1:0.###} Z{2:0.###} A{3:0.###} B{4:0.###}",
-                values[0], values[1], values[2], values[3], values[4]);
     }
 }
