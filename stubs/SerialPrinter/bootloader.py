@@ -2,7 +2,7 @@
 """Stand-in for a printer board's bootloader (STK500 version 1, as avrdude's `arduino` and
 `stk500v1` programmers speak it), so a firmware flash can run without a board:
 
-    socat pty,link=/dev/ttyUSB8,raw,echo=0 EXEC:"python3 stubs/SerialPrinter/bootloader.py --flash /tmp/flash.bin"
+    socat pty,link=/dev/ttyUSB7,raw,echo=0 EXEC:"python3 stubs/SerialPrinter/bootloader.py --flash /tmp/flash.bin"
 
 It answers with the ATmega1280 signature, keeps the pages avrdude writes (and reads them back for the
 verify), and saves the flash to --flash when avrdude leaves programming mode.

@@ -13,7 +13,7 @@ It speaks the G-code line protocol on stdin/stdout; socat joins it to a pseudo-t
   file, M24 prints it (a line every few ms), M25 pauses, M27 reports "SD printing byte a/b".
 - G0/G1/G28/G92/G90/G91 keep the head position (M114).
 Options: --version 2.0.9  --extruders 1|2  --sd DIR  --log FILE (every line received)
-         --move-ms 20 (time a G0/G1 takes)  --line-ms 5 (time an SD print takes per line)
+         --move-ms 20 (time a G0/G1 takes)  --write-ms 1 (time a line takes to write to the card)  --line-ms 5 (time an SD print takes per line)
          --noise K (the first copy of every K-th numbered line arrives damaged, as on a noisy cable)
 """
 import argparse
@@ -31,6 +31,7 @@ ap.add_argument("--sd", default=os.path.join(os.environ.get("TMPDIR", "/tmp"), "
 ap.add_argument("--log")
 ap.add_argument("--noise", type=int, default=0)
 ap.add_argument("--line-ms", type=float, default=5.0, help="time an SD print takes per line")
+ap.add_argument("--write-ms", type=float, default=1.0, help="time writing a line to the card takes")
 ap.add_argument("--move-ms", type=float, default=20.0, help="time a G0/G1 move takes")
 args = ap.parse_args()
 os.makedirs(args.sd, exist_ok=True)
@@ -228,6 +229,7 @@ def handle(raw):
             writing = None
             say("Done saving file.")
         else:
+            time.sleep(args.write_ms / 1000.0)
             writing.write((code + "\n").encode())
         say("ok")
         return

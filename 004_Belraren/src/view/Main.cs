@@ -45,6 +45,7 @@ namespace Belraren.view
             }
             comboPrinter.SelectedIndexChanged += comboPrinter_SelectedIndexChanged;
             InitPlate();
+            InitUsb();
         }
 
         /// <summary>

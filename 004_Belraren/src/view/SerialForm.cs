@@ -21,7 +21,7 @@ using System.Xml;
 using Belraren.connector;
 using Belraren.machine;
 using Belraren.model;
-using Belraren.model.Custom;
+using static Belraren.model.Custom;
 using Belraren.view.utils;
 using static Belraren.model.RepetierEditor;
 

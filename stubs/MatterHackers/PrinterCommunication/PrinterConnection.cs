@@ -644,7 +644,7 @@ namespace MatterHackers.MatterControl.PrinterCommunication
         public void MoveUseG92(Axis axis, double moveAmount, double feedRateMmPerMinute)
         {
             QueueLine("G92 " + axis + "0");
-            QueueLine(string.Format(CultureInfo.InvariantCulture, "G1 {0}{1} F{2}", axis, moveAmount, feedRateMmPerMinute));
+            QueueLine(string.Format(CultureInfo.InvariantCulture, "G1 {0}{1:0.###} F{2:0.###}", axis, moveAmount, feedRateMmPerMinute));
         }
 
         public void HomeAxis(Axis axis)
