@@ -245,6 +245,7 @@ namespace Belraren.Tests
             Assert.True(WaitFor(() => Received().Contains("G4 P1")));
             Control<Button>("buttonStop").PerformClick();
             Assert.True(WaitFor(() => Received().LastOrDefault() == "M84"));
+            Pump(300); // the answer to the line in flight when Stop came ends no print
             Assert.Equal("Connected", Status);
             Assert.DoesNotContain("G1 Z400", Received());
             Assert.Equal(new[] { "M104 S0", "M140 S0", "M84" }, Received().Skip(Received().Count - 3));

@@ -671,6 +671,10 @@ namespace MatterHackers.MatterControl.PrinterCommunication
                 fileData.Clear();
                 sendingFileData = false;
                 writingToSd = false;
+                if (inFlight != null)
+                {
+                    inFlight.IsFileData = false; // its "ok" no longer ends a print
+                }
             }
             if (PrinterIsPrinting || CommunicationState == CommunicationStates.PreparingToPrint)
             {
