@@ -218,7 +218,7 @@ namespace Belraren.Tests
         [Fact]
         public void PrintStreamsTheEditorLineByLineAndStopEndsIt()
         {
-            StartPrinter("--move-ms 5");
+            StartPrinter("--move-ms 20");
             var form = OpenSerialWindow("Belraren One");
             var lines = Enumerable.Range(1, 60).Select(i => "G1 X" + i + " Y" + i + " F3000").ToList();
             main.editor.SetText(string.Join("\n", lines));
@@ -249,12 +249,23 @@ namespace Belraren.Tests
             Assert.Equal("Connected", Status);
             Assert.DoesNotContain("G1 Z400", Received());
             Assert.Equal(new[] { "M104 S0", "M140 S0", "M84" }, Received().Skip(Received().Count - 3));
+
+            // The printer pauses the print (M601 answers "//action:pause"); Resume goes on to the end.
+            main.editor.SetText(string.Join("\n", lines.Take(5).Concat(new[] { "M601" }).Concat(lines.Skip(5))));
+            Control<Button>("buttonPrint").PerformClick();
+            Assert.True(WaitFor(() => Status == "Paused"));
+            Assert.True(Control<Button>("buttonResume").Visible);
+            Pump(200);
+            Assert.Equal("M601", Received().Last(l => l != "M105"));
+            Control<Button>("buttonResume").PerformClick();
+            Assert.True(WaitFor(() => Status == "Print finished"));
+            Assert.Equal(lines.Last(), Received().Last());
         }
 
         [Fact]
         public void UploadAndPrintWritesTheFileToTheCardAndStartsIt()
         {
-            StartPrinter("--write-ms 5");
+            StartPrinter("--write-ms 8");
             var form = OpenSerialWindow("Belraren SD");
             Assert.Equal("Upload And Print", Control<Button>("buttonPrint").Text);
             Connect();
