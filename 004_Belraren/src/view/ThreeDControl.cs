@@ -50,6 +50,7 @@ namespace Belraren.view
                 glWindow = new OpenTK.GameWindow(16, 16) { Visible = false };
                 glWindow.MakeCurrent();
                 shaderProgram.OnLoad();
+                WLog.Info("3D view: OpenGL " + OpenTK.Graphics.OpenGL.GL.GetString(OpenTK.Graphics.OpenGL.StringName.Version) + ", striped shader loaded");
             }
             catch (Exception ex)
             {
@@ -126,18 +127,28 @@ namespace Belraren.view
             UpdateChanges();
         }
 
+        public void Undo()
+        {
+            Scene.UndoBuffer.Undo();
+            UpdateChanges();
+        }
+
+        public void Redo()
+        {
+            Scene.UndoBuffer.Redo();
+            UpdateChanges();
+        }
+
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             if (keyData == (Keys.Control | Keys.Z))
             {
-                Scene.UndoBuffer.Undo();
-                UpdateChanges();
+                Undo();
                 return true;
             }
             if (keyData == (Keys.Control | Keys.Y))
             {
-                Scene.UndoBuffer.Redo();
-                UpdateChanges();
+                Redo();
                 return true;
             }
             return base.ProcessCmdKey(ref msg, keyData);
