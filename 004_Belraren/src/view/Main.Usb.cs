@@ -17,7 +17,13 @@ namespace Belraren.view
             toolUsbPrinter.Click += toolUsbPrinter_Click;
             toolWindows.DropDownItems.Add(toolUsbPrinter);
             // The window follows the printer choice once it exists.
-            wiiMachine.PrinterChange += (s, printer) => serialForm?.OnPrinterChanged(this, EventArgs.Empty);
+            wiiMachine.PrinterChange += (s, printer) => FollowPrinter();
+        }
+
+        private void FollowPrinter()
+        {
+            serialForm?.OnPrinterChanged(this, EventArgs.Empty);
+            serialForm?.OnExtruderTrainsChanged(this, threeDControl.meshViewHelper.MaterialRenderColors.RightExtruder);
         }
 
         private void toolUsbPrinter_Click(object sender, EventArgs e)
@@ -25,7 +31,7 @@ namespace Belraren.view
             if (serialForm == null)
             {
                 serialForm = new SerialForm();
-                serialForm.OnPrinterChanged(this, EventArgs.Empty);
+                FollowPrinter();
             }
             serialForm.Show();
             serialForm.BringToFront();
