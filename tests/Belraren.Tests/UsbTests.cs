@@ -29,7 +29,6 @@ namespace Belraren.Tests
         {
             TestSetup.Init();
             Directory.CreateDirectory(sd);
-            PrinterConnection.ConnectTimeoutMs = 1500;
         }
 
         public void Dispose()
@@ -346,7 +345,6 @@ namespace Belraren.Tests
         [Fact]
         public void APortWhereNothingAnswersFailsToConnect()
         {
-            PrinterConnection.ConnectTimeoutMs = 300;
             standIns.Add(new StandIn(Port, "sleep 30"));
             OpenSerialWindow("Belraren One");
             Control<Button>("buttonRefreshPort").PerformClick();
@@ -385,7 +383,7 @@ namespace Belraren.Tests
             codes.ForEach(c => connection.QueueLine(c));
             Assert.True(WaitFor(() => Received().LastOrDefault() == "G1 X12"));
             var numbered = File.ReadAllLines(Path.Combine(sd, "received.log")).Where(l => l.Contains(" G1 X")).ToList();
-            Assert.All(numbered, l => Assert.Equal(PrinterConnection.Checksum(l.Split('*')[0]), int.Parse(l.Split('*')[1])));
+            Assert.All(numbered, l => Assert.Equal(l.Split('*')[0].Aggregate(0, (x, c) => x ^ c), int.Parse(l.Split('*')[1])));
             Assert.Contains(answers, a => a.StartsWith("Resend:"));
             // Each damaged line came again, so the printer took every line once and in order.
             Assert.True(numbered.Count > codes.Count);

@@ -34,19 +34,16 @@ namespace MatterHackers.MatterControl.PrinterCommunication
     }
 
     /// <summary>
-    /// The state of one upload to the printer's SD card (M28 … M29): how many queued items the printer
-    /// has taken and whether it refused one.
+    /// The state of the file being sent (an upload to the printer's SD card, M28 … M29, or a print):
+    /// how many queued items the printer has taken.
     /// </summary>
     public class WMarlinSendFileStream
     {
-        public int ItemsDone { get; internal set; }
-
-        public bool Failed { get; internal set; }
+        internal int ItemsDone { get; set; }
 
         public void Reset()
         {
             ItemsDone = 0;
-            Failed = false;
         }
     }
 }

@@ -51,7 +51,7 @@ namespace MatterHackers.MatterControl.PrinterCommunication
         private CommunicationStates stateBeforePause;
 
         /// <summary>How long Connect waits for each answer to its hello before trying again (three tries).</summary>
-        public static int ConnectTimeoutMs = 1500;
+        private const int ConnectTimeoutMs = 1500;
 
         public PrinterConnection(Func<PrinterSettings> settings)
         {
@@ -440,7 +440,6 @@ namespace MatterHackers.MatterControl.PrinterCommunication
                 fileData.Clear();
                 sendingFileData = false;
                 writingToSd = false;
-                WMarlinSendFileStream.Failed = true;
                 inFlight = null;
                 ready = true;
             }
@@ -571,7 +570,7 @@ namespace MatterHackers.MatterControl.PrinterCommunication
             return numbered;
         }
 
-        public static int Checksum(string line)
+        private static int Checksum(string line)
         {
             int checksum = 0;
             foreach (char c in line)
