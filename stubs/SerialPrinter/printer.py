@@ -14,6 +14,7 @@ It speaks the G-code line protocol on stdin/stdout; socat joins it to a pseudo-t
 - G0/G1/G28/G92/G90/G91 keep the head position (M114).
 Options: --version 2.0.9  --extruders 1|2  --sd DIR  --log FILE (every line received)
          --move-ms 20 (time a G0/G1 takes)  --write-ms 1 (time a line takes to write to the card)  --line-ms 5 (time an SD print takes per line)
+         --no-card (M28/M23 answer "open failed")
          --noise K (the first copy of every K-th numbered line arrives damaged, as on a noisy cable)
 """
 import argparse
@@ -30,6 +31,7 @@ ap.add_argument("--extruders", type=int, default=2)
 ap.add_argument("--sd", default=os.path.join(os.environ.get("TMPDIR", "/tmp"), "belraren-sd"))
 ap.add_argument("--log")
 ap.add_argument("--noise", type=int, default=0)
+ap.add_argument("--no-card", action="store_true", help="no SD card in the slot: M28 and M23 fail")
 ap.add_argument("--line-ms", type=float, default=5.0, help="time an SD print takes per line")
 ap.add_argument("--write-ms", type=float, default=1.0, help="time writing a line to the card takes")
 ap.add_argument("--move-ms", type=float, default=20.0, help="time a G0/G1 move takes")
@@ -137,8 +139,8 @@ def run(code):
                 % (args.version, args.machine, args.extruders)]
     elif cmd == "M28":
         name = code.split(None, 1)[1].strip() if len(code.split()) > 1 else ""
-        if not name:
-            return ["open failed, File: ."]
+        if not name or args.no_card:
+            return ["open failed, File: %s." % name]
         writing = open(os.path.join(args.sd, name), "wb")
         return ["Writing to file: " + name]
     elif cmd == "M20":
@@ -146,7 +148,7 @@ def run(code):
     elif cmd == "M23":
         name = code.split(None, 1)[1].strip() if len(code.split()) > 1 else ""
         path = os.path.join(args.sd, name)
-        if not os.path.isfile(path):
+        if args.no_card or not os.path.isfile(path):
             return ["open failed, File: " + name + "."]
         with state_lock:
             sd_file = (name, open(path, "rb").read())

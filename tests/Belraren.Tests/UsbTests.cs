@@ -87,8 +87,11 @@ namespace Belraren.Tests
 
         private StandIn StartPrinter(string options = "")
         {
-            var s = new StandIn(Port, ($"python3 {Root}/stubs/SerialPrinter/printer.py --sd {sd} --log {sd}/received.log " + options).Trim());
+            var log = Path.Combine(sd, "received.log");
+            File.Delete(log);
+            var s = new StandIn(Port, ($"python3 {Root}/stubs/SerialPrinter/printer.py --sd {sd} --log {log} " + options).Trim());
             standIns.Add(s);
+            Assert.True(WaitFor(() => File.Exists(log))); // the stand-in has started
             return s;
         }
 
@@ -204,7 +207,7 @@ namespace Belraren.Tests
             var expected = new[] { "M104 S200", "G92 X0", "G1 X0.1 F2000", "G92 X0", "G1 X-0.1 F2000", "G92 Y0", "G1 Y0.1 F2000", "G92 Y0", "G1 Y-0.1 F2000",
                 "G92 Z0", "G1 Z0.1 F800", "G92 Z0", "G1 Z-0.1 F800", "G28 X0 Y0", "G28 Z0", "G28" };
             Assert.True(WaitFor(() => Received().LastOrDefault() == "G28"), string.Join(",", Received()));
-            Assert.Equal(expected, Received().Skip(1));
+            Assert.Equal(expected, Received().SkipWhile(l => l == "M110 N0"));
             Assert.True(WaitFor(() => LogShown().Any(l => l.Contains(" G28*"))));
             Assert.Contains(LogShown(), l => l.Contains(" M104 S200*"));
             Assert.Contains("R: ok", LogShown());
@@ -285,6 +288,20 @@ namespace Belraren.Tests
             Assert.Equal(lines, File.ReadAllLines(Path.Combine(sd, "MYPARTV2.GCO")));
             Assert.True(WaitFor(() => Status == "Print finished"));
             Assert.Equal(new[] { "M23 MYPARTV2.GCO", "M24" }, Received().Where(l => l.StartsWith("M23") || l == "M24"));
+        }
+
+        [Fact]
+        public void UploadToAPrinterWithoutACardSaysSoAndAllowsPrintingAgain()
+        {
+            StartPrinter("--no-card");
+            var form = OpenSerialWindow("Belraren SD");
+            Connect();
+            main.editor.SetText("G28\nG1 X10\nG1 X20");
+            form.UploadFileToSdCard(main.editor.lines, "part.gcode");
+            Assert.True(WaitFor(() => Control<Label>("labelFileSendState").Text == "File upload error!"));
+            Assert.True(Control<Button>("buttonPrint").Enabled);
+            Assert.Equal("Connected", Status);
+            Assert.Equal(new[] { "M28 PART.GCO" }, Received().SkipWhile(l => l == "M110 N0"));
         }
 
         [Fact]

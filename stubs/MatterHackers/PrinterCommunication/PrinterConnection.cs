@@ -46,12 +46,13 @@ namespace MatterHackers.MatterControl.PrinterCommunication
         private int lineNumber;
         private bool writingToSd;
         private bool sendingFileData;
+        private volatile bool connecting;
         private Timer pollTimer;
         private CommunicationStates communicationState = CommunicationStates.Disconnected;
         private CommunicationStates stateBeforePause;
 
         /// <summary>How long Connect waits for each answer to its hello before trying again (three tries).</summary>
-        private const int ConnectTimeoutMs = 1500;
+        private const int ConnectTimeoutMs = 2000;
 
         public PrinterConnection(Func<PrinterSettings> settings)
         {
@@ -143,6 +144,7 @@ namespace MatterHackers.MatterControl.PrinterCommunication
         public void Connect(string portName, int baudRate, bool flag, bool resetWithDtr)
         {
             CommunicationState = CommunicationStates.AttemptingToConnect;
+            connecting = true;
             Task.Run(() =>
             {
                 try
@@ -152,6 +154,7 @@ namespace MatterHackers.MatterControl.PrinterCommunication
                 catch (Exception e)
                 {
                     LineReceived?.Invoke(this, "Can't open " + portName + ": " + e.Message);
+                    connecting = false;
                     Close();
                     CommunicationState = CommunicationStates.FailedToConnect;
                     return;
@@ -162,6 +165,10 @@ namespace MatterHackers.MatterControl.PrinterCommunication
                 {
                     lock (sync)
                     {
+                        if (!connecting)
+                        {
+                            return; // the printer answered
+                        }
                         commands.Clear();
                         fileData.Clear();
                         resendLines.Clear();
@@ -172,16 +179,18 @@ namespace MatterHackers.MatterControl.PrinterCommunication
                         commands.AddFirst(new Item { Text = "M110 N0" });
                     }
                     TrySendNext();
-                    var waited = 0;
-                    while (waited < ConnectTimeoutMs && CommunicationState == CommunicationStates.AttemptingToConnect)
+                    for (int waited = 0; waited < ConnectTimeoutMs && connecting; waited += 50)
                     {
                         Thread.Sleep(50);
-                        waited += 50;
                     }
-                    if (CommunicationState != CommunicationStates.AttemptingToConnect)
+                }
+                lock (sync)
+                {
+                    if (!connecting)
                     {
                         return;
                     }
+                    connecting = false;
                 }
                 LineReceived?.Invoke(this, "No answer from the printer on " + portName);
                 Close();
@@ -376,9 +385,11 @@ namespace MatterHackers.MatterControl.PrinterCommunication
         private void Ok()
         {
             Item done = null;
-            bool printDone = false, uploadDone = false;
+            bool printDone = false, uploadDone = false, justConnected;
             lock (sync)
             {
+                justConnected = connecting;
+                connecting = false;
                 if (resendLines.Count == 0 && inFlight != null)
                 {
                     if (--inFlight.OksLeft > 0)
@@ -401,7 +412,7 @@ namespace MatterHackers.MatterControl.PrinterCommunication
                     }
                 }
             }
-            if (CommunicationState == CommunicationStates.AttemptingToConnect)
+            if (justConnected)
             {
                 CommunicationState = CommunicationStates.Connected;
                 pollTimer = new Timer(_ => Poll(), null, 500, 1000);
