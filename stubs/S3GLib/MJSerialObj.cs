@@ -31,6 +31,10 @@ namespace S3GLib.Drivers
             {
                 // Mono sets the modem lines while it opens a port; a pseudo-terminal has none and
                 // refuses. It is a plain character device, so the bytes go through a file stream.
+                // The half-opened port's handle is closed by its finalizer: let that run now, before
+                // a new handle can take the same number.
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
                 stream = new FileStream(portName, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
             }
             var received = incoming = new BlockingCollection<byte>();

@@ -199,7 +199,7 @@ def worker():
 def main():
     signal.signal(signal.SIGUSR1, lambda *_: toggle_pause())
     threading.Thread(target=worker, daemon=True).start()
-    log("X3G printer stand-in, firmware %d" % args.version)
+    log("X3G printer stand-in, firmware %d, pid %d (kill -USR1 %d presses pause)" % (args.version, os.getpid(), os.getpid()))
     while True:
         while read_byte() != 0xD5:
             pass

@@ -4,7 +4,12 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
+using Belraren.model;
+using Belraren.view;
+using Belraren.view.utils;
 using S3GLib.Command;
 using S3GLib.Drivers;
 using S3GLib.Enum;
@@ -16,6 +21,79 @@ namespace Belraren.Tests
 {
     public class X3gTests
     {
+        [Fact]
+        public void SerialWindowDrivesTheMightyboardPrinterThroughS3GLib()
+        {
+            TestSetup.Init();
+            using (var printer = new X3gStandIn(port: "/dev/ttyUSB8", options: " --pause-at 8", speed: 20))
+            using (var main = new Main())
+            {
+                main.Show();
+                main.comboPrinter.SelectedItem = "Belraren X3";
+                main.toolUsbPrinter.PerformClick();
+                Application.DoEvents();
+                var form = main.serialForm;
+                T Control<T>(string name) => (T)typeof(SerialForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+                string Status() => Control<Label>("labelStatusValue").Text;
+                try
+                {
+                    Control<Button>("buttonRefreshPort").PerformClick();
+                    Control<ComboBox>("comboBoxPort").SelectedItem = printer.Port;
+                    Control<Button>("buttonConnect").PerformClick();
+                    Assert.True(Pump(() => Status() == "Connected"), Status());
+                    Assert.Contains("Connected, firmware 7.5", Control<LogBoxConnection>("logBox1").Controls.OfType<ListBox>().Single().Items.Cast<LogLine>().Select(l => l.text));
+
+                    // Homing, then each jog (Z the other way round); the printer counts in X3's steps per mm.
+                    Control<Button>("buttonHomeAll").PerformClick();
+                    Control<Button>("buttonHomeZ").PerformClick();
+                    Assert.True(Pump(() => printer.Log().Count(l => l.StartsWith("home Z min")) == 2));
+                    Assert.Contains(printer.Log(), l => l.StartsWith("home XY max"));
+                    var steps = new[] { 88.573186, 88.573186, 400 };
+                    foreach (var (button, axis, sign) in new[] { ("arrowButtonXPlus", 0, 1), ("arrowButtonYPlus", 1, 1), ("arrowButtonZPlus", 2, -1), ("arrowButtonZMinus", 2, 0),
+                        ("arrowButtonYMinus", 1, 0), ("arrowButtonXMinus", 0, 0) })
+                    {
+                        var arrow = Control<ArrowButton>(button);
+                        arrow.PerformClick();
+                        int expected = (int)Math.Round(sign * arrow.CurrentValueF * steps[axis]);
+                        Assert.True(Pump(() => printer.Position()[axis] == expected), button + ": " + string.Join(",", printer.Position()));
+                    }
+                    Control<TextBox>("textBoxGcode").Text = "G1 X10 Y10 F1000";
+                    Control<Button>("buttonSend").PerformClick();
+                    Assert.True(Pump(() => printer.Position().Take(3).SequenceEqual(new[] { 886, 886, 0 })));
+
+                    // A loaded file prints; the printer pauses it after 8 commands, Resume goes on to 100 %
+                    // (all sent while the printer still works off its buffer).
+                    var file = Path.Combine(Path.GetTempPath(), "x3g-part.gcode");
+                    File.WriteAllLines(file, new[] { "G28", "M104 S210", "M109 S210", "G92 E0" }.Concat(Enumerable.Range(1, 80).Select(i => $"G1 X{i % 2 * 5} Y{i % 5} E{i} F600")));
+                    main.LoadGCode(file, false, true);
+                    Application.DoEvents();
+                    Control<Button>("buttonPrint").PerformClick();
+                    Assert.True(Pump(() => Status() == "Paused" && Control<Button>("buttonResume").Visible), Status());
+                    Assert.Contains(printer.Log(), l => l == "build start 'x3g-part'");
+                    int most = 0;
+                    Control<Button>("buttonResume").PerformClick();
+                    Assert.True(Pump(() => (most = Math.Max(most, Control<ProgressBar>("progressBar2").Value)) >= 0 && Status() == "Connected"), Status());
+                    Assert.Equal(100, most);
+                    Assert.Contains(printer.Log(), l => l.StartsWith("build end"));
+
+                    // Stop while the next print is paused: the printer aborts it.
+                    Control<Button>("buttonPrint").PerformClick();
+                    Assert.True(Pump(() => Status() == "Paused"), Status());
+                    Control<Button>("buttonStop").PerformClick();
+                    Assert.True(Pump(() => Status() == "Connected" && printer.Log().Last() == "abort"), Status());
+
+                    Control<Button>("buttonDisconnect").PerformClick();
+                    Assert.True(Pump(() => Status() == "Disconnected"), Status());
+                }
+                finally
+                {
+                    form.buttonDisconnect_Click(null, null);
+                }
+            }
+        }
+
+        private static bool Pump(Func<bool> condition) => X3gStandIn.WaitFor(() => { Application.DoEvents(); return condition(); }, 10000);
+
         [Fact]
         public void PacketsCarryLengthPayloadAndMaximCrc()
         {
@@ -105,45 +183,6 @@ namespace Belraren.Tests
         }
 
         [Fact]
-        public void BuildRunsToTheEndThroughAPauseOnThePrinterAndStopCancelsIt()
-        {
-            using (var printer = new X3gStandIn(options: " --pause-at 5"))
-            {
-                var machine = printer.Connect();
-                var states = new List<MachineState.State>();
-                long sent = 0, total = 0;
-                machine.MachineStateChanged += (s, e) => { lock (states) states.Add(e.getState().state); };
-                machine.MachineProgressChanged += (s, e) => { sent = e.getLines(); total = e.getTotalLines(); };
-                var source = new GCodeSource();
-                source.SetList(new[] { "G28", "M140 S60", "M104 S200", "G92 E0" }
-                    .Concat(Enumerable.Range(1, 30).Select(i => "G1 X" + i + " Y" + i % 7 + " E" + i * 0.1 + " F3000")).ToList());
-                machine.getDriver().setBuildToFileVersion(4);
-                machine.getDriver().setBuildingFileName("cube");
-
-                machine.buildDirect(source);
-                Assert.True(X3gStandIn.WaitFor(() => states.Contains(MachineState.State.Paused), 5000), "no pause");
-                machine.getDriver().pause();
-                Assert.True(X3gStandIn.WaitFor(() => states.Last() == MachineState.State.Connected, 8000), "build did not end");
-                // The printer may finish the rest before the next look at its state shows it running again.
-                Assert.Equal(new List<MachineState.State> { MachineState.State.PrintingFromGCode, MachineState.State.Paused }, states.Take(2));
-                Assert.Equal(MachineState.State.Connected, states.Last());
-                Assert.Equal(34, sent);
-                Assert.Equal(34, total);
-                Assert.Equal(30, machine.getDriver().getCurrentPosition(true).axis(AxisId.X_AXIS), 2);
-
-                // The next build pauses at the same place; stop aborts it on the printer.
-                states.Clear();
-                machine.buildDirect(source);
-                Assert.True(X3gStandIn.WaitFor(() => states.Contains(MachineState.State.Paused), 5000), "no pause");
-                machine.stopAll();
-                Assert.Equal(MachineState.State.Connected, states.Last());
-                Assert.Equal(4, machine.getDriver().BuildState());
-                machine.disconnect();
-                Assert.Equal(MachineState.State.Disconnected, states.Last());
-            }
-        }
-
-        [Fact]
         public void APortWhereNothingAnswersEndsInError()
         {
             using (var silent = new X3gStandIn("SYSTEM:'cat >/dev/null'"))
@@ -164,14 +203,17 @@ namespace Belraren.Tests
     {
         private readonly Process socat;
         private readonly List<Machine> machines = new List<Machine>();
-        public readonly string Port = "/tmp/x3g-test-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        private readonly string log = Path.Combine(Path.GetTempPath(), "x3g-" + Guid.NewGuid().ToString("N") + ".log");
+        public readonly string Port;
 
-        public X3gStandIn(string device = null, string options = "")
+        public X3gStandIn(string device = null, string options = "", string port = null, int speed = 200)
         {
+            Port = port ?? "/tmp/x3g-test-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            File.Delete(Port);
             var dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "Belraren.slnx"))) dir = Path.GetDirectoryName(dir.TrimEnd('/'));
             var script = Path.Combine(dir, "stubs", "X3gPrinter", "x3g_printer.py");
-            device = device ?? "EXEC:'python3 " + script + " --speed 200" + options + "'";
+            device = device ?? "EXEC:'python3 " + script + " --speed " + speed + " --log " + log + options + "'";
             socat = Process.Start(new ProcessStartInfo("socat", "pty,link=" + Port + ",raw,echo=0 " + device)
             { UseShellExecute = false, RedirectStandardError = true });
             socat.ErrorDataReceived += (s, e) => { };
@@ -186,6 +228,16 @@ namespace Belraren.Tests
             machines.Add(machine);
             Assert.True(WaitFor(machine.isConnected, 5000), "no connection");
             return machine;
+        }
+
+        /// <summary>What the printer did, a line each.</summary>
+        public List<string> Log() => File.Exists(log) ? File.ReadAllLines(log).ToList() : new List<string>();
+
+        /// <summary>The printer's position in steps, from the last line that tells it.</summary>
+        public int[] Position()
+        {
+            var last = Log().LastOrDefault(l => l.Contains("position") || l.StartsWith("move to"));
+            return last == null ? new int[5] : last.Substring(last.IndexOf('[')).Trim('[', ']').Split(',').Select(int.Parse).ToArray();
         }
 
         public static bool WaitFor(Func<bool> condition, int ms)
@@ -204,6 +256,8 @@ namespace Belraren.Tests
             machines.ForEach(m => m.disconnect());
             try { socat.Kill(); } catch (InvalidOperationException) { }
             socat.WaitForExit(2000);
+            File.Delete(log);
+            File.Delete(Port);
         }
     }
 }

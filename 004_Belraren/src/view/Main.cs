@@ -46,6 +46,7 @@ namespace Belraren.view
             comboPrinter.SelectedIndexChanged += comboPrinter_SelectedIndexChanged;
             InitPlate();
             InitUsb();
+            InitX3g();
         }
 
         /// <summary>
