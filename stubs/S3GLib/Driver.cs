@@ -55,7 +55,7 @@ namespace S3GLib.Drivers
         /// <summary>Asks the firmware its version (query 0); 705 means 7.5.</summary>
         public Version getVersion()
         {
-            var answer = Query(Build(w => { w.Write((byte)0); w.Write(HostVersion); }));
+            var answer = Query(Build(w => { w.Write((byte)0); w.Write(HostVersion); }), 2);
             int version = BitConverter.ToUInt16(answer, 0);
             return new Version(version / 100, version % 100);
         }
@@ -69,7 +69,7 @@ namespace S3GLib.Drivers
                 try
                 {
                     if (!positionKnown) WaitUntilFinished();
-                    var answer = Query(new byte[] { 21 });
+                    var answer = Query(new byte[] { 21 }, 20);
                     for (int i = 0; i < 5; i++)
                         position.values[i] = BitConverter.ToInt32(answer, 4 * i) / stepsPerMm[i];
                     positionKnown = true;
@@ -99,9 +99,9 @@ namespace S3GLib.Drivers
 
         #region host queries
 
-        internal int BuildState() => Query(new byte[] { 24, 0 })[0];
+        internal int BuildState() => Query(new byte[] { 24, 0 }, 1)[0];
 
-        internal bool IsFinished() => Query(new byte[] { 11 })[0] == 1;
+        internal bool IsFinished() => Query(new byte[] { 11 }, 1)[0] == 1;
 
         internal void Abort()
         {
@@ -115,18 +115,18 @@ namespace S3GLib.Drivers
             while (!IsFinished() && DateTime.UtcNow < end) Thread.Sleep(50);
         }
 
-        /// <summary>Sends a query and returns the answer without its response code. Packet and CRC
-        /// errors are sent again, up to five times.</summary>
-        internal byte[] Query(byte[] payload)
+        /// <summary>Sends a query and returns the answer (at least length bytes) without its response
+        /// code. Packet and CRC errors are sent again, up to five times.</summary>
+        internal byte[] Query(byte[] payload, int length = 0)
         {
             for (int attempt = 1; ; attempt++)
             {
                 var answer = serial.Exchange(payload, 1000);
-                if (answer.Length > 0 && answer[0] == Success) return answer.Skip(1).ToArray();
+                if (answer.Length > length && answer[0] == Success) return answer.Skip(1).ToArray();
                 byte code = answer.Length > 0 ? answer[0] : (byte)0;
                 bool retry = code == 0x80 || code == 0x83 || code == 0x88 || code == 0x8C;
                 if (!retry || attempt == 5)
-                    throw new InvalidDataException("command " + payload[0] + " answered 0x" + code.ToString("X2"));
+                    throw new InvalidDataException("command " + payload[0] + " answered 0x" + code.ToString("X2") + " with " + answer.Length + " bytes");
             }
         }
 

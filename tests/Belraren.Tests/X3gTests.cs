@@ -183,7 +183,7 @@ namespace Belraren.Tests
         }
 
         [Fact]
-        public void APortWhereNothingAnswersEndsInError()
+        public void APortWhereNothingAnswersOrThePrinterGoesAwayEndsInError()
         {
             using (var silent = new X3gStandIn("SYSTEM:'cat >/dev/null'"))
             {
@@ -195,6 +195,17 @@ namespace Belraren.Tests
                 Assert.Equal(new List<MachineState.State> { MachineState.State.Connecting, MachineState.State.Error }, states);
                 Assert.False(machine.isConnected());
             }
+
+            // A printer that goes away while connected ends in Error too.
+            var gone = new X3gStandIn();
+            var connected = new Machine(new MJSerialObj());
+            connected.connect(gone.Port, 115200);
+            Assert.True(X3gStandIn.WaitFor(connected.isConnected, 5000));
+            var last = MachineState.State.Connected;
+            connected.MachineStateChanged += (s, e) => last = e.getState().state;
+            gone.Dispose();
+            Assert.True(X3gStandIn.WaitFor(() => last == MachineState.State.Error, 8000));
+            connected.disconnect();
         }
     }
 
