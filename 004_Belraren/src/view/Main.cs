@@ -48,6 +48,8 @@ namespace Belraren.view
             InitSupport();
             InitCloud();
             InitSlicing();
+            InitUsb();
+            InitX3g();
         }
 
         /// <summary>
