@@ -12,8 +12,8 @@ namespace Belraren.view.utils
 namespace Belraren.view.utils
 {
     /// <summary>
-    /// A jog button drawn as an arrow pointing along Rotation (0 = right, 90 = up, 180 = left,
-    /// 270 = down). The arrow is cut into one band per entry of PossibleValues ("0.1;1;10;100"),
+    /// A jog button drawn as an arrow pointing along Rotation, in degrees clockwise on the screen
+    /// (0 = right, 90 = down, 180 = left, 270 = up). The arrow is cut into one band per entry of PossibleValues ("0.1;1;10;100"),
     /// the smallest next to the tail; the band under the mouse is the step the next click moves by.
     /// </summary>
     public class ArrowButton : System.Windows.Forms.Button
@@ -70,7 +70,7 @@ namespace Belraren.view.utils
         public int BandAt(System.Drawing.Point p)
         {
             double angle = Rotation * System.Math.PI / 180;
-            double dx = p.X - Width / 2.0, dy = Height / 2.0 - p.Y;
+            double dx = p.X - Width / 2.0, dy = p.Y - Height / 2.0;
             double along = dx * System.Math.Cos(angle) + dy * System.Math.Sin(angle);
             double half = System.Math.Abs(System.Math.Cos(angle)) * Width / 2.0 + System.Math.Abs(System.Math.Sin(angle)) * Height / 2.0;
             int band = (int)((along + half) / (2 * half) * values.Length);
@@ -108,7 +108,7 @@ namespace Belraren.view.utils
             float shaft = thickness * ArrowBaseHeight / 2, head = System.Math.Min(ArrowHeadWidth, length / 2);
             var state = g.Save();
             g.TranslateTransform(Width / 2f, Height / 2f);
-            g.RotateTransform(-Rotation);
+            g.RotateTransform(Rotation);
             float x0 = -length / 2, x1 = length / 2 - head, bandLength = (length - head) / values.Length;
             for (int i = 0; i < values.Length; i++)
             {
