@@ -38,14 +38,6 @@ namespace Belraren.Tests
             Assert.True(condition(), what);
         }
 
-        static Main ShowMain()
-        {
-            TestSetup.Init();
-            var main = new Main();
-            main.Show();
-            Application.DoEvents();
-            return main;
-        }
 
         static string GCodeFile(string name, int lines)
         {
@@ -68,7 +60,7 @@ namespace Belraren.Tests
         public void LanWindowListsConnectsUploadsPrintsAndCancels()
         {
             using (var printer = new LanPrinterStandIn { LinesPerSecond = 20, Log = _ => { } })
-            using (var main = ShowMain())
+            using (var main = TestSetup.StartMain())
             {
                 printer.Start(announce: true, withHttp: false);
                 main.LoadGCode(GCodeFile("lan cube.gcode", 400), false, false);
@@ -117,7 +109,7 @@ namespace Belraren.Tests
         [Fact]
         public void PrinterStatesShowTheirTextsAndASilentAddressGivesAConnectionError()
         {
-            using (var main = ShowMain())
+            using (var main = TestSetup.StartMain())
             {
                 main.toolLanConnection.PerformClick();
                 ZenrotixCloud lan = main.zenrotixCloud;
@@ -160,7 +152,7 @@ namespace Belraren.Tests
         [Fact]
         public void IpRuleBase64HelpersAndSameLanNet()
         {
-            using (var main = ShowMain())
+            using (var main = TestSetup.StartMain())
             {
                 ZenrotixCloud cloud = main.zenrotixCloud;
                 foreach (string ip in new[] { "127.0.0.1", "0.0.0.0", "255.255.255.255", "10.249.199.9" })
@@ -188,7 +180,7 @@ namespace Belraren.Tests
         public void SignInUploadToChosenDevicesAndSignOut()
         {
             using (var service = new CloudServiceStandIn(AccountsFile()) { Log = _ => { } })
-            using (var main = ShowMain())
+            using (var main = TestSetup.StartMain())
             {
                 service.Start();
                 main.LoadGCode(GCodeFile("cloud part.gcode", 50), false, false);
@@ -247,7 +239,7 @@ namespace Belraren.Tests
         public void SubusersAreListedAndTheirDevicesSaved()
         {
             using (var service = new CloudServiceStandIn(AccountsFile()) { Log = _ => { } })
-            using (var main = ShowMain())
+            using (var main = TestSetup.StartMain())
             {
                 service.Start();
                 main.toolSignIn.PerformClick();

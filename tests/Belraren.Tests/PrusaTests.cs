@@ -13,14 +13,6 @@ namespace Belraren.Tests
 {
     public class PrusaTests
     {
-        static Main StartMain()
-        {
-            TestSetup.Init();
-            var main = new Main();
-            main.Show();
-            Application.DoEvents();
-            return main;
-        }
 
         static PrusaSettingsForm OpenPrusaSettings(Main main)
         {
@@ -39,7 +31,7 @@ namespace Belraren.Tests
         [Fact]
         public void PrusaSettingsChangesAreKeptAcrossRestarts()
         {
-            var main = StartMain();
+            var main = TestSetup.StartMain();
             var config = Path.Combine(Main.globalSettings.Workdir, "prusa_config.ini");
             File.WriteAllLines(config, new[] { "# by hand", "fill_density = 25" });
             main.comboPrinter.SelectedItem = "Belraren One";
@@ -74,7 +66,7 @@ namespace Belraren.Tests
             Assert.Contains("layer_height = 0.3", lines);
             Assert.Contains("seam_position = rear", lines);
             Assert.Contains("support_material = 1", lines);
-            main = StartMain();
+            main = TestSetup.StartMain();
             form = OpenPrusaSettings(main);
             Assert.Equal("0.3", form.Rows["layer_height"].ValueControl.Text);
             Assert.Equal("Rear", form.Rows["seam_position"].ValueControl.Text);

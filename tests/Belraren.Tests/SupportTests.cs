@@ -10,14 +10,6 @@ namespace Belraren.Tests
     {
         static TextBox Box(Form form, string name) => (TextBox)form.Controls[name];
 
-        static Main StartMain()
-        {
-            TestSetup.Init();
-            var main = new Main();
-            main.Show();
-            Application.DoEvents();
-            return main;
-        }
 
         static void Close(Main main)
         {
@@ -28,7 +20,7 @@ namespace Belraren.Tests
         [Fact]
         public void ManualSupportValuesAreKeptAcrossRestarts()
         {
-            var main = StartMain();
+            var main = TestSetup.StartMain();
             Assert.True(main.initFinished);
             main.toolManualSupport.PerformClick();
             var form = main.manualSupportSettingForm;
@@ -41,7 +33,7 @@ namespace Belraren.Tests
             Assert.False(form.IsDisposed);
             Close(main);
 
-            main = StartMain();
+            main = TestSetup.StartMain();
             form = main.manualSupportSettingForm;
             Assert.Equal("3.5", Box(form, "t_traUpW").Text);
             Assert.Equal("1.25", Box(form, "t_boxH").Text);
@@ -55,7 +47,7 @@ namespace Belraren.Tests
         [Fact]
         public void SupportValuesWrapTheAngleKeepToTheirBoundsAndWaitForTheStart()
         {
-            var main = StartMain();
+            var main = TestSetup.StartMain();
             var form = main.manualSupportSettingForm;
             var angle = Box(form, "t_supportAngle");
             angle.Text = "0";

@@ -19,6 +19,18 @@ namespace Belraren.Tests
             }
         }
 
+        /// <summary>
+        /// The main window as the program starts it, shown.
+        /// </summary>
+        public static Belraren.view.Main StartMain()
+        {
+            Init();
+            var main = new Belraren.view.Main();
+            main.Show();
+            System.Windows.Forms.Application.DoEvents();
+            return main;
+        }
+
         public static XmlNode Machine(string innerXml)
         {
             var doc = new XmlDocument();
