@@ -219,7 +219,7 @@ namespace Belraren.Cloud
             httpClient.DefaultRequestHeaders.Clear();
             httpClient.DefaultRequestHeaders.Add("Accept", "application/json");
             httpClient.DefaultRequestHeaders.Add("Accept-Encoding", "gzip");
-            httpClient.DefaultRequestHeaders.Add("X-Api-Key",DefaultOctoApiKey);
+            httpClient.DefaultRequestHeaders.Add("X-Api-Key",OctoApiKey);
 
         }
 

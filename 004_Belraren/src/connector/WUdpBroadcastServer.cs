@@ -59,7 +59,8 @@ namespace Belraren.connector
     /// </summary>
     public class WUdpBroadcastServer
     {
-        public const int Port = 48899;
+        /// <summary>The UDP port printers announce themselves to.</summary>
+        public static int Port = 48899;
         static readonly TimeSpan ForgetAfter = TimeSpan.FromSeconds(10);
 
         public event EventHandler<Dictionary<string, UdpBrocastMessage>> ReceivePrintersChanged;

@@ -44,6 +44,7 @@ namespace Belraren.view
                 wiiMachine.SetCurrentPrinter(printer.Name);
             }
             comboPrinter.SelectedIndexChanged += comboPrinter_SelectedIndexChanged;
+            InitWifi();
         }
 
         /// <summary>

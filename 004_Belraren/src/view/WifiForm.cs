@@ -379,7 +379,7 @@ namespace Belraren.view
                     progressBar2.Value = (int)state.progress;
                 }
                 
-                if(state.state == FileSendingState.Begin || state.state == FileSendingState.Process)
+                if(state.state == FileSendingState.Start || state.state == FileSendingState.Process)
                 {
                     buttonUpload.Enabled = false;
 
