@@ -14,7 +14,7 @@ namespace Belraren.view
     /// </summary>
     public class WifiVideo : UserControl
     {
-        public const int CameraPort = 8080;
+        public static int CameraPort = 8080;
 
         public readonly PictureBox pictureBox = new PictureBox { Dock = DockStyle.Fill, SizeMode = PictureBoxSizeMode.Zoom, BackColor = Color.Black };
         HttpWebRequest request;
