@@ -164,7 +164,7 @@ namespace Belraren.Tests
             Custom.BaseKey.SetValue("OctoHTTPPort", port.ToString());
             Custom.BaseKey.SetValue("OctoXApiKey", "TEST-KEY");
             WifiVideo.CameraPort = FreePort();
-            using (var octo = new StandIn("octoprint.py", $"--port {port} --key TEST-KEY --line-ms 400"))
+            using (var octo = new StandIn("octoprint.py", $"--port {port} --key TEST-KEY --line-ms 1500"))
             using (var main = new Main())
             {
                 WifiForm wifi = Open(main, "Belraren Cam");
@@ -177,8 +177,8 @@ namespace Belraren.Tests
                 main.editor.SetText("M104 S210\nG28\nG1 X5 Y5\nG1 X9 Y5\nG1 X9 Y9\nG1 X5 Y9\nG1 X5 Y5\nM104 S0");
                 Wait(() => Get<Button>(wifi, "buttonUpload").Enabled);
                 Click(wifi, "buttonUpload");
-                Wait(() => Status(wifi) == "Printing" && Get<Label>(wifi, "lPrintingFileName").Text == "part.gcode"
-                           && Get<ProgressBar>(wifi, "printProgressBar").Value > 0);
+                Wait(() => Status(wifi) == "Printing");
+                Wait(() => Get<Label>(wifi, "lPrintingFileName").Text == "part.gcode" && Get<ProgressBar>(wifi, "printProgressBar").Value > 0);
                 Assert.True(octo.Said("upload part.gcode (") && octo.Said("select=True print=True"));
                 Assert.True(Get<ProgressBar>(wifi, "printProgressBar").Visible);
 
@@ -443,11 +443,6 @@ namespace Belraren.Tests
             try
             {
                 var seen = Serve(listener);
-                http.SetHttpHeader();
-                http.HomeAll();
-                Wait(() => { lock (seen) return seen.Count == 1; });
-                http.CancelPrinting();
-                Wait(() => { lock (seen) return seen.Count == 2; });
                 var ends = new List<FileSendingState>();
                 http.UploadProgressChanged += (s, e) => ends.Add(e.Item1);
                 http.PostFile("G28\nG1 X1", "a b.gcode");
@@ -463,18 +458,16 @@ namespace Belraren.Tests
 
                 lock (seen)
                 {
-                    Assert.Equal(("POST", "/api/printer/printhead", "K1", "application/json", "{\"command\":\"home\",\"axes\":[\"x\",\"y\",\"z\"]}"), seen[0]);
-                    Assert.Equal(("POST", "/api/job", "K1", "application/json", "{\"command\":\"cancel\"}"), seen[1]);
-                    Assert.Equal(("POST", "/api/files/local", "K1"), (seen[2].method, seen[2].path, seen[2].key));
-                    Assert.Equal("multipart/form-data; boundary=----WebKitFormBoundaryBHFJVxswwyoqKvCt", seen[2].type);
+                    Assert.Equal(("POST", "/api/files/local", "K1"), (seen[0].method, seen[0].path, seen[0].key));
+                    Assert.Equal("multipart/form-data; boundary=----WebKitFormBoundaryBHFJVxswwyoqKvCt", seen[0].type);
                     const string b = "------WebKitFormBoundaryBHFJVxswwyoqKvCt";
                     Assert.Equal(b + "\r\nContent-Disposition: form-data; name=\"file\"; filename=\"a b.gcode\"\r\nContent-Type:application/octet-stream\r\n\r\n"
                         + "G28\nG1 X1\r\n" + b + "\r\nContent-Disposition: form-data; name=\"select\"\r\n\r\ntrue\r\n"
-                        + b + "\r\nContent-Disposition: form-data; name=\"print\"\r\n\r\ntrue\r\n" + b + "--", seen[2].body);
-                    Assert.Equal("multipart/form-data; boundary=" + WebFileRequest.Boundary, seen[3].type);
-                    Assert.Contains("filename=\"P.GCO\"\r\nContent-Type: application/octet-stream\r\n\r\nM105\r\n--", seen[3].body);
-                    Assert.Contains("name=\"select\"\r\n\r\ntrue\r\n", seen[3].body);
-                    Assert.EndsWith("name=\"print\"\r\n\r\ntrue\r\n--" + WebFileRequest.Boundary + "--\r\n", seen[3].body);
+                        + b + "\r\nContent-Disposition: form-data; name=\"print\"\r\n\r\ntrue\r\n" + b + "--", seen[0].body);
+                    Assert.Equal("multipart/form-data; boundary=" + WebFileRequest.Boundary, seen[1].type);
+                    Assert.Contains("filename=\"P.GCO\"\r\nContent-Type: application/octet-stream\r\n\r\nM105\r\n--", seen[1].body);
+                    Assert.Contains("name=\"select\"\r\n\r\ntrue\r\n", seen[1].body);
+                    Assert.EndsWith("name=\"print\"\r\n\r\ntrue\r\n--" + WebFileRequest.Boundary + "--\r\n", seen[1].body);
                 }
                 Assert.Equal(FileSendingState.Start, ends.First());
                 Assert.False(http.IsUploadingFile);

@@ -57,7 +57,7 @@ namespace Belraren.view
             try
             {
                 using (WebResponse response = r.GetResponse())
-                using (Stream stream = response.GetResponseStream())
+                using (Stream stream = new BufferedStream(response.GetResponseStream(), 65536))
                 {
                     List<byte> frame = new List<byte>();
                     bool inFrame = false;
