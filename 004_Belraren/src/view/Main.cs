@@ -50,6 +50,7 @@ namespace Belraren.view
             InitSlicing();
             InitUsb();
             InitX3g();
+            InitWifi();
         }
 
         /// <summary>
