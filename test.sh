@@ -6,9 +6,19 @@ cd "$(dirname "$0")"
 dotnet build Belraren.slnx -v q -nologo || exit 1
 scratch=$(mktemp -d)
 out="$scratch/xunit.log"
-(cd tests/Belraren.Tests/bin/Debug/net48 &&
-  HOME="$scratch" LANG=C.UTF-8 timeout -k 10 1200 xvfb-run -a -s "-screen 0 1280x800x24" \
-    mono xunit.console.exe Belraren.Tests.dll -noshadow -parallel none "$@") 2>&1 | tee "$out"
+cd tests/Belraren.Tests/bin/Debug/net48
+HOME="$scratch" LANG=C.UTF-8 setsid timeout -k 10 1200 xvfb-run -a -s "-screen 0 1280x800x24" \
+  mono xunit.console.exe Belraren.Tests.dll -noshadow -parallel none "$@" > "$out" 2>&1 &
+runner=$!
+tail -f "$out" --pid=$runner &
+# A window a test left behind (a message box on a background thread) can keep Mono alive after
+# the summary: give it a few seconds, then end the run.
+while kill -0 $runner 2>/dev/null; do
+  if grep -qs 'Total: [0-9]' "$out"; then sleep 10; kill -- -$runner 2>/dev/null; break; fi
+  sleep 2
+done
+wait $runner 2>/dev/null
+sleep 1
 summary=$(grep -E 'Total: [0-9]+' "$out" | tail -1)
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")
 errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$summary")

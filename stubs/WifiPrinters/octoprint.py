@@ -26,9 +26,11 @@ from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 def settings():
     path = os.path.expanduser("~/.mono/registry/CurrentUser/software/belraren/values.xml")
     values = {}
-    if os.path.exists(path):
+    try:
         for v in ET.parse(path).getroot():
             values[v.get("name")] = v.text or ""
+    except (OSError, ET.ParseError):
+        pass  # no settings yet, or the program is writing them: the defaults hold
     return values
 
 

@@ -22,8 +22,17 @@ namespace Belraren.Tests
     /// The WLAN window as the program opens it (Windows menu), against the stand-ins of
     /// stubs/WifiPrinters on free loopback ports; then the rules the window rests on.
     /// </summary>
-    public class WifiTests
+    public class WifiTests : IDisposable
     {
+        // The tests move discovery and the camera to free ports; the other tests get the program's own back.
+        readonly int udpPort = WUdpBroadcastServer.Port, cameraPort = WifiVideo.CameraPort;
+
+        public void Dispose()
+        {
+            WUdpBroadcastServer.Port = udpPort;
+            WifiVideo.CameraPort = cameraPort;
+        }
+
         /// <summary>A stand-in script run with python3; its stdout lines are kept.</summary>
         sealed class StandIn : IDisposable
         {
@@ -187,8 +196,19 @@ namespace Belraren.Tests
                 Assert.True(octo.Said("cancel part.gcode"));
                 Click(wifi, "jogXPlus");   // the Cam flips x
                 Click(wifi, "jogZPlus");
-                Click(wifi, "homeAll");
-                Wait(() => octo.Said("home x,y,z"));
+                // An answer to the status poll cancels the requests still on their way (first-commit
+                // HttpConnection2), so a press can be lost as on the real printer: press again.
+                for (int i = 0; i < 5 && !octo.Said("home x,y,z"); i++)
+                {
+                    Click(wifi, "homeAll");
+                    var pressed = Stopwatch.StartNew();
+                    while (!octo.Said("home x,y,z") && pressed.ElapsedMilliseconds < 3000)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(20);
+                    }
+                }
+                Assert.True(octo.Said("home x,y,z"));
                 Assert.True(octo.Said("jog x-1.00 y+0.00 z+0.00") && octo.Said("jog x+0.00 y+0.00 z+1.00"));
                 Close(wifi);
             }
