@@ -267,7 +267,7 @@ namespace Belraren.Tests
         [Fact]
         public void UploadAndPrintWritesTheFileToTheCardAndStartsIt()
         {
-            StartPrinter("--write-ms 8");
+            StartPrinter("--write-ms 40");
             var form = OpenSerialWindow("Belraren SD");
             Assert.Equal("Upload And Print", Control<Button>("buttonPrint").Text);
             Connect();
