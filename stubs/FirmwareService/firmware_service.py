@@ -30,6 +30,9 @@ def intel_hex(seed, size):
 
 
 class Handler(BaseHTTPRequestHandler):
+    # Keep-alive as a web server does: the program's HTTP client reuses its connections.
+    protocol_version = "HTTP/1.1"
+
     def do_GET(self):
         url = urllib.parse.urlparse(self.path)
         if url.path == "/firmware/latest":
