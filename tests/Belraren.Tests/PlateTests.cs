@@ -189,6 +189,26 @@ namespace Belraren.Tests
         }
 
         [Fact]
+        public void EditsStayOnTheSelectedObjectWhenTheTreeIsRebuilt()
+        {
+            var file = WriteStl("cube.stl", Box(Vector3.Zero, new Vector3(10, 10, 10)));
+            using (var main = Start())
+            {
+                main.LoadFiles(new[] { file, file, file });
+                var objects = Scene(main).Children.ToList();
+                var before = objects.Select(Bounds).ToList();
+                var tree = Find<TreeView>(main.objectEditor, "treeViewObject3D");
+                tree.SelectedNode = tree.Nodes[1];
+                Type(main, ("textTransX", "5"));
+                Type(main, ("textTransY", "7"));
+                Assert.Same(objects[1], Scene(main).SelectedItem);
+                AssertVector(before[1].MinXYZ + new Vector3(5, 7, 0), Bounds(objects[1]).MinXYZ);
+                AssertVector(before[0].MinXYZ, Bounds(objects[0]).MinXYZ);
+                AssertVector(before[2].MinXYZ, Bounds(objects[2]).MinXYZ);
+            }
+        }
+
+        [Fact]
         public void FactorsScaleOneAxisUnlockedAndAllAxesLocked()
         {
             using (var main = Start())
@@ -314,6 +334,61 @@ namespace Belraren.Tests
                 main.objectEditor.ColorSetting.SetColor(RenderColors.LeftColorKey, System.Drawing.Color.FromArgb(0, 0, 255));
                 Assert.Equal(System.Drawing.Color.FromArgb(0, 0, 255).ToArgb(), colourBox.BackColor.ToArgb());
                 Assert.Contains("LeftColorKey=#0000FFFF", File.ReadAllLines(UserSettings.SettingsFile));
+            }
+        }
+
+        private static IEnumerable<Control> Descendants(Control root) => root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+
+        /// <summary>
+        /// File → Load... as the user does it: the file's name typed into the dialog, then Open.
+        /// </summary>
+        private static void LoadThroughTheDialog(Main main, string file)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != main && f.Visible);
+                if (dialog == null) return;
+                timer.Stop();
+                Descendants(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                Descendants(dialog).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+            };
+            timer.Start();
+            main.toolGCodeLoad_Click(null, EventArgs.Empty);
+            timer.Dispose();
+        }
+
+        [Fact]
+        public void MousePicksAfterTheLoadDialogAreStoredAndEachPartSlicesOnItsOwnMaterial()
+        {
+            var threeCubes = Box(Vector3.Zero, new Vector3(10, 10, 10)).Concat(Box(new Vector3(30, 0, 0), new Vector3(10, 10, 10)))
+                .Concat(Box(new Vector3(60, 0, 0), new Vector3(10, 10, 10)));
+            using (var main = Start("Belraren Duo"))
+            {
+                LoadThroughTheDialog(main, WriteStl("three.stl", threeCubes));
+                var split = Find<ToolStripComboBox>(main.objectEditor, "toolComboSplitStyle");
+                split.ComboBox.Select(); // what a mouse press on the combo does
+                split.SelectedIndex = 1;
+                SplitAndWait(main);
+                var group = Scene(main).Children.Single();
+                Assert.Equal(new[] { 0, 1, 0 }, group.Children.Select(part => part.WorldMaterialIndex()));
+
+                Scene(main).SelectedItem = group.Children.Last();
+                var combo = Find<ComboBox>(main.objectEditor, "comboMaterial");
+                combo.Select();
+                combo.SelectedIndex = 1;
+                Assert.Equal(1, group.Children.Last().MaterialIndex);
+
+                main.editor.SetText("");
+                main.slicerPanel.buttonSlice.PerformClick();
+                for (int i = 0; i < 3000 && !(main.slicerPanel.buttonSlice.Enabled && Main.slicer.cura.procConvert == null); i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+                var gcode = main.editor.GetText();
+                Assert.Contains(";MESH:" + Main.slicer.CompositionFile, gcode);
+                Assert.Contains(";MESH:" + Main.slicer.CompositionDualFile, gcode);
             }
         }
 

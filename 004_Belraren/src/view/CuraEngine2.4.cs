@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using Belraren.view.utils;
+using MatterHackers.DataConverters3D;
 
 namespace Belraren.view
 {
@@ -15,15 +16,15 @@ namespace Belraren.view
     public partial class CuraEngine2
     {
         /// <summary>
-        /// Item1: every object on the plate uses one material; Item2: that material (0 right, 1
-        /// left). An object without a material (-1) prints with the first. An empty plate or a
-        /// single-extruder machine gives (true, 0).
+        /// Item1: every mesh on the plate uses one material (its own, or its parent's); Item2: that
+        /// material (0 right, 1 left). A mesh without a material (-1) prints with the first. An
+        /// empty plate or a single-extruder machine gives (true, 0).
         /// </summary>
         private Tuple<bool, int> IsSingleMaterialModels()
         {
             var scene = Main.main.threeDControl?.meshViewHelper?.SceneContext?.Scene;
             if (scene == null || machine == null || machine.ExtruderCount < 2) return Tuple.Create(true, 0);
-            var used = scene.Children.Select(o => Math.Max(0, o.WorldMaterialIndex())).Distinct().ToList();
+            var used = scene.Children.SelectMany(o => o.VisibleMeshes()).Select(o => Math.Max(0, o.WorldMaterialIndex())).Distinct().ToList();
             return Tuple.Create(used.Count <= 1, used.FirstOrDefault());
         }
 

@@ -73,6 +73,9 @@ namespace Belraren.view
                     }
                 }
             }
+            // Without a window manager Mono gives the keyboard focus back to no window when a modal
+            // dialog closes, and a control clicked afterwards never becomes Focused.
+            Focus();
         }
 
         /// <summary>

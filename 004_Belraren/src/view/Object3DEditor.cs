@@ -712,7 +712,9 @@ namespace Belraren.view
 		private void RebuildTree()
 		{
 			// keyValues maps each scene object to its node. It is rebuilt together with the tree
-			// so that lookups never return stale nodes.
+			// so that lookups never return stale nodes. A node the tree selects while it is
+			// refilled does not change the scene's selection.
+			rebuildingTree = true;
 			keyValues.Clear();
 			treeViewObject3D.Nodes.Clear();
 			foreach (var child in Scene.Children)
@@ -726,7 +728,10 @@ namespace Belraren.view
 			{
 				treeViewObject3D.SelectedNode = selected;
 			}
+			rebuildingTree = false;
 		}
+
+		private bool rebuildingTree;
 
 		private Dictionary<IObject3D, TreeNode> keyValues = new Dictionary<IObject3D, TreeNode>();
 
@@ -772,6 +777,10 @@ namespace Belraren.view
 
 		private void treeViewObject3D_AfterSelect(object sender, TreeViewEventArgs e)
 		{
+			if (rebuildingTree)
+			{
+				return;
+			}
 			Scene.SelectedItem = (IObject3D)treeViewObject3D.SelectedNode.Tag;
 			if (MeshViewHelper != null)
 			{

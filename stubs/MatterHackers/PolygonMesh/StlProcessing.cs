@@ -14,7 +14,12 @@ namespace MatterHackers.PolygonMesh
         {
             byte[] data = File.ReadAllBytes(fileName);
             bool binary = data.Length >= 84 && 84 + 50L * BitConverter.ToUInt32(data, 80) == data.Length;
-            return binary ? ReadBinary(data) : ReadAscii(Encoding.ASCII.GetString(data));
+            var mesh = binary ? ReadBinary(data) : ReadAscii(Encoding.ASCII.GetString(data));
+            if (mesh.Faces.Count == 0)
+            {
+                throw new InvalidDataException("An STL file without facets");
+            }
+            return mesh;
         }
 
         private static Mesh ReadBinary(byte[] data)

@@ -26,9 +26,9 @@ namespace Belraren.view.utils
         public string CompositionDualFile => Path.Combine(Main.globalSettings.Workdir, "compositionDual.stl");
 
         /// <summary>
-        /// Objects on the second material (1) go to compositionDual.stl when the machine has two
-        /// extruders, all others to composition.stl; a file without objects is not written. Returns
-        /// false when nothing was started.
+        /// Each mesh goes by its own material: those on the second (1) to compositionDual.stl when
+        /// the machine has two extruders, all others to composition.stl; a file without meshes is
+        /// not written. Returns false when nothing was started.
         /// </summary>
         public bool Slice()
         {
@@ -39,8 +39,9 @@ namespace Belraren.view.utils
                 return false;
             }
             var dual = Main.wiiMachine.CurrentPrinter.ExtruderCount > 1;
-            var first = scene.Children.Where(o => !dual || o.WorldMaterialIndex() != 1).ToList();
-            var second = scene.Children.Where(o => dual && o.WorldMaterialIndex() == 1).ToList();
+            var meshes = scene.Children.SelectMany(o => o.VisibleMeshes()).ToList();
+            var first = meshes.Where(o => !dual || o.WorldMaterialIndex() != 1).ToList();
+            var second = meshes.Where(o => dual && o.WorldMaterialIndex() == 1).ToList();
             if (File.Exists(CompositionFile)) File.Delete(CompositionFile);
             if (File.Exists(CompositionDualFile)) File.Delete(CompositionDualFile);
             if (first.Any()) Export(first, CompositionFile);
@@ -62,10 +63,10 @@ namespace Belraren.view.utils
             cura.KillSlice();
         }
 
-        private static void Export(IEnumerable<IObject3D> objects, string file)
+        private static void Export(IEnumerable<IObject3D> meshes, string file)
         {
             var merged = new Mesh();
-            foreach (var item in objects.SelectMany(o => o.VisibleMeshes()))
+            foreach (var item in meshes)
             {
                 var matrix = item.WorldMatrix();
                 for (int i = 0; i < item.Mesh.Faces.Count; i++)
