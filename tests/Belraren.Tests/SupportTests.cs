@@ -55,18 +55,25 @@ namespace Belraren.Tests
             angle.Text = "90";
             Assert.Equal(0, form.supportSetting.supportAngle);
             angle.Text = "200";
-            Assert.Equal("180", angle.Text);
             Assert.Equal(90, form.supportSetting.supportAngle);
 
             var boxD = Box(form, "t_boxD");
             boxD.Text = "700";
-            Assert.Equal("500", boxD.Text);
+            Assert.Equal("700", boxD.Text);
             Assert.Equal(500, form.supportSetting.boxD);
+            Assert.NotEqual(SystemColors.Window, boxD.BackColor);
             boxD.Text = "1.234";
             Assert.Equal(1.23, form.supportSetting.boxD);
             Assert.Equal(SystemColors.Window, boxD.BackColor);
-            Box(form, "t_traUpD").Text = "0.1";
+            var upDepth = Box(form, "t_traUpD");
+            upDepth.Text = "0.1";
             Assert.Equal(0.4, form.supportSetting.traUpD);
+            foreach (var typed in new[] { "0", "0.", "0.5" }) // typed digit by digit
+            {
+                upDepth.Text = typed;
+            }
+            Assert.Equal("0.5", upDepth.Text);
+            Assert.Equal(0.5, form.supportSetting.traUpD);
             boxD.Text = "abc";
             Assert.Equal("abc", boxD.Text);
             Assert.Equal(0.5, form.supportSetting.boxD);

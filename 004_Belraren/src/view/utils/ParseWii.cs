@@ -61,17 +61,12 @@ namespace Belraren.view.utils
         }
 
         /// <summary>
-        /// Like textboxParseAndWarning with min as the default, rounded to decimals places; a value
-        /// outside min..max is also written back into the box as the bound it was clamped to.
+        /// Like textboxParseAndWarning with min as the default, rounded to decimals places. The box
+        /// keeps what the user is typing.
         /// </summary>
         public static double textboxParseAndWarningChange(TextBox box, double min, double max, int decimals)
         {
-            double value = Math.Round(textboxParseAndWarning(box, min, max, min), decimals);
-            if (box.BackColor == WarningColor && double.TryParse(box.Text.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out _))
-            {
-                box.Text = value.ToString(CultureInfo.InvariantCulture);
-            }
-            return value;
+            return Math.Round(textboxParseAndWarning(box, min, max, min), decimals);
         }
     }
 }
