@@ -3,6 +3,9 @@ using System.Windows.Forms;
 using Belraren.model;
 using Belraren.view;
 
+// WLog's log4net members write where data/log4net.config says, from the first logger on.
+[assembly: log4net.Config.XmlConfigurator(ConfigFile = "data/log4net.config")]
+
 namespace Belraren
 {
     static class Program

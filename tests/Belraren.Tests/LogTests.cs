@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Numerics;
-using log4net.Appender;
-using log4net.Layout;
 using NLog.Targets;
 using Xunit;
 
@@ -29,24 +27,29 @@ namespace Belraren.Tests
             Assert.Equal(new[] { "twice 0", "zero 0", "twice 1", "twice 2", "plain", "info" }, memory.Logs);
         }
 
-        [Fact]
-        public void UpdateLogFilePathRepointsTheRollingFile()
+        private static string Read(string file)
         {
-            var appender = new RollingFileAppender
+            using (var reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
             {
-                File = Path.Combine(Path.GetTempPath(), "first.log"),
-                Layout = new PatternLayout("%message%newline"),
-            };
-            appender.ActivateOptions();
-            log4net.Config.BasicConfigurator.Configure(log4net.LogManager.GetRepository(typeof(WLog).Assembly), appender);
+                return reader.ReadToEnd();
+            }
+        }
+
+        [Fact]
+        public void Log4NetMembersWriteTheShippedRollingFileAndUpdateLogFilePathMovesIt()
+        {
+            var localData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            var first = Path.Combine(localData, "Belraren", "log-belraren-s.log");
+            var moved = Path.Combine(localData, "BelrarenLogTest", "log-belraren-s.log");
+            WLog.Info(typeof(LogTests), new Exception("info entry"));
+            WLog.Error(typeof(LogTests), new Exception("error entry"));
+            Assert.Contains("INFO  Belraren.WLog - LogTests", Read(first));
+            Assert.Contains("error entry", Read(first));
 
             WLog.UpdateLogFilePath("BelrarenLogTest");
-            WLog.Info(typeof(LogTests), new Exception("boom"));
-
-            var expected = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "BelrarenLogTest", "log-belraren-s.log");
-            Assert.Equal(expected, appender.File);
-            appender.Close();
-            Assert.Contains("LogTests", File.ReadAllText(expected));
+            WLog.Info(typeof(LogTests), new Exception("moved entry"));
+            Assert.Contains("moved entry", Read(moved));
+            Assert.DoesNotContain("moved entry", Read(first));
         }
 
         [Fact]
