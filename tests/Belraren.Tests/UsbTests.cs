@@ -265,7 +265,7 @@ namespace Belraren.Tests
         }
 
         [Fact]
-        public void UploadAndPrintWritesTheFileToTheCardAndStartsIt()
+        public void UploadAndPrintWritesTheFileToTheCardAndStartsItAndStopEndsAnUpload()
         {
             StartPrinter("--write-ms 40");
             var form = OpenSerialWindow("Belraren SD");
@@ -288,6 +288,14 @@ namespace Belraren.Tests
             Assert.Equal(lines, File.ReadAllLines(Path.Combine(sd, "MYPARTV2.GCO")));
             Assert.True(WaitFor(() => Status == "Print finished"));
             Assert.Equal(new[] { "M23 MYPARTV2.GCO", "M24" }, Received().Where(l => l.StartsWith("M23") || l == "M24"));
+
+            // Stop during the next upload ends the card's file before heaters and motors go off.
+            form.UploadFileToSdCard(lines.Concat(lines).Concat(lines).Select(l => new GCodeShort(l)).ToList(), "stopped.gcode");
+            Assert.True(WaitFor(() => Control<ProgressBar>("progressBar2").Value > 0));
+            Control<Button>("buttonStop").PerformClick();
+            Assert.True(WaitFor(() => Received().LastOrDefault() == "M84"));
+            Assert.Equal(new[] { "M29", "M104 S0", "M140 S0", "M84" }, Received().SkipWhile(l => l != "M28 STOPPED.GCO").SkipWhile(l => l != "M29"));
+            Assert.True(WaitFor(() => Control<Button>("buttonPrint").Enabled));
         }
 
         [Fact]

@@ -120,6 +120,17 @@ namespace Belraren.Tests
             wifi.Dispose();
         }
 
+        /// <summary>Keys typed at the end of the box, each as the keyboard hands it to the control.</summary>
+        static void TypeAtTheEnd(TextBox box, string keys)
+        {
+            box.SelectionStart = box.TextLength;
+            var wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (char key in keys)
+            {
+                wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x0102 /* WM_CHAR */, (IntPtr)key, IntPtr.Zero) });
+            }
+        }
+
         static string Status(WifiForm wifi) => Get<Label>(wifi, "lPrinterStatus").Text;
 
         [Fact]
@@ -128,7 +139,8 @@ namespace Belraren.Tests
             TestSetup.Init();
             int tcp = FreePort(), udp = FreePort();
             WUdpBroadcastServer.Port = udp;
-            using (var esp = new StandIn("esp32_printer.py", $"--port {tcp} --udp-port {udp} --announce-s 0.3 --line-ms 300"))
+            string files = Path.Combine(Path.GetTempPath(), "esp-files-" + tcp);
+            using (var esp = new StandIn("esp32_printer.py", $"--port {tcp} --udp-port {udp} --announce-s 0.3 --line-ms 300 --files {files}"))
             using (var main = new Main())
             {
                 WifiForm wifi = Open(main, "Belraren Duo");
@@ -151,11 +163,14 @@ namespace Belraren.Tests
 
                 main.lastFileLoadedName = "/models/cube.stl";
                 main.editor.SetText("M104 S200\nM140 S60\nG28\nG1 X10 Y10 Z0.3\nG1 X20 Y10\nG1 X20 Y20\nG1 X10 Y20\nM104 S0\nM140 S0");
+                main.tabMain.SelectedTab = main.tabGCode;
+                TypeAtTheEnd((TextBox)main.editor.Controls[0], "\rM117 typed");
                 Wait(() => Get<Button>(wifi, "buttonUpload").Enabled);
                 Click(wifi, "buttonUpload");
                 Wait(() => Status(wifi) == "Printing");
                 Assert.Equal(100, Get<ProgressBar>(wifi, "progressBar2").Value);
                 Assert.True(esp.Said("file end cube.gcode"));
+                Assert.EndsWith("M140 S0\nM117 typed", File.ReadAllText(Path.Combine(files, "cube.gcode")));
                 Assert.False(Get<Button>(wifi, "buttonUpload").Enabled);
 
                 Click(wifi, "buttonCancel");

@@ -123,7 +123,7 @@ namespace Belraren.connector
                 catch (SocketException e) when (e.SocketErrorCode == SocketError.TimedOut)
                 {
                 }
-                catch (Exception e)
+                catch (Exception e) when (!(e is ThreadAbortException)) // the program ending is no error
                 {
                     if (udpClient == udp)
                     {

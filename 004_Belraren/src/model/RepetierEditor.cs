@@ -45,7 +45,16 @@ namespace Belraren.model
                 Dock = DockStyle.Fill,
                 Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 9),
             };
-            textBox.Leave += (s, e) => SetText(textBox.Text);
+            // What the user types goes into the lines at once, so a printer window sends it as typed.
+            // Mono leaves Modified set when the text is put in from code: it is cleared here.
+            textBox.TextChanged += (s, e) =>
+            {
+                if (textBox.Modified)
+                {
+                    textBox.Modified = false;
+                    SetText(textBox.Text);
+                }
+            };
             // A long G-code takes Mono's text box many seconds to lay out, so the text is put in
             // only when the editor is on screen.
             VisibleChanged += (s, e) => ShowText();

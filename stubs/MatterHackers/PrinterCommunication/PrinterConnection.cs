@@ -673,11 +673,20 @@ namespace MatterHackers.MatterControl.PrinterCommunication
             }
         }
 
-        /// <summary>Drops the rest of the file being printed or uploaded; the printer stays connected.</summary>
+        /// <summary>
+        /// Drops the rest of the file being printed or uploaded; the printer stays connected. An
+        /// upload to the SD card is ended with M29 first, and reported as not finished.
+        /// </summary>
         public void Stop(bool markPrintCanceled)
         {
+            bool uploadStopped;
             lock (sync)
             {
+                uploadStopped = writingToSd;
+                if (writingToSd)
+                {
+                    commands.AddFirst(new Item { Text = "M29" });
+                }
                 fileData.Clear();
                 sendingFileData = false;
                 writingToSd = false;
@@ -689,6 +698,10 @@ namespace MatterHackers.MatterControl.PrinterCommunication
             if (PrinterIsPrinting || CommunicationState == CommunicationStates.PreparingToPrint)
             {
                 CommunicationState = CommunicationStates.Connected;
+            }
+            if (uploadStopped)
+            {
+                FileDataSendChanged?.Invoke(this, ("Error", 0));
             }
         }
 
