@@ -128,16 +128,16 @@ namespace Belraren.Tests
                     {
                         var status = Get<Label>(lan, "lPrinterStatus");
                         var cancel = Get<Button>(lan, "buttonCancel");
+                        // Each row shows something the row before does not, so each waits for its own state;
+                        // SerialDisconnected keeps the text shown before it.
                         foreach (var (state, text, canCancel) in new[]
                         {
-                            ("Pause", "Pause", true), ("PrintFinished", "Print Finished", false), ("Cancel", "Print Cancel", false),
-                            ("SerialDisconnected", "Print Cancel", false), ("Error", "Error", false), ("burning", "Unkown", false), ("Idle", "Idle", false),
+                            ("Pause", "Pause", true), ("SerialDisconnected", "Pause", false), ("PrintFinished", "Print Finished", false),
+                            ("Cancel", "Print Cancel", false), ("Error", "Error", false), ("burning", "Unkown", false), ("Idle", "Idle", false),
                         })
                         {
                             printer.State = state;
-                            Thread.Sleep(1100);
-                            WaitFor(() => status.Text == text, state + " shows " + text);
-                            Assert.Equal(canCancel, cancel.Enabled);
+                            WaitFor(() => status.Text == text && cancel.Enabled == canCancel, state + " shows " + text);
                         }
                     }
                     finally

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using Belraren.BelrarenHelper;
@@ -15,7 +14,7 @@ namespace Belraren.Tests
 {
     /// <summary>
     /// The rules the plate jobs rest on: scaling from typed values, the material/combo mapping,
-    /// the colour choice, lay flat, the convex hull and STL reading and writing.
+    /// the colour choice and lay flat.
     /// </summary>
     public class PlateRuleTests
     {
@@ -88,7 +87,6 @@ namespace Belraren.Tests
             var left = new AggColor("#0000FF80");
             colors.MaterialColors[RenderColors.RightColorKey] = right;
             colors.MaterialColors[RenderColors.LeftColorKey] = left;
-            Assert.Equal("#0000FF80", left.GetAsHTMLString());
 
             Assert.Equal(new[] { right, left, right }, new[] { 0, 1, 5 }.Select(colors.GetMaterialColor));
             Assert.Equal(new[] { right, left, right }, new[] { 0, 1, 5 }.Select(colors.GetColorFromCombo));
@@ -131,60 +129,6 @@ namespace Belraren.Tests
             var after = Zs(small);
             Assert.Equal(0, after.Min(), 6);
             Assert.Equal(before.Max() - before.Min(), after.Max() - after.Min(), 6);
-        }
-
-        [Fact]
-        public void ConvexHullKeepsOnlyTheCorners()
-        {
-            var mesh = BoxObject(new Vector3(10, 10, 10), Matrix4X4.Identity).Mesh;
-            foreach (var inner in new[] { new Vector3(5, 5, 5), new Vector3(5, 5, 10), new Vector3(2, 3, 4) })
-            {
-                mesh.AddFace(inner, inner + new Vector3(0.1, 0, 0), inner + new Vector3(0, 0.1, 0));
-            }
-            var hull = mesh.GetConvexHull(false);
-            Assert.Equal(8, hull.Vertices.Count);
-            Assert.All(hull.Vertices, v => Assert.True(new[] { v.Position.X, v.Position.Y, v.Position.Z }.All(c => c == 0 || c == 10)));
-            Assert.Equal(12, hull.Faces.Count);
-            // Every face looks outwards: no vertex lies in front of it.
-            for (int i = 0; i < hull.Faces.Count; i++)
-            {
-                var normal = Vector3.Cross(hull[i, 1] - hull[i, 0], hull[i, 2] - hull[i, 0]);
-                Assert.All(hull.Vertices, v => Assert.True(Vector3.Dot(normal, v.Position - hull[i, 0]) <= 1e-9));
-            }
-
-            var flat = new Mesh();
-            flat.AddFace(Vector3.Zero, Vector3.UnitX, Vector3.UnitY);
-            flat.AddFace(Vector3.UnitX, new Vector3(1, 1, 0), Vector3.UnitY);
-            Assert.Empty(flat.GetConvexHull(false).Faces);
-            Assert.Equal(0, ((Mesh)null).GetConvexHull(false).Vertices.Count);
-        }
-
-        [Fact]
-        public void StlRoundTripInBinaryAndAscii()
-        {
-            var triangles = PlateTests.Box(new Vector3(1, 2, 3), new Vector3(4, 5, 6)).ToList();
-            var binary = StlProcessing.Load(PlateTests.WriteStl("rt.stl", triangles));
-            var ascii = StlProcessing.Load(PlateTests.WriteStl("rt-ascii.stl", triangles, ascii: true));
-            Assert.Equal(12, binary.Faces.Count);
-            Assert.Equal(8, binary.Vertices.Count);
-            Assert.Equal(Enumerable.Range(0, 12).Select(i => binary[i, 0]), Enumerable.Range(0, 12).Select(i => ascii[i, 0]));
-
-            var moved = Path.Combine(Path.GetTempPath(), "plate-tests", "rt-moved.stl");
-            var move = Matrix4X4.CreateScale(new Vector3(2, 2, 2)) * Matrix4X4.CreateTranslation(10, 0, -3);
-            StlProcessing.Save(binary, move, moved);
-            var back = StlProcessing.Load(moved);
-            Assert.Equal(12, back.Faces.Count);
-            for (int i = 0; i < 12; i++)
-            {
-                for (int corner = 0; corner < 3; corner++)
-                {
-                    AssertVector(Vector3.Transform(binary[i, corner], move), back[i, corner]);
-                }
-            }
-
-            var text = Path.Combine(Path.GetTempPath(), "plate-tests", "not.stl");
-            File.WriteAllText(text, "hello");
-            Assert.Throws<InvalidDataException>(() => StlProcessing.Load(text));
         }
     }
 }

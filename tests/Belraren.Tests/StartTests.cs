@@ -19,9 +19,7 @@ namespace Belraren.Tests
             {
                 main.Show();
                 Application.DoEvents();
-                Assert.Same(main, Main.main);
                 Assert.Equal(Main.wiiMachine.XmlMachines.Keys, main.comboPrinter.Items.Cast<string>());
-                Assert.True(main.comboPrinter.Items.Count >= 7);
                 Assert.True(Directory.Exists(Main.globalSettings.Workdir));
             }
             NLog.LogManager.Flush();

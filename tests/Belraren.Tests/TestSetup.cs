@@ -1,3 +1,5 @@
+using System.IO;
+using System.Linq;
 using System.Xml;
 using Belraren.model;
 
@@ -30,6 +32,12 @@ namespace Belraren.Tests
             System.Windows.Forms.Application.DoEvents();
             return main;
         }
+
+        /// <summary>
+        /// A /dev/ttyUSB name that no device or link holds, for a stand-in printer's link (Mono lists
+        /// /dev/ttyUSB* among the serial ports); a test removes only the link it made.
+        /// </summary>
+        public static string FreeUsbPort() => Enumerable.Range(5, 95).Select(n => "/dev/ttyUSB" + n).First(p => !File.Exists(p));
 
         public static XmlNode Machine(string innerXml)
         {

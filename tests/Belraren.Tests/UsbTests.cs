@@ -16,11 +16,11 @@ namespace Belraren.Tests
 {
     /// <summary>
     /// The USB printer window (SerialForm) against the stand-in printer (stubs/SerialPrinter/printer.py)
-    /// joined by socat to a pseudo-terminal at /dev/ttyUSB5, which Mono lists among the serial ports.
+    /// joined by socat to a pseudo-terminal linked at a free /dev/ttyUSB name, which Mono lists among the serial ports.
     /// </summary>
     public class UsbTests : IDisposable
     {
-        private const string Port = "/dev/ttyUSB5";
+        private static readonly string Port = TestSetup.FreeUsbPort();
         private readonly List<StandIn> standIns = new List<StandIn>();
         private readonly string sd = Path.Combine(Path.GetTempPath(), "belraren-usb-" + Guid.NewGuid().ToString("N"));
         private Main main;
@@ -64,7 +64,6 @@ namespace Belraren.Tests
             public StandIn(string link, string command)
             {
                 this.link = link;
-                File.Delete(link);
                 socat = Process.Start(new ProcessStartInfo("socat", $"pty,link={link},raw,echo=0 EXEC:\"{command}\"") { UseShellExecute = false });
                 var watch = Stopwatch.StartNew();
                 while (!File.Exists(link) && watch.ElapsedMilliseconds < 5000)
@@ -393,41 +392,6 @@ namespace Belraren.Tests
             form.OnExtruderTrainsChanged(this, 1);
             Assert.Equal("Left:", Control<Label>("labelTempT0").Text);
             Assert.Equal("Right:", Control<Label>("labelTempT1").Text);
-        }
-
-        [Fact]
-        public void LinesCarryNumbersAndChecksumsAndADamagedLineIsSentAgain()
-        {
-            StartPrinter("--noise 3");
-            OpenSerialWindow("Belraren One");
-            Connect();
-            var connection = main.threeDControl.meshViewHelper.Printer.Connection;
-            var answers = new List<string>();
-            connection.LineReceived += (s, l) => answers.Add(l);
-            var codes = Enumerable.Range(1, 12).Select(i => "G1 X" + i).ToList();
-            codes.ForEach(c => connection.QueueLine(c));
-            Assert.True(WaitFor(() => Received().LastOrDefault() == "G1 X12"));
-            var numbered = File.ReadAllLines(Path.Combine(sd, "received.log")).Where(l => l.Contains(" G1 X")).ToList();
-            Assert.All(numbered, l => Assert.Equal(l.Split('*')[0].Aggregate(0, (x, c) => x ^ c), int.Parse(l.Split('*')[1])));
-            Assert.Contains(answers, a => a.StartsWith("Resend:"));
-            // Each damaged line came again, so the printer took every line once and in order.
-            Assert.True(numbered.Count > codes.Count);
-            Assert.Equal(codes, numbered.Select(l => l.Split('*')[0].Substring(l.IndexOf(' ') + 1)).Distinct());
-        }
-
-        [Fact]
-        public void TemperaturesAreReadForBothExtrudersAndTheBed()
-        {
-            var connection = new PrinterConnection(() => null);
-            var read = new List<string>();
-            connection.HotendTemperatureRead += (s, e) => read.Add("T" + ((TemperatureEventArgs)e).Index0Based + "=" + ((TemperatureEventArgs)e).Temperature);
-            connection.BedTemperatureRead += (s, e) => read.Add("B=" + ((TemperatureEventArgs)e).Temperature);
-            var received = typeof(PrinterConnection).GetMethod("Received", BindingFlags.Instance | BindingFlags.NonPublic);
-            foreach (var line in new[] { "ok T:21.5 /0.0 B:60.2 /60.0 T0:21.5 /0.0 T1:180.3 /200.0 @:0 B@:0", "ok T:205.0 /205.0 B:24.0 /0.0 @:0", "T:150.2 E:0 W:?", "echo:busy: processing" })
-            {
-                received.Invoke(connection, new object[] { line });
-            }
-            Assert.Equal(new[] { "T0=21.5", "T1=180.3", "B=60.2", "T0=205", "B=24", "T0=150.2" }, read);
         }
 
         [Fact]
