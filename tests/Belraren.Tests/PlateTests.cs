@@ -347,11 +347,12 @@ namespace Belraren.Tests
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != main && f.Visible);
-                if (dialog == null) return;
+                var open = Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).SelectMany(Descendants).OfType<Button>()
+                    .FirstOrDefault(b => b.Text == "Open");
+                if (open == null) return;
                 timer.Stop();
-                Descendants(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                Descendants(dialog).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                Descendants(open.FindForm()).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                open.PerformClick();
             };
             timer.Start();
             main.toolGCodeLoad_Click(null, EventArgs.Empty);

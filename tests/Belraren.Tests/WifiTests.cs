@@ -209,22 +209,25 @@ namespace Belraren.Tests
                 Click(wifi, "buttonCancel");
                 Wait(() => Status(wifi) == "Idle");
                 Assert.True(octo.Said("cancel part.gcode"));
-                Click(wifi, "jogXPlus");   // the Cam flips x
-                Click(wifi, "jogZPlus");
                 // An answer to the status poll cancels the requests still on their way (first-commit
                 // HttpConnection2), so a press can be lost as on the real printer: press again.
-                for (int i = 0; i < 5 && !octo.Said("home x,y,z"); i++)
+                void Press(string button, string said)
                 {
-                    Click(wifi, "homeAll");
-                    var pressed = Stopwatch.StartNew();
-                    while (!octo.Said("home x,y,z") && pressed.ElapsedMilliseconds < 3000)
+                    for (int i = 0; i < 5 && !octo.Said(said); i++)
                     {
-                        Application.DoEvents();
-                        Thread.Sleep(20);
+                        Click(wifi, button);
+                        var pressed = Stopwatch.StartNew();
+                        while (!octo.Said(said) && pressed.ElapsedMilliseconds < 3000)
+                        {
+                            Application.DoEvents();
+                            Thread.Sleep(20);
+                        }
                     }
+                    Assert.True(octo.Said(said), said);
                 }
-                Assert.True(octo.Said("home x,y,z"));
-                Assert.True(octo.Said("jog x-1.00 y+0.00 z+0.00") && octo.Said("jog x+0.00 y+0.00 z+1.00"));
+                Press("jogXPlus", "jog x-1.00 y+0.00 z+0.00");   // the Cam flips x
+                Press("jogZPlus", "jog x+0.00 y+0.00 z+1.00");
+                Press("homeAll", "home x,y,z");
                 Close(wifi);
             }
         }

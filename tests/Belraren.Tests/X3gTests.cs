@@ -15,6 +15,29 @@ namespace Belraren.Tests
 {
     public class X3gTests
     {
+        private SerialForm form;
+
+        /// <summary>Main with "Belraren X3" chosen and its USB window opened from the Windows menu.</summary>
+        private void OpenSerialWindow(Main main)
+        {
+            main.Show();
+            main.comboPrinter.SelectedItem = "Belraren X3";
+            main.toolUsbPrinter.PerformClick();
+            Application.DoEvents();
+            form = main.serialForm;
+        }
+
+        private T Control<T>(string name) => (T)typeof(SerialForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+
+        private string Status() => Control<Label>("labelStatusValue").Text;
+
+        private void Connect(string port)
+        {
+            Control<Button>("buttonRefreshPort").PerformClick();
+            Control<ComboBox>("comboBoxPort").SelectedItem = port;
+            Control<Button>("buttonConnect").PerformClick();
+        }
+
         [Fact]
         public void SerialWindowDrivesTheMightyboardPrinterThroughS3GLib()
         {
@@ -22,18 +45,10 @@ namespace Belraren.Tests
             using (var printer = new X3gStandIn(port: TestSetup.FreeUsbPort(), options: " --pause-at 8", speed: 20))
             using (var main = new Main())
             {
-                main.Show();
-                main.comboPrinter.SelectedItem = "Belraren X3";
-                main.toolUsbPrinter.PerformClick();
-                Application.DoEvents();
-                var form = main.serialForm;
-                T Control<T>(string name) => (T)typeof(SerialForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
-                string Status() => Control<Label>("labelStatusValue").Text;
+                OpenSerialWindow(main);
                 try
                 {
-                    Control<Button>("buttonRefreshPort").PerformClick();
-                    Control<ComboBox>("comboBoxPort").SelectedItem = printer.Port;
-                    Control<Button>("buttonConnect").PerformClick();
+                    Connect(printer.Port);
                     Assert.True(Pump(() => Status() == "Connected"), Status());
                     Assert.Contains("Connected, firmware 7.5", Control<LogBoxConnection>("logBox1").Controls.OfType<ListBox>().Single().Items.Cast<LogLine>().Select(l => l.text));
 
@@ -95,24 +110,12 @@ namespace Belraren.Tests
             var port = TestSetup.FreeUsbPort();
             using (var main = new Main())
             {
-                main.Show();
-                main.comboPrinter.SelectedItem = "Belraren X3";
-                main.toolUsbPrinter.PerformClick();
-                Application.DoEvents();
-                var form = main.serialForm;
-                T Control<T>(string name) => (T)typeof(SerialForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
-                string Status() => Control<Label>("labelStatusValue").Text;
-                void Connect()
-                {
-                    Control<Button>("buttonRefreshPort").PerformClick();
-                    Control<ComboBox>("comboBoxPort").SelectedItem = port;
-                    Control<Button>("buttonConnect").PerformClick();
-                }
+                OpenSerialWindow(main);
                 try
                 {
                     using (new X3gStandIn("SYSTEM:'cat >/dev/null'", port: port))
                     {
-                        Connect();
+                        Connect(port);
                         Assert.True(Pump(() => Status() == "Error"), Status());
                         Assert.True(Control<Button>("buttonConnect").Enabled);
                         Assert.False(Control<Button>("buttonSend").Enabled);
@@ -120,7 +123,7 @@ namespace Belraren.Tests
 
                     // A printer that goes away while connected ends in Error too.
                     var gone = new X3gStandIn(port: port);
-                    Connect();
+                    Connect(port);
                     Assert.True(Pump(() => Status() == "Connected"), Status());
                     gone.Dispose();
                     Assert.True(Pump(() => Status() == "Error"), Status());
