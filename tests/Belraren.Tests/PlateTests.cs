@@ -337,8 +337,6 @@ namespace Belraren.Tests
             }
         }
 
-        private static IEnumerable<Control> Descendants(Control root) => root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
-
         /// <summary>
         /// File → Load... as the user does it: the file's name typed into the dialog, then Open.
         /// </summary>
@@ -347,11 +345,11 @@ namespace Belraren.Tests
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                var open = Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).SelectMany(Descendants).OfType<Button>()
+                var open = Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).SelectMany(TestSetup.AllControls).OfType<Button>()
                     .FirstOrDefault(b => b.Text == "Open");
                 if (open == null) return;
                 timer.Stop();
-                Descendants(open.FindForm()).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                TestSetup.AllControls(open.FindForm()).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
                 open.PerformClick();
             };
             timer.Start();
@@ -380,14 +378,7 @@ namespace Belraren.Tests
                 combo.SelectedIndex = 1;
                 Assert.Equal(1, group.Children.Last().MaterialIndex);
 
-                main.editor.SetText("");
-                main.slicerPanel.buttonSlice.PerformClick();
-                for (int i = 0; i < 3000 && !(main.slicerPanel.buttonSlice.Enabled && Main.slicer.cura.procConvert == null); i++)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(20);
-                }
-                var gcode = main.editor.GetText();
+                var gcode = SlicingTests.SliceAndWait(main);
                 Assert.Contains(";MESH:" + Main.slicer.CompositionFile, gcode);
                 Assert.Contains(";MESH:" + Main.slicer.CompositionDualFile, gcode);
             }

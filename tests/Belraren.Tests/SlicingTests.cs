@@ -66,7 +66,7 @@ namespace Belraren.Tests
         }
 
         /// <summary>Slices with the panel's Slice button and returns the G-code the editor got.</summary>
-        private static string SliceAndWait(Main main)
+        internal static string SliceAndWait(Main main)
         {
             main.editor.SetText("");
             main.slicerPanel.buttonSlice.PerformClick();
@@ -166,23 +166,30 @@ namespace Belraren.Tests
             }
         }
 
-        /// <summary>A fake engine on PATH that reports half the progress and then works on.</summary>
-        private static string SlowEngine()
+        /// <summary>Runs test with a fake engine first on PATH that reports half the progress and then works on.</summary>
+        private static void WithSlowEngine(Action test)
         {
             var dir = Path.Combine(Path.GetTempPath(), "slow-engine");
             Directory.CreateDirectory(dir);
             var script = Path.Combine(dir, "CuraEngine");
             File.WriteAllText(script, "#!/bin/sh\nprintf 'Progress:inset+skin:10:20 \\t0.500000%%\\n' >&2\nexec sleep 30\n");
             Process.Start("chmod", "+x " + script).WaitForExit();
-            return dir;
+            var path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+            try
+            {
+                test();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
         }
 
         [Fact]
         public void ProgressShowsWhileSlicingAndKillStopsTheEngine()
         {
-            var path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", SlowEngine() + ":" + path);
-            try
+            WithSlowEngine(() =>
             {
                 using (var main = Start("Belraren One"))
                 {
@@ -197,11 +204,7 @@ namespace Belraren.Tests
                     WaitFor(() => main.slicerPanel.buttonSlice.Enabled, 10);
                     Assert.Equal("Slicing process killed on user request.", main.toolWorkStatus.Text);
                 }
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("PATH", path);
-            }
+            });
         }
 
         [Fact]
@@ -252,9 +255,7 @@ namespace Belraren.Tests
         [Fact]
         public void SliceCommandLoadsTheExportedPlateByExtruder()
         {
-            var path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", SlowEngine() + ":" + path);
-            try
+            WithSlowEngine(() =>
             {
                 using (var main = Start("Belraren One"))
                 {
@@ -279,11 +280,7 @@ namespace Belraren.Tests
                     main.slicerPanel.buttonKill.PerformClick();
                     WaitFor(() => main.slicerPanel.buttonSlice.Enabled, 10);
                 }
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("PATH", path);
-            }
+            });
         }
 
         [Fact]

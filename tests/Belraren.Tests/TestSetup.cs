@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using System.Xml;
 using Belraren.model;
 
@@ -38,6 +40,10 @@ namespace Belraren.Tests
         /// /dev/ttyUSB* among the serial ports); a test removes only the link it made.
         /// </summary>
         public static string FreeUsbPort() => Enumerable.Range(5, 95).Select(n => "/dev/ttyUSB" + n).First(p => !File.Exists(p));
+
+        /// <summary>Every control below parent, at any depth.</summary>
+        public static IEnumerable<Control> AllControls(Control parent) =>
+            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
 
         public static XmlNode Machine(string innerXml)
         {

@@ -170,8 +170,8 @@ namespace Belraren.Tests
                     // Mono's message box draws its text itself and keeps it in a field.
                     texts.Add(string.Join("|", box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
                         .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box))));
-                    var answer = AllControls(box).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == button)
-                        ?? AllControls(box).OfType<Button>().First();
+                    var answer = TestSetup.AllControls(box).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == button)
+                        ?? TestSetup.AllControls(box).OfType<Button>().First();
                     answer.PerformClick();
                     timer.Stop();
                 }
@@ -179,9 +179,6 @@ namespace Belraren.Tests
             timer.Start();
             return texts;
         }
-
-        private static IEnumerable<Control> AllControls(Control parent) =>
-            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
 
         [Fact]
         public void ConnectShowsTemperaturesSendsGcodeJogsAndHomes()
