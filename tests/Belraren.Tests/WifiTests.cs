@@ -483,7 +483,12 @@ namespace Belraren.Tests
                 var seen = Serve(listener);
                 var ends = new List<FileSendingState>();
                 http.UploadProgressChanged += (s, e) => ends.Add(e.Item1);
+                // The program starts the upload on its window's thread, so the client's events come in
+                // order through the message loop; on a pool thread a late progress event could follow the end.
+                var context = SynchronizationContext.Current;
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 http.PostFile("G28\nG1 X1", "a b.gcode");
+                SynchronizationContext.SetSynchronizationContext(context);
                 Wait(() => ends.Contains(FileSendingState.End));
                 string path = Path.Combine(Path.GetTempPath(), "wifi-post2.gcode");
                 File.WriteAllText(path, "M105");
