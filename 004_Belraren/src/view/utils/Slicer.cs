@@ -80,7 +80,8 @@ namespace Belraren.view.utils
 
         /// <summary>
         /// Runs when the engine has ended. A slice that was killed or wrote no G-code loads nothing.
-        /// With a visible thumbnail for the machine the preview block goes in front of the G-code.
+        /// With a visible thumbnail for the machine the preview block goes in front of the G-code; it is
+        /// drawn on the UI thread, which owns the scene and GDI+.
         /// </summary>
         public void Postprocess(string gcodeFile)
         {
@@ -94,25 +95,25 @@ namespace Belraren.view.utils
                 }, false);
                 return;
             }
-            var thumbnail = Main.wiiMachine.CurrentPrinter.Thumbnail;
-            if (thumbnail != null && thumbnail.Visible)
-            {
-                var helper = Main.main.threeDControl.meshViewHelper;
-                var colors = new Dictionary<int, MatterHackers.Agg.Color>
-                {
-                    [0] = helper.MaterialRenderColors.GetMaterialColor(0),
-                    [1] = helper.MaterialRenderColors.GetMaterialColor(1),
-                };
-                var background = string.IsNullOrEmpty(thumbnail.BackgroundColor)
-                    ? (System.Drawing.Color?)null : System.Drawing.ColorTranslator.FromHtml(thumbnail.BackgroundColor);
-                var builder = new StringBuilder();
-                new Thumbnail().AddSceneThumbnailHexString(helper.SceneContext.Scene, builder, thumbnail.Size, thumbnail.RotateAngle,
-                    thumbnail.Type, colors, background);
-                builder.Append(File.ReadAllText(gcodeFile));
-                File.WriteAllText(gcodeFile, builder.ToString());
-            }
             Main.InvokeUI(() =>
             {
+                var thumbnail = Main.wiiMachine.CurrentPrinter.Thumbnail;
+                if (thumbnail != null && thumbnail.Visible)
+                {
+                    var helper = Main.main.threeDControl.meshViewHelper;
+                    var colors = new Dictionary<int, MatterHackers.Agg.Color>
+                    {
+                        [0] = helper.MaterialRenderColors.GetMaterialColor(0),
+                        [1] = helper.MaterialRenderColors.GetMaterialColor(1),
+                    };
+                    var background = string.IsNullOrEmpty(thumbnail.BackgroundColor)
+                        ? (System.Drawing.Color?)null : System.Drawing.ColorTranslator.FromHtml(thumbnail.BackgroundColor);
+                    var builder = new StringBuilder();
+                    new Thumbnail().AddSceneThumbnailHexString(helper.SceneContext.Scene, builder, thumbnail.Size, thumbnail.RotateAngle,
+                        thumbnail.Type, colors, background);
+                    builder.Append(File.ReadAllText(gcodeFile));
+                    File.WriteAllText(gcodeFile, builder.ToString());
+                }
                 cura.LoadGcodeFileToScene();
                 SlicingInfo.Stop();
                 var info = cura.InfoFromSlicer;
