@@ -8,11 +8,12 @@ cd tests/Belraren.Tests/bin/Debug/net48
 # libgdiplus is not thread-safe: now and then Mono aborts in native code (seen: a double free in
 # GdipDeleteFont, from the finalizer thread) and then hangs. Such a run gives no result, so it is
 # ended at once and run once more; a run that ends with a result, failed tests too, is final.
+limit=1200
 for attempt in 1 2; do
   start=$SECONDS
   scratch=$(mktemp -d)
   out="$scratch/xunit.log"
-  HOME="$scratch" LANG=C.UTF-8 setsid timeout -k 10 1200 xvfb-run -a -s "-screen 0 1280x800x24" \
+  HOME="$scratch" LANG=C.UTF-8 setsid timeout -k 10 $limit xvfb-run -a -s "-screen 0 1280x800x24" \
     mono xunit.console.exe Belraren.Tests.dll -noshadow -parallel none "$@" > "$out" 2>&1 &
   runner=$!
   tail -f "$out" --pid=$runner &
@@ -26,7 +27,7 @@ for attempt in 1 2; do
   wait $runner 2>/dev/null
   sleep 1
   grep -qs 'Total: [0-9]' "$out" && break
-  [ $((SECONDS - start)) -lt 1190 ] || break
+  [ $((SECONDS - start)) -lt $((limit - 10)) ] || break  # a hang until the limit is not run again
   echo "Mono crashed before the tests ended; the run is repeated."
 done
 summary=$(grep -E 'Total: [0-9]+' "$out" | tail -1)

@@ -80,7 +80,8 @@ namespace Belraren.Tests
             return port;
         }
 
-        static void Wait(Func<bool> done, int ms = 15000)
+        /// <summary>Pumps the window messages until done holds or ms have passed; tells whether it holds.</summary>
+        static bool Until(Func<bool> done, int ms)
         {
             var clock = Stopwatch.StartNew();
             while (!done() && clock.ElapsedMilliseconds < ms)
@@ -88,8 +89,10 @@ namespace Belraren.Tests
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
-            Assert.True(done(), "timed out");
+            return done();
         }
+
+        static void Wait(Func<bool> done, int ms = 15000) => Assert.True(Until(done, ms), "timed out");
 
         static T Get<T>(object o, string name)
         {
@@ -216,12 +219,7 @@ namespace Belraren.Tests
                     for (int i = 0; i < 5 && !octo.Said(said); i++)
                     {
                         Click(wifi, button);
-                        var pressed = Stopwatch.StartNew();
-                        while (!octo.Said(said) && pressed.ElapsedMilliseconds < 3000)
-                        {
-                            Application.DoEvents();
-                            Thread.Sleep(20);
-                        }
+                        Until(() => octo.Said(said), 3000);
                     }
                     Assert.True(octo.Said(said), said);
                 }

@@ -683,7 +683,7 @@ namespace MatterHackers.MatterControl.PrinterCommunication
             lock (sync)
             {
                 uploadStopped = writingToSd;
-                if (writingToSd)
+                if (uploadStopped)
                 {
                     commands.AddFirst(new Item { Text = "M29" });
                 }
