@@ -357,6 +357,17 @@ namespace Belraren.Tests
             timer.Dispose();
         }
 
+        /// <summary>
+        /// A mouse press as the message loop hands it on: the program's message filter sees it
+        /// first, then the control takes the focus.
+        /// </summary>
+        private static void Press(Main main, Control control)
+        {
+            var press = Message.Create(control.Handle, 0x201, IntPtr.Zero, IntPtr.Zero); // WM_LBUTTONDOWN
+            main.PreFilterMessage(ref press);
+            control.Select();
+        }
+
         [Fact]
         public void MousePicksAfterTheLoadDialogAreStoredAndEachPartSlicesOnItsOwnMaterial()
         {
@@ -366,7 +377,7 @@ namespace Belraren.Tests
             {
                 LoadThroughTheDialog(main, WriteStl("three.stl", threeCubes));
                 var split = Find<ToolStripComboBox>(main.objectEditor, "toolComboSplitStyle");
-                split.ComboBox.Select(); // what a mouse press on the combo does
+                Press(main, split.ComboBox);
                 split.SelectedIndex = 1;
                 SplitAndWait(main);
                 var group = Scene(main).Children.Single();
@@ -374,7 +385,7 @@ namespace Belraren.Tests
 
                 Scene(main).SelectedItem = group.Children.Last();
                 var combo = Find<ComboBox>(main.objectEditor, "comboMaterial");
-                combo.Select();
+                Press(main, combo);
                 combo.SelectedIndex = 1;
                 Assert.Equal(1, group.Children.Last().MaterialIndex);
 

@@ -11,7 +11,7 @@ namespace Belraren.view
     /// <summary>
     /// The plate tab: the object editor beside the 3D view, and loading models onto the plate.
     /// </summary>
-    public partial class Main
+    public partial class Main : IMessageFilter
     {
         public ThreeDControl threeDControl;
         public Object3DEditor objectEditor;
@@ -44,6 +44,8 @@ namespace Belraren.view
 
             var toolGCodeLoad = new ToolStripMenuItem("Load...".Translate(), null, toolGCodeLoad_Click) { Name = "toolGCodeLoad" };
             toolFile.DropDownItems.Insert(0, toolGCodeLoad);
+            Application.AddMessageFilter(this);
+            Disposed += (s, e) => Application.RemoveMessageFilter(this);
         }
 
         /// <summary>
@@ -73,9 +75,22 @@ namespace Belraren.view
                     }
                 }
             }
-            // Without a window manager Mono gives the keyboard focus back to no window when a modal
-            // dialog closes, and a control clicked afterwards never becomes Focused.
-            Focus();
+        }
+
+        /// <summary>
+        /// Without a window manager nothing gives the keyboard focus back to this window when a
+        /// dialog or another window closes, and a control clicked afterwards never becomes Focused
+        /// (the editor stores a material or split style only when its combo is focused): a mouse
+        /// press in this window while none of its controls holds the focus gives it back first.
+        /// </summary>
+        public bool PreFilterMessage(ref Message m)
+        {
+            const int WM_LBUTTONDOWN = 0x201;
+            if (m.Msg == WM_LBUTTONDOWN && !ContainsFocus && FromHandle(m.HWnd)?.FindForm() == this)
+            {
+                Focus();
+            }
+            return false;
         }
 
         /// <summary>
