@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -44,6 +46,22 @@ namespace Belraren.Tests
         /// <summary>Every control below parent, at any depth.</summary>
         public static IEnumerable<Control> AllControls(Control parent) =>
             parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
+
+        /// <summary>Pumps the window messages until condition holds or ms have passed; tells whether it holds.</summary>
+        public static bool WaitFor(Func<bool> condition, int ms = 10000)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.ElapsedMilliseconds > ms)
+                {
+                    return false;
+                }
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            return true;
+        }
 
         public static XmlNode Machine(string innerXml)
         {

@@ -90,7 +90,7 @@ namespace Belraren.Tests
             File.Delete(log);
             var s = new StandIn(Port, ($"python3 {Root}/stubs/SerialPrinter/printer.py --sd {sd} --log {log} " + options).Trim());
             standIns.Add(s);
-            Assert.True(WaitFor(() => File.Exists(log))); // the stand-in has started
+            Assert.True(TestSetup.WaitFor(() => File.Exists(log))); // the stand-in has started
             return s;
         }
 
@@ -111,21 +111,6 @@ namespace Belraren.Tests
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
-        }
-
-        private static bool WaitFor(Func<bool> condition, int ms = 10000)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!condition())
-            {
-                if (watch.ElapsedMilliseconds > ms)
-                {
-                    return false;
-                }
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            return true;
         }
 
         private static T Get<T>(object owner, string field) =>
@@ -155,7 +140,7 @@ namespace Belraren.Tests
             Control<ComboBox>("comboBoxPort").SelectedItem = Port;
             Control<ComboBox>("comboBoxBaud").SelectedItem = "115200";
             Control<Button>("buttonConnect").PerformClick();
-            Assert.True(WaitFor(() => Status == "Connected"), "status: " + Status);
+            Assert.True(TestSetup.WaitFor(() => Status == "Connected"), "status: " + Status);
         }
 
         /// <summary>Clicks a button of the next message box (Mono shows it as a form of its own) and keeps its text.</summary>
@@ -186,11 +171,11 @@ namespace Belraren.Tests
             StartPrinter();
             var form = OpenSerialWindow("Belraren Duo");
             Connect();
-            Assert.True(WaitFor(() => Control<Label>("labelTempT0Value").Text == "20℃" && Control<Label>("labelTempBedValue").Text == "20℃"));
+            Assert.True(TestSetup.WaitFor(() => Control<Label>("labelTempT0Value").Text == "20℃" && Control<Label>("labelTempBedValue").Text == "20℃"));
 
             Control<TextBox>("textBoxGcode").Text = "M104 S200";
             Control<Button>("buttonSend").PerformClick();
-            Assert.True(WaitFor(() => double.Parse(Control<Label>("labelTempT0Value").Text.TrimEnd('℃')) > 100));
+            Assert.True(TestSetup.WaitFor(() => double.Parse(Control<Label>("labelTempT0Value").Text.TrimEnd('℃')) > 100));
             Assert.Equal("20℃", Control<Label>("labelTempT1Value").Text);
 
             foreach (var name in new[] { "arrowButtonXPlus", "arrowButtonXMinus", "arrowButtonYPlus", "arrowButtonYMinus", "arrowButtonZPlus", "arrowButtonZMinus" })
@@ -202,14 +187,14 @@ namespace Belraren.Tests
             Control<Button>("buttonHomeAll").PerformClick();
             var expected = new[] { "M104 S200", "G92 X0", "G1 X0.1 F2000", "G92 X0", "G1 X-0.1 F2000", "G92 Y0", "G1 Y0.1 F2000", "G92 Y0", "G1 Y-0.1 F2000",
                 "G92 Z0", "G1 Z0.1 F800", "G92 Z0", "G1 Z-0.1 F800", "G28 X0 Y0", "G28 Z0", "G28" };
-            Assert.True(WaitFor(() => Received().LastOrDefault() == "G28"), string.Join(",", Received()));
+            Assert.True(TestSetup.WaitFor(() => Received().LastOrDefault() == "G28"), string.Join(",", Received()));
             Assert.Equal(expected, Received().SkipWhile(l => l == "M110 N0"));
-            Assert.True(WaitFor(() => LogShown().Any(l => l.Contains(" G28*"))));
+            Assert.True(TestSetup.WaitFor(() => LogShown().Any(l => l.Contains(" G28*"))));
             Assert.Contains(LogShown(), l => l.Contains(" M104 S200*"));
             Assert.Contains("R: ok", LogShown());
 
             Control<Button>("buttonDisconnect").PerformClick();
-            Assert.True(WaitFor(() => Status == "Disconnected"));
+            Assert.True(TestSetup.WaitFor(() => Status == "Disconnected"));
             Assert.True(Control<Button>("buttonConnect").Enabled);
         }
 
@@ -226,7 +211,7 @@ namespace Belraren.Tests
 
             var progress = new List<int>();
             Control<Button>("buttonPrint").PerformClick();
-            Assert.True(WaitFor(() =>
+            Assert.True(TestSetup.WaitFor(() =>
             {
                 progress.Add(Control<ProgressBar>("progressBar2").Value);
                 return Status == "Print finished";
@@ -238,11 +223,11 @@ namespace Belraren.Tests
             // A slow print, stopped half way: the rest is not sent, heaters and motors go off.
             main.editor.SetText(string.Join("\n", lines.Select(l => l.Replace("F3000", "F3001")).Concat(new[] { "G4 P1" }).Concat(Enumerable.Range(1, 400).Select(i => "G1 Z" + i))));
             Control<Button>("buttonPrint").PerformClick();
-            Assert.True(WaitFor(() => Status == "Printing"));
+            Assert.True(TestSetup.WaitFor(() => Status == "Printing"));
             Assert.False(Control<Button>("buttonPrint").Enabled);
-            Assert.True(WaitFor(() => Received().Contains("G4 P1")));
+            Assert.True(TestSetup.WaitFor(() => Received().Contains("G4 P1")));
             Control<Button>("buttonStop").PerformClick();
-            Assert.True(WaitFor(() => Received().LastOrDefault() == "M84"));
+            Assert.True(TestSetup.WaitFor(() => Received().LastOrDefault() == "M84"));
             Pump(300); // the answer to the line in flight when Stop came ends no print
             Assert.Equal("Connected", Status);
             Assert.DoesNotContain("G1 Z400", Received());
@@ -251,12 +236,12 @@ namespace Belraren.Tests
             // The printer pauses the print (M601 answers "//action:pause"); Resume goes on to the end.
             main.editor.SetText(string.Join("\n", lines.Take(5).Concat(new[] { "M601" }).Concat(lines.Skip(5))));
             Control<Button>("buttonPrint").PerformClick();
-            Assert.True(WaitFor(() => Status == "Paused"));
+            Assert.True(TestSetup.WaitFor(() => Status == "Paused"));
             Assert.True(Control<Button>("buttonResume").Visible);
             Pump(200);
             Assert.Equal("M601", Received().Last(l => l != "M105"));
             Control<Button>("buttonResume").PerformClick();
-            Assert.True(WaitFor(() => Status == "Print finished"));
+            Assert.True(TestSetup.WaitFor(() => Status == "Print finished"));
             Assert.Equal(lines.Last(), Received().Last());
         }
 
@@ -275,23 +260,23 @@ namespace Belraren.Tests
             // What Upload And Print does once its warning is answered with OK.
             form.UploadFileToSdCard(main.editor.lines, main.lastFileLoadedName);
             Assert.False(Control<Button>("buttonPrint").Enabled);
-            Assert.True(WaitFor(() =>
+            Assert.True(TestSetup.WaitFor(() =>
             {
                 progress.Add(Control<ProgressBar>("progressBar2").Value);
                 return Status == "Printing from Sd";
             }));
             Assert.Contains(progress, p => p > 0 && p < 100);
             Assert.Equal(lines, File.ReadAllLines(Path.Combine(sd, "MYPARTV2.GCO")));
-            Assert.True(WaitFor(() => Status == "Print finished"));
+            Assert.True(TestSetup.WaitFor(() => Status == "Print finished"));
             Assert.Equal(new[] { "M23 MYPARTV2.GCO", "M24" }, Received().Where(l => l.StartsWith("M23") || l == "M24"));
 
             // Stop during the next upload ends the card's file before heaters and motors go off.
             form.UploadFileToSdCard(lines.Concat(lines).Concat(lines).Select(l => new GCodeShort(l)).ToList(), "stopped.gcode");
-            Assert.True(WaitFor(() => Control<ProgressBar>("progressBar2").Value > 0));
+            Assert.True(TestSetup.WaitFor(() => Control<ProgressBar>("progressBar2").Value > 0));
             Control<Button>("buttonStop").PerformClick();
-            Assert.True(WaitFor(() => Received().LastOrDefault() == "M84"));
+            Assert.True(TestSetup.WaitFor(() => Received().LastOrDefault() == "M84"));
             Assert.Equal(new[] { "M29", "M104 S0", "M140 S0", "M84" }, Received().SkipWhile(l => l != "M28 STOPPED.GCO").SkipWhile(l => l != "M29"));
-            Assert.True(WaitFor(() => Control<Button>("buttonPrint").Enabled));
+            Assert.True(TestSetup.WaitFor(() => Control<Button>("buttonPrint").Enabled));
         }
 
         [Fact]
@@ -302,7 +287,7 @@ namespace Belraren.Tests
             Connect();
             main.editor.SetText("G28\nG1 X10\nG1 X20");
             form.UploadFileToSdCard(main.editor.lines, "part.gcode");
-            Assert.True(WaitFor(() => Control<Label>("labelFileSendState").Text == "File upload error!"));
+            Assert.True(TestSetup.WaitFor(() => Control<Label>("labelFileSendState").Text == "File upload error!"));
             Assert.True(Control<Button>("buttonPrint").Enabled);
             Assert.Equal("Connected", Status);
             Assert.Equal(new[] { "M28 PART.GCO" }, Received().SkipWhile(l => l == "M110 N0"));
@@ -326,10 +311,10 @@ namespace Belraren.Tests
                 Connect();
                 var boxes = AnswerMessageBoxes("OK");
                 Control<Button>("buttonFirmwareCheck").PerformClick();
-                Assert.True(WaitFor(() => boxes.Count == 1));
+                Assert.True(TestSetup.WaitFor(() => boxes.Count == 1));
                 Assert.Contains("No firmware update!", boxes[0]);
                 main.serialForm.buttonDisconnect_Click(null, null);
-                Assert.True(WaitFor(() => Status == "Disconnected"));
+                Assert.True(TestSetup.WaitFor(() => Status == "Disconnected"));
                 printer.Dispose();
                 standIns.Remove(printer);
 
@@ -337,11 +322,11 @@ namespace Belraren.Tests
                 Connect();
                 boxes = AnswerMessageBoxes("Yes");
                 Control<Button>("buttonFirmwareCheck").PerformClick();
-                Assert.True(WaitFor(() => boxes.Count == 1));
+                Assert.True(TestSetup.WaitFor(() => boxes.Count == 1));
                 Assert.Contains("Find new firmware version", boxes[0]);
-                Assert.True(WaitFor(() => Status == "Disconnected"));
+                Assert.True(TestSetup.WaitFor(() => Status == "Disconnected"));
                 var window = Get<Belraren.machine.WFirmware>(main.serialForm, "wFirmware");
-                Assert.True(WaitFor(() => window.Visible));
+                Assert.True(TestSetup.WaitFor(() => window.Visible));
                 var file = Path.Combine(Main.globalSettings.Workdir, "firmware", "Belraren_One_2.1.0.hex");
                 Assert.Contains(window.Controls.OfType<Label>(), l => l.Text.EndsWith(file));
 
@@ -350,7 +335,7 @@ namespace Belraren.Tests
                 var flash = Path.Combine(sd, "flash.bin");
                 standIns.Add(new StandIn(Port, $"python3 {Root}/stubs/SerialPrinter/bootloader.py --flash {flash}"));
                 window.Controls.OfType<Button>().Single().PerformClick();
-                Assert.True(WaitFor(() => window.Controls.OfType<Label>().Any(l => l.Text == "Firmware updated"), 30000),
+                Assert.True(TestSetup.WaitFor(() => window.Controls.OfType<Label>().Any(l => l.Text == "Firmware updated"), 30000),
                     window.Controls.OfType<TextBox>().Single().Text);
                 Assert.True(File.Exists(flash));
                 window.Hide();
@@ -371,8 +356,8 @@ namespace Belraren.Tests
             Control<Button>("buttonRefreshPort").PerformClick();
             Control<ComboBox>("comboBoxPort").SelectedItem = Port;
             Control<Button>("buttonConnect").PerformClick();
-            Assert.True(WaitFor(() => Status == "Failed to connect"));
-            Assert.True(WaitFor(() => LogShown().Contains("R: No answer from the printer on " + Port)));
+            Assert.True(TestSetup.WaitFor(() => Status == "Failed to connect"));
+            Assert.True(TestSetup.WaitFor(() => LogShown().Contains("R: No answer from the printer on " + Port)));
             Assert.True(Control<Button>("buttonConnect").Enabled);
             Assert.False(Control<Button>("buttonSend").Enabled);
         }

@@ -80,19 +80,7 @@ namespace Belraren.Tests
             return port;
         }
 
-        /// <summary>Pumps the window messages until done holds or ms have passed; tells whether it holds.</summary>
-        static bool Until(Func<bool> done, int ms)
-        {
-            var clock = Stopwatch.StartNew();
-            while (!done() && clock.ElapsedMilliseconds < ms)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return done();
-        }
-
-        static void Wait(Func<bool> done, int ms = 15000) => Assert.True(Until(done, ms), "timed out");
+        static void Wait(Func<bool> done, int ms = 15000) => Assert.True(TestSetup.WaitFor(done, ms), "timed out");
 
         static T Get<T>(object o, string name)
         {
@@ -219,7 +207,7 @@ namespace Belraren.Tests
                     for (int i = 0; i < 5 && !octo.Said(said); i++)
                     {
                         Click(wifi, button);
-                        Until(() => octo.Said(said), 3000);
+                        TestSetup.WaitFor(() => octo.Said(said), 3000);
                     }
                     Assert.True(octo.Said(said), said);
                 }

@@ -49,13 +49,13 @@ namespace Belraren.Tests
                 try
                 {
                     Connect(printer.Port);
-                    Assert.True(Pump(() => Status() == "Connected"), Status());
+                    Assert.True(TestSetup.WaitFor(() => Status() == "Connected"), Status());
                     Assert.Contains("Connected, firmware 7.5", Control<LogBoxConnection>("logBox1").Controls.OfType<ListBox>().Single().Items.Cast<LogLine>().Select(l => l.text));
 
                     // Homing, then each jog (Z the other way round); the printer counts in X3's steps per mm.
                     Control<Button>("buttonHomeAll").PerformClick();
                     Control<Button>("buttonHomeZ").PerformClick();
-                    Assert.True(Pump(() => printer.Log().Count(l => l.StartsWith("home Z min")) == 2));
+                    Assert.True(TestSetup.WaitFor(() => printer.Log().Count(l => l.StartsWith("home Z min")) == 2));
                     Assert.Contains(printer.Log(), l => l.StartsWith("home XY max"));
                     var steps = new[] { 88.573186, 88.573186, 400 };
                     foreach (var (button, axis, sign) in new[] { ("arrowButtonXPlus", 0, 1), ("arrowButtonYPlus", 1, 1), ("arrowButtonZPlus", 2, -1), ("arrowButtonZMinus", 2, 0),
@@ -64,11 +64,11 @@ namespace Belraren.Tests
                         var arrow = Control<ArrowButton>(button);
                         arrow.PerformClick();
                         int expected = (int)Math.Round(sign * arrow.CurrentValueF * steps[axis]);
-                        Assert.True(Pump(() => printer.Position()[axis] == expected), button + ": " + string.Join(",", printer.Position()));
+                        Assert.True(TestSetup.WaitFor(() => printer.Position()[axis] == expected), button + ": " + string.Join(",", printer.Position()));
                     }
                     Control<TextBox>("textBoxGcode").Text = "G1 X10 Y10 F1000";
                     Control<Button>("buttonSend").PerformClick();
-                    Assert.True(Pump(() => printer.Position().Take(3).SequenceEqual(new[] { 886, 886, 0 })));
+                    Assert.True(TestSetup.WaitFor(() => printer.Position().Take(3).SequenceEqual(new[] { 886, 886, 0 })));
 
                     // A loaded file prints; the printer pauses it after 8 commands, Resume goes on to 100 %
                     // (all sent while the printer still works off its buffer).
@@ -77,22 +77,22 @@ namespace Belraren.Tests
                     main.LoadGCode(file, false, true);
                     Application.DoEvents();
                     Control<Button>("buttonPrint").PerformClick();
-                    Assert.True(Pump(() => Status() == "Paused" && Control<Button>("buttonResume").Visible), Status());
+                    Assert.True(TestSetup.WaitFor(() => Status() == "Paused" && Control<Button>("buttonResume").Visible), Status());
                     Assert.Contains(printer.Log(), l => l == "build start 'x3g-part'");
                     int most = 0;
                     Control<Button>("buttonResume").PerformClick();
-                    Assert.True(Pump(() => (most = Math.Max(most, Control<ProgressBar>("progressBar2").Value)) >= 0 && Status() == "Connected"), Status());
+                    Assert.True(TestSetup.WaitFor(() => (most = Math.Max(most, Control<ProgressBar>("progressBar2").Value)) >= 0 && Status() == "Connected"), Status());
                     Assert.Equal(100, most);
                     Assert.Contains(printer.Log(), l => l.StartsWith("build end"));
 
                     // Stop while the next print is paused: the printer aborts it.
                     Control<Button>("buttonPrint").PerformClick();
-                    Assert.True(Pump(() => Status() == "Paused"), Status());
+                    Assert.True(TestSetup.WaitFor(() => Status() == "Paused"), Status());
                     Control<Button>("buttonStop").PerformClick();
-                    Assert.True(Pump(() => Status() == "Connected" && printer.Log().Last() == "abort"), Status());
+                    Assert.True(TestSetup.WaitFor(() => Status() == "Connected" && printer.Log().Last() == "abort"), Status());
 
                     Control<Button>("buttonDisconnect").PerformClick();
-                    Assert.True(Pump(() => Status() == "Disconnected"), Status());
+                    Assert.True(TestSetup.WaitFor(() => Status() == "Disconnected"), Status());
                 }
                 finally
                 {
@@ -100,8 +100,6 @@ namespace Belraren.Tests
                 }
             }
         }
-
-        private static bool Pump(Func<bool> condition) => X3gStandIn.WaitFor(() => { Application.DoEvents(); return condition(); }, 10000);
 
         [Fact]
         public void APortWhereNothingAnswersOrThePrinterGoesAwayEndsInError()
@@ -116,7 +114,7 @@ namespace Belraren.Tests
                     using (new X3gStandIn("SYSTEM:'cat >/dev/null'", port: port))
                     {
                         Connect(port);
-                        Assert.True(Pump(() => Status() == "Error"), Status());
+                        Assert.True(TestSetup.WaitFor(() => Status() == "Error"), Status());
                         Assert.True(Control<Button>("buttonConnect").Enabled);
                         Assert.False(Control<Button>("buttonSend").Enabled);
                     }
@@ -124,9 +122,9 @@ namespace Belraren.Tests
                     // A printer that goes away while connected ends in Error too.
                     var gone = new X3gStandIn(port: port);
                     Connect(port);
-                    Assert.True(Pump(() => Status() == "Connected"), Status());
+                    Assert.True(TestSetup.WaitFor(() => Status() == "Connected"), Status());
                     gone.Dispose();
-                    Assert.True(Pump(() => Status() == "Error"), Status());
+                    Assert.True(TestSetup.WaitFor(() => Status() == "Error"), Status());
                 }
                 finally
                 {
@@ -154,7 +152,7 @@ namespace Belraren.Tests
             { UseShellExecute = false, RedirectStandardError = true });
             socat.ErrorDataReceived += (s, e) => { };
             socat.BeginErrorReadLine();
-            Assert.True(WaitFor(() => File.Exists(Port), 5000), "socat made no pty");
+            Assert.True(TestSetup.WaitFor(() => File.Exists(Port), 5000), "socat made no pty");
         }
 
         /// <summary>What the printer did, a line each.</summary>
@@ -165,17 +163,6 @@ namespace Belraren.Tests
         {
             var last = Log().LastOrDefault(l => l.Contains("position") || l.StartsWith("move to"));
             return last == null ? new int[5] : last.Substring(last.IndexOf('[')).Trim('[', ']').Split(',').Select(int.Parse).ToArray();
-        }
-
-        public static bool WaitFor(Func<bool> condition, int ms)
-        {
-            var end = DateTime.UtcNow.AddMilliseconds(ms);
-            while (!condition())
-            {
-                if (DateTime.UtcNow > end) return false;
-                Thread.Sleep(20);
-            }
-            return true;
         }
 
         public void Dispose()
