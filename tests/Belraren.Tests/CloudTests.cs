@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using Belraren.Cloud;
 using Belraren.model;
@@ -27,16 +26,7 @@ namespace Belraren.Tests
             o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance,
                 null, args.Select(a => a.GetType()).ToArray(), null).Invoke(o, args);
 
-        static void WaitFor(Func<bool> condition, string what)
-        {
-            DateTime end = DateTime.Now.AddSeconds(10);
-            while (!condition() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(condition(), what);
-        }
+        static void WaitFor(Func<bool> condition, string what) => Assert.True(TestSetup.WaitFor(condition), what);
 
 
         static string GCodeFile(string name, int lines)

@@ -305,11 +305,7 @@ namespace Belraren.Tests
         {
             var before = Scene(main).SelectedItem;
             Click(main, "toolSplit");
-            for (int i = 0; i < 500 && Scene(main).SelectedItem == before; i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
+            TestSetup.WaitFor(() => Scene(main).SelectedItem != before, 5000);
         }
 
         [Fact]
@@ -404,12 +400,7 @@ namespace Belraren.Tests
                 main.LoadFiles(new[] { WriteStl("box.stl", Box(Vector3.Zero, new Vector3(30, 20, 10))), WriteStl("cube.stl", Box(Vector3.Zero, new Vector3(10, 10, 10))) });
                 Type(main, ("textTransY", "25"));
                 var export = main.objectEditor.ExportObjectAsync(output);
-                for (int i = 0; i < 500 && !export.IsCompleted; i++)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(10);
-                }
-                Assert.True(export.IsCompleted);
+                Assert.True(TestSetup.WaitFor(() => export.IsCompleted, 5000));
 
                 var mesh = StlProcessing.Load(output);
                 Assert.Equal(24, mesh.Faces.Count);

@@ -54,16 +54,7 @@ namespace Belraren.Tests
             return main;
         }
 
-        private static void WaitFor(Func<bool> done, int seconds = 60)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!done())
-            {
-                Assert.True(watch.Elapsed.TotalSeconds < seconds, "timed out");
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-        }
+        private static void WaitFor(Func<bool> done, int seconds = 60) => Assert.True(TestSetup.WaitFor(done, seconds * 1000), "timed out");
 
         /// <summary>Slices with the panel's Slice button and returns the G-code the editor got.</summary>
         internal static string SliceAndWait(Main main)
