@@ -153,7 +153,8 @@ namespace Belraren.Tests
                 Assert.True(esp.Said("jog Y -1.00") && esp.Said("jog X +1.00"));
 
                 main.lastFileLoadedName = "/models/cube.stl";
-                main.editor.SetText("M104 S200\nM140 S60\nG28\nG1 X10 Y10 Z0.3\nG1 X20 Y10\nG1 X20 Y20\nG1 X10 Y20\nM104 S0\nM140 S0");
+                // As long as a sliced G-code: more than the 32767 characters a text box takes typing into by default.
+                main.editor.SetText("M104 S200\nM140 S60\nG28\n" + string.Concat(Enumerable.Repeat("G1 X10 Y10 Z0.3\nG1 X20 Y10\nG1 X20 Y20\n", 1000)) + "M104 S0\nM140 S0");
                 main.tabMain.SelectedTab = main.tabGCode;
                 TypeAtTheEnd((TextBox)main.editor.Controls[0], "\rM117 typed");
                 Wait(() => Get<Button>(wifi, "buttonUpload").Enabled);

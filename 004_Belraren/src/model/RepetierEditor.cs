@@ -42,6 +42,7 @@ namespace Belraren.model
                 Multiline = true,
                 ScrollBars = ScrollBars.Both,
                 WordWrap = false,
+                MaxLength = int.MaxValue, // a sliced G-code is longer than the 32767 characters a user may type into by default
                 Dock = DockStyle.Fill,
                 Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 9),
             };
