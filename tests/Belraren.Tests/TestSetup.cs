@@ -37,6 +37,17 @@ namespace Belraren.Tests
             return main;
         }
 
+        /// <summary>Picks the printer in the shown main window and opens its USB window from the Windows menu.</summary>
+        public static Belraren.view.SerialForm OpenSerialWindow(Belraren.view.Main main, string printer)
+        {
+            main.Show();
+            main.comboPrinter.SelectedItem = printer;
+            Application.DoEvents();
+            main.toolUsbPrinter.PerformClick();
+            Application.DoEvents();
+            return main.serialForm;
+        }
+
         /// <summary>
         /// A /dev/ttyUSB name that no device or link holds, for a stand-in printer's link (Mono lists
         /// /dev/ttyUSB* among the serial ports); a test removes only the link it made.

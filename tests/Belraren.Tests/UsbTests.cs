@@ -123,16 +123,7 @@ namespace Belraren.Tests
         private List<string> LogShown() => Control<LogBoxConnection>("logBox1").Controls.OfType<ListBox>().Single().Items.Cast<LogLine>().Select(l => l.text).ToList();
 
         /// <summary>Starts the program, picks the printer and opens the USB window from the Windows menu.</summary>
-        private SerialForm OpenSerialWindow(string printer)
-        {
-            main = new Main();
-            main.Show();
-            main.comboPrinter.SelectedItem = printer;
-            Application.DoEvents();
-            main.toolUsbPrinter.PerformClick();
-            Application.DoEvents();
-            return main.serialForm;
-        }
+        private SerialForm OpenSerialWindow(string printer) => TestSetup.OpenSerialWindow(main = new Main(), printer);
 
         private void Connect()
         {

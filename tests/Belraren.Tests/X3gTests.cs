@@ -17,16 +17,6 @@ namespace Belraren.Tests
     {
         private SerialForm form;
 
-        /// <summary>Main with "Belraren X3" chosen and its USB window opened from the Windows menu.</summary>
-        private void OpenSerialWindow(Main main)
-        {
-            main.Show();
-            main.comboPrinter.SelectedItem = "Belraren X3";
-            main.toolUsbPrinter.PerformClick();
-            Application.DoEvents();
-            form = main.serialForm;
-        }
-
         private T Control<T>(string name) => (T)typeof(SerialForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
 
         private string Status() => Control<Label>("labelStatusValue").Text;
@@ -45,7 +35,7 @@ namespace Belraren.Tests
             using (var printer = new X3gStandIn(port: TestSetup.FreeUsbPort(), options: " --pause-at 8", speed: 20))
             using (var main = new Main())
             {
-                OpenSerialWindow(main);
+                form = TestSetup.OpenSerialWindow(main, "Belraren X3");
                 try
                 {
                     Connect(printer.Port);
@@ -108,7 +98,7 @@ namespace Belraren.Tests
             var port = TestSetup.FreeUsbPort();
             using (var main = new Main())
             {
-                OpenSerialWindow(main);
+                form = TestSetup.OpenSerialWindow(main, "Belraren X3");
                 try
                 {
                     using (new X3gStandIn("SYSTEM:'cat >/dev/null'", port: port))
