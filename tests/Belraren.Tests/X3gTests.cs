@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Belraren.model;
 using Belraren.view;
@@ -32,7 +31,7 @@ namespace Belraren.Tests
         public void SerialWindowDrivesTheMightyboardPrinterThroughS3GLib()
         {
             TestSetup.Init();
-            using (var printer = new X3gStandIn(port: TestSetup.FreeUsbPort(), options: " --pause-at 8", speed: 20))
+            using (var printer = new X3gStandIn(TestSetup.FreeUsbPort(), options: " --pause-at 8", speed: 20))
             using (var main = new Main())
             {
                 form = TestSetup.OpenSerialWindow(main, "Belraren X3");
@@ -101,7 +100,7 @@ namespace Belraren.Tests
                 form = TestSetup.OpenSerialWindow(main, "Belraren X3");
                 try
                 {
-                    using (new X3gStandIn("SYSTEM:'cat >/dev/null'", port: port))
+                    using (new X3gStandIn(port, "SYSTEM:'cat >/dev/null'"))
                     {
                         Connect(port);
                         Assert.True(TestSetup.WaitFor(() => Status() == "Error"), Status());
@@ -110,7 +109,7 @@ namespace Belraren.Tests
                     }
 
                     // A printer that goes away while connected ends in Error too.
-                    var gone = new X3gStandIn(port: port);
+                    var gone = new X3gStandIn(port);
                     Connect(port);
                     Assert.True(TestSetup.WaitFor(() => Status() == "Connected"), Status());
                     gone.Dispose();
@@ -124,16 +123,16 @@ namespace Belraren.Tests
         }
     }
 
-    /// <summary>The X3G stand-in printer (stubs/X3gPrinter) on a pseudo-terminal made by socat.</summary>
+    /// <summary>The X3G stand-in printer (stubs/X3gPrinter) on a pseudo-terminal made by socat and linked at port.</summary>
     sealed class X3gStandIn : IDisposable
     {
         private readonly Process socat;
         private readonly string log = Path.Combine(Path.GetTempPath(), "x3g-" + Guid.NewGuid().ToString("N") + ".log");
         public readonly string Port;
 
-        public X3gStandIn(string device = null, string options = "", string port = null, int speed = 200)
+        public X3gStandIn(string port, string device = null, string options = "", int speed = 200)
         {
-            Port = port ?? "/tmp/x3g-test-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Port = port;
             var dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "Belraren.slnx"))) dir = Path.GetDirectoryName(dir.TrimEnd('/'));
             var script = Path.Combine(dir, "stubs", "X3gPrinter", "x3g_printer.py");
