@@ -44,10 +44,12 @@ namespace Belraren.BelrarenHelper
                         meshsToLayFlat[hullVertices] = tempMinZ;
                     }
                 }
-                // Ranks meshes by their lowest hull vertex; on an empty scene FirstOrDefault gives
-                // a null key and the loop below throws.
+                // Ranks meshes by their lowest hull vertex; with no hull of three vertices there is
+                // nothing to turn.
                 var getCornerankingZ = (from o in meshsToLayFlat select o).OrderBy(o => o.Value.Z);
                 var corner = getCornerankingZ.FirstOrDefault();
+                if (corner.Key == null)
+                    return;
                 var min = corner.Value;
                 // Starts at 1.0, the largest possible sine, so any vertex sloping less than
                 // straight up replaces it.
@@ -87,7 +89,11 @@ namespace Belraren.BelrarenHelper
 
                 // Hull is rebuilt from the whole group after both rotations, so the second pass
                 // sees the new pose.
-                var transformedVertices = GetTransformedVertices(objectToLayFlatGroup);
+                var transformedVertices = new VertexCollecton();
+                foreach (var vertex in objectToLayFlatGroup.VisibleMeshes().SelectMany(item => GetTransformedVertices(item)))
+                {
+                    transformedVertices.Add(vertex);
+                }
                 min = GetMinZvertex(transformedVertices);
 
                 findMax = 1.0;
