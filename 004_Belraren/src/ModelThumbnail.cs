@@ -1,3 +1,5 @@
+using System.Globalization;
+
 namespace Belraren
 {
     /// <summary>
@@ -19,13 +21,14 @@ namespace Belraren
         {
             Visible = visible;
             Type = ParseThumbnailType(type);
-            // Size and angle are parsed as float and cut to int, so "120.9" gives 120. Text that
-            // does not parse keeps the default.
-            if (float.TryParse(size, out float s))
+            // Size and angle are parsed as float (a dot decimal, as the machine file writes it,
+            // whatever the user's culture) and cut to int, so "120.9" gives 120. Text that does
+            // not parse keeps the default.
+            if (float.TryParse(size, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float s))
             {
                 Size = (int)s;
             }
-            if (float.TryParse(angle, out float s1))
+            if (float.TryParse(angle, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float s1))
             {
                 RotateAngle = (int)s1;
             }

@@ -126,15 +126,15 @@ namespace Belraren
         }
 
         /// <summary>
-        /// Falls back to the first machine in the file when nothing is saved, and to an empty
-        /// string when the file has no machines.
+        /// Falls back to the first machine in the file when nothing is saved or the saved machine
+        /// is no longer in the file, and to an empty string when the file has no machines.
         /// </summary>
         public string GetLastPrinterName()
         {
             if (Custom.BaseKey.GetValue("currentPrinter") != null)
             {
                 string printerName = (string)Custom.BaseKey.GetValue("currentPrinter");
-                if (!string.IsNullOrEmpty(printerName))
+                if (!string.IsNullOrEmpty(printerName) && XmlMachines.ContainsKey(printerName))
                 {
                     return printerName;
                 }

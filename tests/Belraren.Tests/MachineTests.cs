@@ -59,6 +59,19 @@ namespace Belraren.Tests
             Assert.Equal("SD", m.StartCodeDual);
             Assert.Equal("E", m.EndCode);
             Assert.NotNull(m.Prusa);
+
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE"); // comma decimals
+            try
+            {
+                var thumbnail = new XmlMachine("M", TestSetup.Machine("<thumbnail><size>120.9</size><rotateAngle>90.0</rotateAngle></thumbnail>")).Thumbnail;
+                Assert.Equal(120, thumbnail.Size);
+                Assert.Equal(90, thumbnail.RotateAngle);
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]

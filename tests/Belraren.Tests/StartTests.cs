@@ -65,7 +65,10 @@ namespace Belraren.Tests
             Assert.Equal("Belraren SD", new WiiMachine().CurrentPrinter.Name);
 
             Custom.BaseKey.SetValue("currentPrinter", "gone");
-            Assert.Equal("Belraren One", new WiiMachine().GetLastPrinter().Name);
+            var restarted = new WiiMachine();
+            Assert.Equal("Belraren One", restarted.CurrentPrinter?.Name);
+            Custom.BaseKey.SetValue("currentPrinter", "gone");
+            Assert.Equal("Belraren One", restarted.GetLastPrinter().Name);
         }
     }
 }

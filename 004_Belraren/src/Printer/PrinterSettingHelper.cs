@@ -123,11 +123,11 @@ namespace Belraren.Printer
 
                         if (subnode.Name == "tools")
                         {
-                            // Throws when tools has no extruderCount child. If the text does not
-                            // parse, TryParse sets count to 0, not 1.
+                            // Throws when tools has no extruderCount child. Text that does not
+                            // parse gives one extruder.
                             p.SetValue(SettingsKey.extruder_count, subnode["extruderCount"].InnerText);
                             int count = 1;
-                            int.TryParse(subnode["extruderCount"].InnerText, out count);
+                            if (!int.TryParse(subnode["extruderCount"].InnerText, out count)) count = 1;
                             p.ExtruderCount = count;
                         }
 
