@@ -188,10 +188,10 @@ namespace Belraren.Tests
                     main.slicerPanel.buttonSlice.PerformClick();
                     WaitFor(() => main.toolProgress.Value == 50, 20);
                     Assert.False(main.slicerPanel.buttonSlice.Enabled);
-                    var engine = Main.slicer.cura.procConvert;
+                    var engine = Main.slicer.cura.procConvert.Id;
                     main.slicerPanel.buttonKill.PerformClick();
-                    Assert.True(engine.WaitForExit(5000));
                     Assert.Null(Main.slicer.cura.procConvert);
+                    WaitFor(() => !Directory.Exists("/proc/" + engine), 5); // the engine has ended
                     WaitFor(() => main.slicerPanel.buttonSlice.Enabled, 10);
                     Assert.Equal("Slicing process killed on user request.", main.toolWorkStatus.Text);
                 }
@@ -214,6 +214,31 @@ namespace Belraren.Tests
                 {
                     Environment.SetEnvironmentVariable("PATH", path);
                 }
+            }
+        }
+
+        [Fact]
+        public void AnEngineThatCannotStartLeavesTheNextSliceFree()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "broken-engine");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "CuraEngine"), "not a program"); // not executable
+            var path = Environment.GetEnvironmentVariable("PATH");
+            using (var main = Start("Belraren One"))
+            {
+                main.LoadFiles(new[] { Cube() });
+                Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+                try
+                {
+                    main.slicerPanel.buttonSlice.PerformClick();
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("PATH", path);
+                }
+                Assert.Null(Main.slicer.cura.procConvert);
+                Assert.True(main.slicerPanel.buttonSlice.Enabled);
+                Assert.Contains(";TYPE:FILL", SliceAndWait(main));
             }
         }
 

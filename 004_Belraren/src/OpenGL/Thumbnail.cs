@@ -52,6 +52,7 @@ namespace Belraren.OpenGL
                     graphics.Clear(backcloudColor.Value);
                     graphics.DrawImage(bitmap, new Rectangle(new Point(), bitmap.Size), new Rectangle(new Point(), bitmap.Size), GraphicsUnit.Pixel);
                 }
+                bitmap.Dispose();
                 bitmap = newBitmap;
             }
 
@@ -70,6 +71,7 @@ namespace Belraren.OpenGL
             }
 
             var jepgBytes = thumbnailType == ThumbnailType.Sjpeg ? GetSjepgBytes(bitmap, (ushort)size) : GetJepgBytes(bitmap);
+            bitmap.Dispose();
 
             var sb = new StringBuilder();
             var byteCount = 0;
@@ -134,7 +136,7 @@ namespace Belraren.OpenGL
             {
                 // Assumes the bitmap is at least size by size; after a 90 or 270 turn of a
                 // non-square image this can fall outside it.
-                var sbitmap = bitmap.Clone(new Rectangle(0, i * splicHeight, width, splicHeight), bitmap.PixelFormat);
+                using (var sbitmap = bitmap.Clone(new Rectangle(0, i * splicHeight, width, splicHeight), bitmap.PixelFormat))
                 using (var stream = new MemoryStream())
                 {
                     sbitmap.Save(stream, ImageFormat.Jpeg);

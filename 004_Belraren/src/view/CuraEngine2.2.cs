@@ -58,7 +58,7 @@ namespace Belraren.view
 			combo_infill_pattern.Items[4] = Trans.T("Concentric");
 			combo_infill_pattern.Items[5] = Trans.T("Cross");
 			combo_infill_pattern.Items[6] = Trans.T("Octet");
-			if (combo_infill_pattern.Items.Count > 6) {
+			if (combo_infill_pattern.Items.Count > 7) {
 				combo_infill_pattern.Items[7] = Trans.T("Lightning");
 			}
 
@@ -283,6 +283,8 @@ namespace Belraren.view
 			catch (Exception e)
 			{
 				WLog.Error(e.ToString());
+				KillSlice(false);
+				return false;
 			}
 
 
@@ -369,6 +371,7 @@ namespace Belraren.view
 			{
 				WLog.Error(e.ToString());
 				KillSlice(false);
+				return false;
 			}
 
 			return true;
@@ -572,10 +575,10 @@ namespace Belraren.view
 		{
 			try
 			{
-				// Re-encodes the text from the system code page into UTF-8 and back to a string
-				// before it is passed to the process.
-				byte[] bytes = Encoding.Default.GetBytes(cmdDefault);
-				byte[] utf8Bytes = Encoding.Convert(Encoding.Default, Encoding.UTF8, bytes);
+				// Re-encodes the text into UTF-8 and back to a string before it is passed to the
+				// process; every character of a path survives, also those the system code page lacks.
+				byte[] bytes = Encoding.UTF8.GetBytes(cmdDefault);
+				byte[] utf8Bytes = Encoding.Convert(Encoding.UTF8, Encoding.UTF8, bytes);
 				return Encoding.UTF8.GetString(utf8Bytes);
 
 			}
@@ -595,14 +598,17 @@ namespace Belraren.view
 			Main.main.EnableSlcingControl(true);
 			if (procConvert != null)
 			{
+				// A killed run ends without ConversionExited, so its output is not post-processed.
+				procConvert.Exited -= ConversionExited;
 				try
 				{
 					// Kill can throw if the process has already exited; that is ignored so the
-					// reference is still cleared.
+					// reference is still closed and cleared.
 					procConvert.Kill();
 				}
 				catch (Exception) { }
 
+				procConvert.Close();
 				procConvert = null;
 				if (userKill)
 				{

@@ -61,6 +61,7 @@ namespace Belraren.view.utils
         {
             killed = true;
             cura.KillSlice();
+            Main.main.toolProgress.Value = 0;
         }
 
         private static void Export(IEnumerable<IObject3D> meshes, string file)
