@@ -11,6 +11,7 @@ POST /api/files/local  multipart/form-data: file, select, print; with both true 
 Every call needs the X-Api-Key header (403 otherwise). Port and key are the program's settings
 OctoHTTPPort / OctoXApiKey, read from ~/.mono/registry/CurrentUser/software/belraren/values.xml
 (defaults as the program's: 80, YOUR_OCTOPRINT_API_KEY); --port / --key override them.
+--job-ms makes /api/job answer that much later than /api/printer, as a busy server does.
 Prints what it does on stdout.
 """
 import argparse
@@ -39,6 +40,7 @@ ap = argparse.ArgumentParser()
 ap.add_argument("--port", type=int, default=int(s.get("OctoHTTPPort") or 80))
 ap.add_argument("--key", default=s.get("OctoXApiKey") or "YOUR_OCTOPRINT_API_KEY")
 ap.add_argument("--line-ms", type=float, default=20.0)
+ap.add_argument("--job-ms", type=float, default=0.0)
 args = ap.parse_args()
 
 lock = threading.Lock()
@@ -100,6 +102,8 @@ class Handler(BaseHTTPRequestHandler):
     def do_GET(self):
         if not self.authorized():
             return
+        if self.path == "/api/job":
+            time.sleep(args.job_ms / 1000.0)
         with lock:
             if self.path == "/api/printer":
                 self.reply(200, {"state": {"text": st["state"]},
@@ -176,7 +180,7 @@ class Handler(BaseHTTPRequestHandler):
 
 class Server(ThreadingHTTPServer):
     def handle_error(self, request, client_address):
-        pass  # the program drops pending requests when one answer arrives (broken pipes here)
+        pass  # a client that gives up on a request leaves a broken pipe here
 
 
 if __name__ == "__main__":

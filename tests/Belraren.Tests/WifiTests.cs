@@ -66,7 +66,10 @@ namespace Belraren.Tests
 
             public void Dispose()
             {
-                process.Kill();
+                if (!process.HasExited)
+                {
+                    process.Kill();
+                }
                 process.WaitForExit(2000);
             }
         }
@@ -180,7 +183,7 @@ namespace Belraren.Tests
             Custom.BaseKey.SetValue("OctoHTTPPort", port.ToString());
             Custom.BaseKey.SetValue("OctoXApiKey", "TEST-KEY");
             WifiVideo.CameraPort = FreePort();
-            using (var octo = new StandIn("octoprint.py", $"--port {port} --key TEST-KEY --line-ms 1500"))
+            using (var octo = new StandIn("octoprint.py", $"--port {port} --key TEST-KEY --line-ms 1500 --job-ms 500"))
             using (var main = new Main())
             {
                 WifiForm wifi = Open(main, "Belraren Cam");
@@ -201,20 +204,17 @@ namespace Belraren.Tests
                 Click(wifi, "buttonCancel");
                 Wait(() => Status(wifi) == "Idle");
                 Assert.True(octo.Said("cancel part.gcode"));
-                // An answer to the status poll cancels the requests still on their way (first-commit
-                // HttpConnection2), so a press can be lost as on the real printer: press again.
                 void Press(string button, string said)
                 {
-                    for (int i = 0; i < 5 && !octo.Said(said); i++)
-                    {
-                        Click(wifi, button);
-                        TestSetup.WaitFor(() => octo.Said(said), 3000);
-                    }
-                    Assert.True(octo.Said(said), said);
+                    Click(wifi, button);
+                    Wait(() => octo.Said(said));
                 }
                 Press("jogXPlus", "jog x-1.00 y+0.00 z+0.00");   // the Cam flips x
                 Press("jogZPlus", "jog x+0.00 y+0.00 z+1.00");
                 Press("homeAll", "home x,y,z");
+
+                octo.Dispose(); // the printer goes away
+                Wait(() => Status(wifi) == "Disconnected");
                 Close(wifi);
             }
         }

@@ -495,11 +495,10 @@ namespace Belraren.Cloud
             }
             catch (Exception)
             {
-            }
-            finally
-            {
-                // This cancels every request still pending on the shared httpClient, including
-                // ones started by other ticks or commands.
+                // The printer did not answer: the connection counts as lost (toward the poll's
+                // limit), and the requests still pending on the shared httpClient are cancelled.
+                OctoConnection = OctoConnectionState.Disconected;
+                PrinterConnection = PrinterConnectionState.Disconected;
                 httpClient.CancelPendingRequests();
             }
 
@@ -575,6 +574,8 @@ namespace Belraren.Cloud
             }
             catch (Exception)
             {
+                IsUploadingFile = false;
+                UploadProgressChanged?.Invoke(this, new ValueTuple<FileSendingState, double>(FileSendingState.Error, 0));
             }
         }
 
