@@ -152,14 +152,14 @@ namespace Belraren.Cloud
                 stream.Flush();
                 stream.Close();
 
-                var response = request.GetResponse() as HttpWebResponse;
+                using var response = request.GetResponse() as HttpWebResponse;
                 if (response == null)
                 {
                     return "";
                 }
                 responseBody = new StreamReader(response.GetResponseStream(), Encoding.UTF8).ReadToEnd();
                 result = base64_decode(responseBody);
-                if (result.Contains("error"))
+                if (result == null || result.Contains("error"))
                 {
                     return null;
                 }
@@ -182,7 +182,7 @@ namespace Belraren.Cloud
             password = base64_encode(password);
             try
             {
-                FileStream fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                using FileStream fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 string boundary = "----WebKitFormBoundaryBHFJVxswwyoqKvCt", newLine = "\r\n";
                 string beforeFile = "--" + boundary + newLine + "Content-Disposition: form-data; name=\"file\"; filename=\"" + FileName + "\"" + newLine + "Content-Type:application/octet-stream" + newLine + newLine;
                 string afterFile = newLine + "--" + boundary + newLine //中间部分
@@ -427,7 +427,7 @@ namespace Belraren.Cloud
             long sum = 0;
             try
             {
-                FileStream fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                using FileStream fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 string boundary = "----WebKitFormBoundaryBHFJVxswwyoqKvCt", newLine = "\r\n";
                 string beforeFile = "--" + boundary + newLine + "Content-Disposition: form-data; name=\"file\"; filename=\"" + FileName + "\"" + newLine + "Content-Type:application/octet-stream" + newLine + newLine;
                 string afterFile = newLine + "--" + boundary + newLine //中间部分
@@ -485,6 +485,8 @@ namespace Belraren.Cloud
             }
             catch (WebException ex)
             {
+                MessageBox.Show(Trans.T("Upload file error!"));
+                uploadError();
             }
         }
 
@@ -683,7 +685,7 @@ namespace Belraren.Cloud
         /// <remarks>获取Ping队形的Ip和Mac</remarks>
         void myPing_PingCompleted(object sender, PingCompletedEventArgs e)
         {
-            if (e.Reply.Status == IPStatus.Success)
+            if (e.Reply?.Status == IPStatus.Success)
             {
                 String ip = e.Reply.Address.ToString();
                 String mac = GetMacAddress(e.Reply.Address.ToString()).ToLowerInvariant();
@@ -799,6 +801,10 @@ namespace Belraren.Cloud
                         int count = 1;
                         foreach (KeyValuePair<string, JToken> item in (JObject)deviceIps["deviceNames"])
                         {
+                            if (!deviceNames.TryGetValue(item.Key, out bool selected) || !selected)
+                            {
+                                continue;
+                            }
                             //print file to the local device
                             string fileIndex_1 = Trans.T("File's Index:") + count.ToString();
                             string tip_ = fileIndex_1 + "\r\n" + Trans.T("Uploading...");
@@ -863,16 +869,14 @@ namespace Belraren.Cloud
             {
                 foreach (KeyValuePair<string, JToken> item in (JObject)ips["deviceNames"])
                 {
-                    isLan = isLan && IsInlan(localIP, (string)item.Value);
+                    string url = "http://" + (string)item.Value + ":5000/api/version";
+                    isLan = isLan && IsInlan(localIP, (string)item.Value) && GetLan(url);
                 }
             }
             else
             {
                 return false;
             }
-
-            string url = "http://" + localIP + ":5000/api/version";
-            isLan = isLan && GetLan(url);
 
             return isLan;
         }
@@ -1056,9 +1060,9 @@ namespace Belraren.Cloud
 
             StringBuilder content = new StringBuilder();
             content.Append("{\"command\": \"cancel\"}");
-            if (!string.IsNullOrEmpty(destinationIP))
+            if (!string.IsNullOrEmpty(ip))
             {
-                PostLan(destinationIP, content.ToString());
+                PostLan(ip, content.ToString());
             }
         }
 
@@ -1132,6 +1136,7 @@ namespace Belraren.Cloud
                 return false;
             }
 
+            using (res)
             if (res.StatusCode == HttpStatusCode.NoContent || res.StatusCode == HttpStatusCode.OK)
             {
                 return true;
