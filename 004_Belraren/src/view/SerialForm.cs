@@ -67,10 +67,12 @@ namespace Belraren.view
             get {
                 // The value is stored under a subkey per printer name, which CreateSubKey opens or
                 // creates. An empty string means nothing has been stored yet.
-                return PrinterRegistryKey.CreateSubKey(Printer.Settings.PrinterName).GetValue("CurrentBaud","").ToString();
+                using (var key = PrinterRegistryKey.CreateSubKey(Printer.Settings.PrinterName))
+                    return key.GetValue("CurrentBaud","").ToString();
             }
             set {
-                PrinterRegistryKey.CreateSubKey(Printer.Settings.PrinterName).SetValue("CurrentBaud", value);
+                using (var key = PrinterRegistryKey.CreateSubKey(Printer.Settings.PrinterName))
+                    key.SetValue("CurrentBaud", value);
             }
 
         }
@@ -659,6 +661,9 @@ namespace Belraren.view
                 }
                 else
                 {
+                    // The task works on the connection of this moment, which InitConnection may
+                    // replace before the task runs.
+                    var printerConnection = this.printerConnection;
                     Task.Run(() =>
                     {
                         if (printerConnection == null)
