@@ -56,6 +56,7 @@ namespace Belraren.Tests
             seam.SelectedItem = seam.Items.Cast<SettingOption>().Single(o => o.RealValue == "rear");
             support.Checked = true;
             layer.Focus();
+            layer.Text = "0.35"; // typed on into no number: leaving the box puts 0.3 back, also in the settings
             layer.Text = "abc";
             form.Rows["perimeters"].ValueControl.Focus();
             Application.DoEvents();

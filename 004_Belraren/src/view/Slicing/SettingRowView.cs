@@ -113,9 +113,9 @@ namespace Belraren.view.Slicing
                 {
                     if (!float.TryParse(textBox.Text, out float f))
                     {
-                        // The revert is guarded so it does not report the restored text as a
-                        // change.
-                        textBox.SetText(textBox.LastText, ref startSetValue);
+                        // The restored text is reported as a change, so the setting goes back to
+                        // it too.
+                        textBox.Text = textBox.LastText;
                         return;
                     }
                 }
