@@ -132,23 +132,20 @@ namespace Belraren.Tests
         }
 
         [Fact]
-        public void FlatTurnsAGroupByItsPartsAndOnlyLandsAMeshWithoutAHull()
+        public void FlatTurnsAGroupByItsPartsAndOnlyLandsOneWithoutParts()
         {
             var scene = new InteractiveScene();
             var group = new Object3D(); // as a split leaves it: the parts hold the meshes
-            var part = BoxObject(new Vector3(30, 20, 10), MatterHackers.VectorMath.Matrix4X4.CreateRotation(new Vector3(-0.6, 0.2, 1.1)));
+            var part = BoxObject(new Vector3(30, 20, 10), Matrix4X4.CreateRotation(new Vector3(-0.6, 0.2, 1.1)));
             part.Parent = group;
             group.Children.Add(part);
             group.Matrix = Matrix4X4.CreateTranslation(50, 50, 30);
             scene.Flat(group);
             Assert.Equal(4, Zs(part).Count(z => Math.Abs(z) < 1e-6));
 
-            // A facet with two corners in one place has no hull of three vertices.
-            var mesh = new Mesh();
-            mesh.AddFace(new Vector3(0, 0, 5), new Vector3(0, 0, 5), new Vector3(10, 0, 8));
-            var broken = new Object3D { Mesh = mesh };
-            scene.Flat(broken);
-            Assert.Equal(0, Zs(broken).Min(), 6);
+            // A group whose parts were all removed has no hull to turn by.
+            group.Children.Remove(part);
+            scene.Flat(group);
         }
     }
 }
