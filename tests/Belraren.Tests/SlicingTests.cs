@@ -165,8 +165,14 @@ namespace Belraren.Tests
             var script = Path.Combine(dir, "CuraEngine");
             File.WriteAllText(script, "#!/bin/sh\nprintf 'Progress:inset+skin:10:20 \\t0.500000%%\\n' >&2\nexec sleep 30\n");
             Process.Start("chmod", "+x " + script).WaitForExit();
+            WithPath(dir + ":" + Environment.GetEnvironmentVariable("PATH"), test);
+        }
+
+        /// <summary>Runs test with PATH set to value, then puts the old PATH back.</summary>
+        private static void WithPath(string value, Action test)
+        {
             var path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+            Environment.SetEnvironmentVariable("PATH", value);
             try
             {
                 test();
@@ -201,19 +207,10 @@ namespace Belraren.Tests
         [Fact]
         public void NoEngineIsFoundWhenNeitherTheProgramFolderNorPathHoldsOne()
         {
-            var path = Environment.GetEnvironmentVariable("PATH");
             using (var main = Start("Belraren One"))
             {
                 Assert.Equal("/usr/bin/CuraEngine", Main.slicer.cura.FindCuraEngineExecutable());
-                Environment.SetEnvironmentVariable("PATH", Path.GetTempPath());
-                try
-                {
-                    Assert.Null(Main.slicer.cura.FindCuraEngineExecutable());
-                }
-                finally
-                {
-                    Environment.SetEnvironmentVariable("PATH", path);
-                }
+                WithPath(Path.GetTempPath(), () => Assert.Null(Main.slicer.cura.FindCuraEngineExecutable()));
             }
         }
 
@@ -223,19 +220,10 @@ namespace Belraren.Tests
             var dir = Path.Combine(Path.GetTempPath(), "broken-engine");
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "CuraEngine"), "not a program"); // not executable
-            var path = Environment.GetEnvironmentVariable("PATH");
             using (var main = Start("Belraren One"))
             {
                 main.LoadFiles(new[] { Cube() });
-                Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
-                try
-                {
-                    main.slicerPanel.buttonSlice.PerformClick();
-                }
-                finally
-                {
-                    Environment.SetEnvironmentVariable("PATH", path);
-                }
+                WithPath(dir + ":" + Environment.GetEnvironmentVariable("PATH"), () => main.slicerPanel.buttonSlice.PerformClick());
                 Assert.Null(Main.slicer.cura.procConvert);
                 Assert.True(main.slicerPanel.buttonSlice.Enabled);
                 Assert.Contains(";TYPE:FILL", SliceAndWait(main));
