@@ -22,19 +22,19 @@ namespace Belraren
             LogDir = Path.Combine(localAppData, applicationName, "log");
             // Creates the nested path if it is missing and does nothing if it already exists.
             Directory.CreateDirectory(LogDir);
-            var config = new NLog.Config.LoggingConfiguration();
+            var config = new LoggingConfiguration();
     
     
             // Rolls over to an archive once a file passes 10485760 bytes (10 × 1024 × 1024, so 10
             // MB). At most 10 archives are kept, and none older than one day.
-            var logfile = new NLog.Targets.FileTarget("logfile") { 
+            var logfile = new FileTarget("logfile") { 
                 FileName = Path.Combine(LogDir ,"log-${shortdate}.log"),
                 Layout = "${longdate}|${event-properties:item=EventId_Id:whenEmpty=0}|${level:uppercase=true}|${logger}|${message} ${exception:format=tostring}",
                 MaxArchiveDays = 1,
                 MaxArchiveFiles = 10,
                 ArchiveAboveSize = 10485760
             };
-            var logconsole = new NLog.Targets.ConsoleTarget("logconsole");
+            var logconsole = new ConsoleTarget("logconsole");
     
 
             // The console gets Info and above only. Debug messages reach the file alone.
