@@ -51,8 +51,7 @@ namespace Belraren
             {
                 // Frame 0 is the method where the caller built the StackTrace, so the entry is
                 // labelled with that method, e.g. "Loader.Open".
-                var sf = st.GetFrame(0);
-                method += '.' + sf.GetMethod().Name;
+                method += '.' + st.GetFrame(0).GetMethod().Name;
             }
             log.Info(method, e);
         }
@@ -62,8 +61,7 @@ namespace Belraren
             string method = type.Name;
             if (st != null)
             {
-                var sf = st.GetFrame(0);
-                method += '.' + sf.GetMethod().Name;
+                method += '.' + st.GetFrame(0).GetMethod().Name;
             }
             log.Error(method, e);
         }
