@@ -1,6 +1,3 @@
-using System.Numerics;
-
-
 namespace System.Numerics
 {
     public static class Vector2Ext
@@ -9,12 +6,11 @@ namespace System.Numerics
         {
 
             double rad = degree * Math.PI / 180.0;
-            // cosA holds the sine and sinA the cosine, so this is the usual counterclockwise turn:
-            // 90 degrees maps (1,0) to (0,1).
-            double cosA = Math.Sin(rad);
-            double sinA = Math.Cos(rad);
-            double resultX = v.X * sinA - v.Y * cosA;
-            double resultY = v.X * cosA + v.Y * sinA;
+            // The usual counterclockwise turn: 90 degrees maps (1,0) to (0,1).
+            double sinA = Math.Sin(rad);
+            double cosA = Math.Cos(rad);
+            double resultX = v.X * cosA - v.Y * sinA;
+            double resultY = v.X * sinA + v.Y * cosA;
 
             return new Vector2((float)resultX, (float)resultY);
         }
