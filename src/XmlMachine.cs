@@ -226,11 +226,11 @@ namespace Belraren
                 {
                     var type = subNode.Attributes["name"]?.InnerText;
 
-                    var dir = subNode["rate"]?.InnerText;
+                    var rate = subNode["rate"]?.InnerText;
 
                     var flipAxis = subNode["flipAxis"]?.InnerText;
 
-                    this.SerialDriver = new WSerialDriver(type, dir, flipAxis);
+                    this.SerialDriver = new WSerialDriver(type, rate, flipAxis);
                 }
                 else if (subNode.Name is "appendGcode")
                 {
@@ -299,25 +299,25 @@ namespace Belraren
         /// </summary>
         public static Vector2 ParseCenter(string str)
         {
-            var sign = Vector2.Zero;
+            var center = Vector2.Zero;
             if (string.IsNullOrEmpty(str))
             {
-                return sign;
+                return center;
             }
             var strs = str.Split(',');
             if (strs.Length != 2)
             {
-                return sign;
+                return center;
             }
             if (double.TryParse(strs[0], out double x))
             {
-                sign.X = x;
+                center.X = x;
             }
             if (double.TryParse(strs[1], out double y))
             {
-                sign.Y = y;
+                center.Y = y;
             }
-            return sign;
+            return center;
         }
         /// <summary>
         /// Only the exact text "circular" gives a round bed; anything else, null included, is
