@@ -24,13 +24,13 @@ namespace Belraren
             // Size and angle are parsed as float (a dot decimal, as the machine file writes it,
             // whatever the user's culture) and cut to int, so "120.9" gives 120. Text that does
             // not parse keeps the default.
-            if (float.TryParse(size, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float s))
+            if (float.TryParse(size, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float parsedSize))
             {
-                Size = (int)s;
+                Size = (int)parsedSize;
             }
-            if (float.TryParse(angle, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float s1))
+            if (float.TryParse(angle, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float parsedAngle))
             {
-                RotateAngle = (int)s1;
+                RotateAngle = (int)parsedAngle;
             }
             BackgroundColor = backgroundColor;
         }

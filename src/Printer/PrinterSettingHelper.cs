@@ -165,15 +165,15 @@ namespace Belraren.Printer
                                 // Rate, flip and checksum are read only when the driver has a name
                                 // attribute. An explicit sendWithChecksum overrides the default
                                 // the driver type set.
-                                foreach (XmlNode rateNode in subnode)
+                                foreach (XmlNode driverChildNode in subnode)
                                 {
-                                    if (rateNode.Name == "rate" && !string.IsNullOrEmpty(rateNode.InnerText))
+                                    if (driverChildNode.Name == "rate" && !string.IsNullOrEmpty(driverChildNode.InnerText))
                                     {
-                                        rate = rateNode.InnerText;
+                                        rate = driverChildNode.InnerText;
                                     }
-                                    if (rateNode.Name == "flipAxis" && !string.IsNullOrEmpty(rateNode.InnerText))
+                                    if (driverChildNode.Name == "flipAxis" && !string.IsNullOrEmpty(driverChildNode.InnerText))
                                     {
-                                        string flip = rateNode.InnerText;
+                                        string flip = driverChildNode.InnerText;
                                         if (flip.ToLower().Contains("x"))
                                         {
                                             fX = "1";
@@ -187,11 +187,11 @@ namespace Belraren.Printer
                                             fZ = "1";
                                         }
                                     }
-                                    if (rateNode.Name == "sendWithChecksum")
+                                    if (driverChildNode.Name == "sendWithChecksum")
                                     {
                                         // Only the exact text "0" turns checksums off; any other
                                         // value turns them on.
-                                        checkSum = rateNode.InnerText == "0" ? "0" : "1";
+                                        checkSum = driverChildNode.InnerText == "0" ? "0" : "1";
                                     }
                                 }
                             }

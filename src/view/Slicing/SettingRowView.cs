@@ -270,8 +270,8 @@ namespace Belraren.view.Slicing
         /// </summary>
         public static void TrasnlateItemText(this ComboBox com, Func<string, string> tranlate, ref bool startSetValue)
         {
-            object[] a = new object[com.Items.Count];
-            com.Items.CopyTo(a, 0);
+            object[] items = new object[com.Items.Count];
+            com.Items.CopyTo(items, 0);
             // Stays empty when nothing was selected, so no selection is restored afterwards.
             string currentKey = "";
             if (com.SelectedItem != null)
@@ -279,7 +279,7 @@ namespace Belraren.view.Slicing
                 currentKey = (com.SelectedItem as SettingOption).RealValue;
             }
             com.Items.Clear();
-            foreach (var obj in a)
+            foreach (var obj in items)
             {
                 var opt = obj as SettingOption;
                 if (opt != null)
