@@ -124,15 +124,13 @@ namespace Belraren.view
         public void ReadStoreIp()
         {
             // A missing value falls back to an empty string, leaving the box empty.
-            string v = belrarenKey.GetValue(this.IpStoreKey, "").ToString();
-            t_ip_address.Text = v;
+            t_ip_address.Text = belrarenKey.GetValue(this.IpStoreKey, "").ToString();
         }
 
         public void SaveIp()
         {
             // Trimmed so stray spaces are not stored and reloaded.
-            string v = t_ip_address.Text.Trim();
-            belrarenKey.SetValue(this.IpStoreKey, v);
+            belrarenKey.SetValue(this.IpStoreKey, t_ip_address.Text.Trim());
         }
 
         void SetConnectButtonText(WNetStatus status)
@@ -202,12 +200,12 @@ namespace Belraren.view
             }
             if ((lanClient as LanWebSocketClient) != null)
             {
-                LanWebSocketClient tempClient = (LanWebSocketClient)lanClient;
-                tempClient.monitorEvents += OnMonitorInfoChanged;
-                tempClient.connectionEvents += OnConnectionChanged;
-                tempClient.printerAttribute += OnAttributeChanged;
+                LanWebSocketClient webSocketClient = (LanWebSocketClient)lanClient;
+                webSocketClient.monitorEvents += OnMonitorInfoChanged;
+                webSocketClient.connectionEvents += OnConnectionChanged;
+                webSocketClient.printerAttribute += OnAttributeChanged;
 
-                tempClient.FileSendingChanged += OnFileSendingChanged;
+                webSocketClient.FileSendingChanged += OnFileSendingChanged;
 
                 return;
             }
