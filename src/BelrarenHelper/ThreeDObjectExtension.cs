@@ -30,61 +30,57 @@ namespace Belraren.BelrarenHelper
         private static void Flat(IObject3D objectToLayFlatGroup)
         {
             {
-                var objectToLayFlat = objectToLayFlatGroup;
-
                 var meshsToLayFlat = new Dictionary<VertexCollecton, Vector3>();
 
-                foreach(var item in objectToLayFlat.VisibleMeshes())
+                foreach(var item in objectToLayFlatGroup.VisibleMeshes())
                 {
                     var newMeshConvexHull = MeshConvexHull.GetConvexHull(item.Mesh, false);
                     if(newMeshConvexHull != null && newMeshConvexHull.Vertices.Count >= 3)
                     {
                         var hullVertices = GetTransformedVertices(item);
-                        var tempMinZ = GetMinZvertex(hullVertices);
-                        meshsToLayFlat[hullVertices] = tempMinZ;
+                        meshsToLayFlat[hullVertices] = GetMinZvertex(hullVertices);
                     }
                 }
                 // Ranks meshes by their lowest hull vertex; with no hull of three vertices there is
                 // nothing to turn.
-                var getCornerankingZ = (from o in meshsToLayFlat select o).OrderBy(o => o.Value.Z);
-                var corner = getCornerankingZ.FirstOrDefault();
+                var corner = meshsToLayFlat.OrderBy(o => o.Value.Z).FirstOrDefault();
                 if (corner.Key == null)
                     return;
                 var min = corner.Value;
                 // Starts at 1.0, the largest possible sine, so any vertex sloping less than
                 // straight up replaces it.
-                var findMax = 1.0;
-                var findTemp = Vector3.Zero;
+                var minSine = 1.0;
+                var flattestEdge = Vector3.Zero;
                 foreach (var vertex in corner.Key)
                 {
-                    var convHullMinZVertex = vertex.Position - min;
+                    var edge = vertex.Position - min;
 
-                    var tempX = Math.Sqrt((convHullMinZVertex[0] * convHullMinZVertex[0]) + (convHullMinZVertex[1] * convHullMinZVertex[1]) + (convHullMinZVertex[2] * convHullMinZVertex[2]));
+                    var edgeLength = Math.Sqrt((edge[0] * edge[0]) + (edge[1] * edge[1]) + (edge[2] * edge[2]));
                     // Vertices closer than 5 units to the lowest point are skipped so tiny edges
                     // near the corner do not set the tilt.
-                    if (tempX < 5)
+                    if (edgeLength < 5)
                         continue;
                     // Sine of the edge's elevation; the smallest marks the flattest edge. Example:
                     // offset (8, 0, 6) has length 10, giving 0.6.
-                    var newAngle = convHullMinZVertex[2] / tempX;
-                    if (findMax > newAngle)
+                    var sine = edge[2] / edgeLength;
+                    if (minSine > sine)
                     {
-                        findMax = newAngle;
-                        findTemp = convHullMinZVertex;
+                        minSine = sine;
+                        flattestEdge = edge;
                     }
                 }
 
                 // make corners point down the axis away from the corner with the lowest Z
-                if (findTemp == Vector3.Zero)
+                if (flattestEdge == Vector3.Zero)
                     return;
                 // Turns about Z so the chosen edge points along +X; for offset (0, 5, 0) this is
                 // -π/2.
-                var angle = -Math.Atan2(findTemp[1], findTemp[0]);
+                var angle = -Math.Atan2(flattestEdge[1], flattestEdge[0]);
                 objectToLayFlatGroup.Rotate(objectToLayFlatGroup.GetCenter(), Vector3.UnitZ, angle);
 
                 // Tilts about Y by the elevation so the edge drops to the bed; with 0.6 the angle
                 // is about -0.64 rad.
-                angle = -Math.Asin(findMax);
+                angle = -Math.Asin(minSine);
                 objectToLayFlatGroup.Rotate(objectToLayFlatGroup.GetCenter(), Vector3.UnitY, angle);
 
                 // Hull is rebuilt from the whole group after both rotations, so the second pass
@@ -96,36 +92,36 @@ namespace Belraren.BelrarenHelper
                 }
                 min = GetMinZvertex(transformedVertices);
 
-                findMax = 1.0;
-                findTemp = Vector3.Zero;
+                minSine = 1.0;
+                flattestEdge = Vector3.Zero;
                 foreach (var vertex in transformedVertices)
                 {
-                    var convHullMinZVertex = vertex.Position - min;
+                    var edge = vertex.Position - min;
 
                     // Only Y and Z count here because the next turn is about X, which leaves X
                     // offsets unchanged.
-                    var tempX = Math.Sqrt((convHullMinZVertex[1] * convHullMinZVertex[1])
-                        + (convHullMinZVertex[2] * convHullMinZVertex[2]));
-                    if (tempX < 5)
+                    var edgeLength = Math.Sqrt((edge[1] * edge[1])
+                        + (edge[2] * edge[2]));
+                    if (edgeLength < 5)
                         continue;
-                    var newAngle = convHullMinZVertex[2] / tempX;
-                    if (findMax > newAngle)
+                    var sine = edge[2] / edgeLength;
+                    if (minSine > sine)
                     {
-                        findMax = newAngle;
-                        findTemp = convHullMinZVertex;
+                        minSine = sine;
+                        flattestEdge = edge;
                     }
                 }
 
                 // make corners point down the axis away from the corner with the lowest Z
-                if (findTemp == Vector3.Zero)
+                if (flattestEdge == Vector3.Zero)
                     return;
 
                 // Sign follows which side of the pivot the edge lies on, so the edge is lowered
                 // rather than raised.
-                if (findTemp[1] < 0)
-                    angle = -Math.Asin(findMax);
+                if (flattestEdge[1] < 0)
+                    angle = -Math.Asin(minSine);
                 else
-                    angle = Math.Asin(findMax);
+                    angle = Math.Asin(minSine);
                 objectToLayFlatGroup.Rotate(objectToLayFlatGroup.GetCenter(), Vector3.UnitX, angle);
             }
         }
@@ -138,32 +134,32 @@ namespace Belraren.BelrarenHelper
             var transformedVertices = GetTransformedVertices(objectToLayFlatGroup);
             var min = GetMinYvertex(transformedVertices);
 
-            var findMax = 1.0;
-            var findTemp = Vector3.Zero;
+            var minSine = 1.0;
+            var flattestEdge = Vector3.Zero;
             foreach (var vertex in transformedVertices)
             {
-                var convHullMinZVertex = vertex.Position - min;
+                var edge = vertex.Position - min;
 
-                var tempX = Math.Sqrt((convHullMinZVertex[0] * convHullMinZVertex[0]) + (convHullMinZVertex[1] * convHullMinZVertex[1]) + (convHullMinZVertex[2] * convHullMinZVertex[2]));
-                if (tempX < 5)
+                var edgeLength = Math.Sqrt((edge[0] * edge[0]) + (edge[1] * edge[1]) + (edge[2] * edge[2]));
+                if (edgeLength < 5)
                     continue;
-                var newAngle = convHullMinZVertex[1] / tempX;
-                if (findMax > newAngle)
+                var sine = edge[1] / edgeLength;
+                if (minSine > sine)
                 {
-                    findMax = newAngle;
-                    findTemp = convHullMinZVertex;
+                    minSine = sine;
+                    flattestEdge = edge;
                 }
             }
 
             // make corners point down the axis away from the corner with the lowest Z
-            if (findTemp == Vector3.Zero)
+            if (flattestEdge == Vector3.Zero)
                 return;
 
-            var angle = -Math.Atan2(findTemp[2], findTemp[0]);
+            var angle = -Math.Atan2(flattestEdge[2], flattestEdge[0]);
             var center = objectToLayFlatGroup.GetCenter();
             objectToLayFlatGroup.Rotate(center, Vector3.UnitY, angle);
 
-            angle = -Math.Asin(findMax);
+            angle = -Math.Asin(minSine);
             // The pivot is moved by the new world matrix so each later rotation turns about the
             // shifted point.
             center = Vector3.Transform(center, objectToLayFlatGroup.WorldMatrix());
@@ -172,32 +168,32 @@ namespace Belraren.BelrarenHelper
             transformedVertices = GetTransformedVertices(objectToLayFlatGroup);
             min = GetMinYvertex(transformedVertices);
 
-            findMax = 1.0;
-            findTemp = Vector3.Zero;
+            minSine = 1.0;
+            flattestEdge = Vector3.Zero;
             foreach (var vertex in transformedVertices)
             {
-                var convHullMinZVertex = vertex.Position - min;
+                var edge = vertex.Position - min;
 
-                var tempX = Math.Sqrt((convHullMinZVertex[1] * convHullMinZVertex[1])
-                    + (convHullMinZVertex[2] * convHullMinZVertex[2]));
-                if (tempX < 5)
+                var edgeLength = Math.Sqrt((edge[1] * edge[1])
+                    + (edge[2] * edge[2]));
+                if (edgeLength < 5)
                     continue;
-                var newAngle = convHullMinZVertex[1] / tempX;
-                if (findMax > newAngle)
+                var sine = edge[1] / edgeLength;
+                if (minSine > sine)
                 {
-                    findMax = newAngle;
-                    findTemp = convHullMinZVertex;
+                    minSine = sine;
+                    flattestEdge = edge;
                 }
             }
 
             // make corners point down the axis away from the corner with the lowest Z
-            if (findTemp == Vector3.Zero)
+            if (flattestEdge == Vector3.Zero)
                 return;
 
-            if (findTemp[2] < 0)
-                angle = -Math.Asin(findMax);
+            if (flattestEdge[2] < 0)
+                angle = -Math.Asin(minSine);
             else
-                angle = Math.Asin(findMax);
+                angle = Math.Asin(minSine);
             center = Vector3.Transform(center, objectToLayFlatGroup.WorldMatrix());
             objectToLayFlatGroup.Rotate(center, Vector3.UnitX, angle);
         }
@@ -257,8 +253,8 @@ namespace Belraren.BelrarenHelper
         {
             var transformedVertices = new VertexCollecton();
             var matrix = object3D.WorldMatrix();
-            var convexHull1 = MeshConvexHull.GetConvexHull(object3D.Mesh, false);
-            foreach (var ver in convexHull1.Vertices)
+            var convexHull = MeshConvexHull.GetConvexHull(object3D.Mesh, false);
+            foreach (var ver in convexHull.Vertices)
             {
                 var temp = new Vertex()
                 {
