@@ -25,7 +25,7 @@ namespace Belraren.OpenGL
             meshContentProvider = new MeshContentProvider();
         }
 
-        ImageBuffer GanerateSceneThumbnail(InteractiveScene scene, int size, Dictionary<int, Color> materialColors)
+        ImageBuffer GenerateSceneThumbnail(InteractiveScene scene, int size, Dictionary<int, Color> materialColors)
         {
             return meshContentProvider.GetThumbnail(scene, "", size, size, materialColors);
         }
@@ -35,21 +35,21 @@ namespace Belraren.OpenGL
         /// per line.
         /// </summary>
         const int MaxByteNum = 40;
-        public void AddSceneThumbnailHexString(InteractiveScene scene, StringBuilder gcodeBuilder, int size, int rotateAngle, ThumbnailType thumbnailType, Dictionary<int,Color> materialColors,System.Drawing.Color? backcloudColor = null )
+        public void AddSceneThumbnailHexString(InteractiveScene scene, StringBuilder gcodeBuilder, int size, int rotateAngle, ThumbnailType thumbnailType, Dictionary<int,Color> materialColors,System.Drawing.Color? backgroundColor = null )
         {
-            var imageBuffer = GanerateSceneThumbnail(scene, size, materialColors);
+            var imageBuffer = GenerateSceneThumbnail(scene, size, materialColors);
 
             if (imageBuffer == null) return;
 
             var bitmap = ImageIOWindowsPlugin.ConvertImageToBitmap(imageBuffer);
 
             // Draws the image over a solid fill so transparent pixels take the given colour.
-            if(backcloudColor != null)
+            if(backgroundColor != null)
             {
                 var newBitmap = new Bitmap(bitmap.Width, bitmap.Height, PixelFormat.Format32bppArgb);
                 using (var graphics = System.Drawing.Graphics.FromImage(newBitmap))
                 {
-                    graphics.Clear(backcloudColor.Value);
+                    graphics.Clear(backgroundColor.Value);
                     graphics.DrawImage(bitmap, new Rectangle(new Point(), bitmap.Size), new Rectangle(new Point(), bitmap.Size), GraphicsUnit.Pixel);
                 }
                 bitmap.Dispose();
@@ -70,7 +70,7 @@ namespace Belraren.OpenGL
                     break;
             }
 
-            var jepgBytes = thumbnailType == ThumbnailType.Sjpeg ? GetSjepgBytes(bitmap, (ushort)size) : GetJepgBytes(bitmap);
+            var jpegBytes = thumbnailType == ThumbnailType.Sjpeg ? GetSjpegBytes(bitmap, (ushort)size) : GetJpegBytes(bitmap);
             bitmap.Dispose();
 
             var sb = new StringBuilder();
@@ -79,15 +79,14 @@ namespace Belraren.OpenGL
             // W221 opens and W222 closes the block, with the data lines in between.
             gcodeBuilder.AppendLine(";Start printer preprocessing data.Do not change the following data");
             gcodeBuilder.AppendLine("W221");
-            foreach (var jpegbyte in jepgBytes)
+            foreach (var jpegbyte in jpegBytes)
             {
-                var hexstrs = jpegbyte.ToString("x2");
-                sb.Append(hexstrs);
+                sb.Append(jpegbyte.ToString("x2"));
                 byteCount++;
 
                 // Flushes every 40 bytes and at the last byte; 100 bytes give lines of 40, 40 and
                 // 20.
-                if (byteCount % MaxByteNum == 0 || byteCount == jepgBytes.Length)
+                if (byteCount % MaxByteNum == 0 || byteCount == jpegBytes.Length)
                 {
                     gcodeBuilder.AppendLine("W220 " + sb.ToString());
                     sb = new StringBuilder();
@@ -98,14 +97,14 @@ namespace Belraren.OpenGL
             gcodeBuilder.AppendLine(";End printer preprocessing data");
         }
 
-        private byte[] GetJepgBytes(Bitmap bitmap)
+        private byte[] GetJpegBytes(Bitmap bitmap)
         {
 
             byte[] bytes;
-            using (var pngStream = new MemoryStream())
+            using (var jpegStream = new MemoryStream())
             {
-                bitmap.Save(pngStream, ImageFormat.Jpeg);
-                bytes = pngStream.ToArray();
+                bitmap.Save(jpegStream, ImageFormat.Jpeg);
+                bytes = jpegStream.ToArray();
             }
 
             return bytes;
@@ -115,7 +114,7 @@ namespace Belraren.OpenGL
         /// Cuts the image into 20-pixel strips, each saved as its own JPEG, behind a header of
         /// name, version, sizes and strip lengths.
         /// </summary>
-        private byte[] GetSjepgBytes(Bitmap bitmap, ushort size)
+        private byte[] GetSjpegBytes(Bitmap bitmap, ushort size)
         {
             var result = new List<byte>();
 
@@ -124,10 +123,10 @@ namespace Belraren.OpenGL
 
             var width = size;
             var height = size;
-            const ushort splicHeight = 20;
+            const ushort splitHeight = 20;
             // Integer division drops leftover rows; size 90 gives 4 strips and the last 10 rows
             // are not written.
-            var splitNum = (ushort)(height / splicHeight);
+            var splitNum = (ushort)(height / splitHeight);
 
             var splitSizes = new List<ushort>();
             var splitDatas = new List<byte>();
@@ -136,7 +135,7 @@ namespace Belraren.OpenGL
             {
                 // Assumes the bitmap is at least size by size; after a 90 or 270 turn of a
                 // non-square image this can fall outside it.
-                using (var sbitmap = bitmap.Clone(new Rectangle(0, i * splicHeight, width, splicHeight), bitmap.PixelFormat))
+                using (var sbitmap = bitmap.Clone(new Rectangle(0, i * splitHeight, width, splitHeight), bitmap.PixelFormat))
                 using (var stream = new MemoryStream())
                 {
                     sbitmap.Save(stream, ImageFormat.Jpeg);
@@ -154,22 +153,17 @@ namespace Belraren.OpenGL
             result.Add(0);
 
             // BitConverter writes in the machine's byte order, little-endian on Windows.
-            var arWidth = BitConverter.GetBytes(width);
-            result.AddRange(arWidth);
+            result.AddRange(BitConverter.GetBytes(width));
 
-            var arHeight = BitConverter.GetBytes(height);
-            result.AddRange(arHeight);
+            result.AddRange(BitConverter.GetBytes(height));
 
-            var arNums = BitConverter.GetBytes(splitNum);
-            result.AddRange(arNums);
+            result.AddRange(BitConverter.GetBytes(splitNum));
 
-            var arSplitHeight = BitConverter.GetBytes(splicHeight);
-            result.AddRange(arSplitHeight);
+            result.AddRange(BitConverter.GetBytes(splitHeight));
 
             foreach (var length in splitSizes)
             {
-                var arLength = BitConverter.GetBytes(length);
-                result.AddRange(arLength);
+                result.AddRange(BitConverter.GetBytes(length));
             }
 
             result.AddRange(splitDatas);
