@@ -80,14 +80,14 @@ namespace Belraren.OpenGL
 
         public void SaveMaterialColors()
         {
-            if (this.MaterialColors.TryGetValue(RenderColors.RightColorKey, out Color materialColor))
+            if (this.MaterialColors.TryGetValue(RenderColors.RightColorKey, out Color rightColor))
             {
-                UserSettings.Instance.set(RenderColors.RightColorKey, materialColor.GetAsHTMLString());
+                UserSettings.Instance.set(RenderColors.RightColorKey, rightColor.GetAsHTMLString());
             }
 
-            if (this.MaterialColors.TryGetValue(RenderColors.LeftColorKey, out Color supportColor))
+            if (this.MaterialColors.TryGetValue(RenderColors.LeftColorKey, out Color leftColor))
             {
-                UserSettings.Instance.set(RenderColors.LeftColorKey, supportColor.GetAsHTMLString());
+                UserSettings.Instance.set(RenderColors.LeftColorKey, leftColor.GetAsHTMLString());
             }
         }
 

@@ -12,18 +12,18 @@ namespace Belraren.OpenGL
         {
             // Only one stage is attached, so the program links with the file treated as a fragment
             // shader.
-            var vertexShader = GL.CreateShader(ShaderType.FragmentShader);
-            GL.ShaderSource(vertexShader, System.IO.File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "shader", "striped.shader")));
+            var fragmentShader = GL.CreateShader(ShaderType.FragmentShader);
+            GL.ShaderSource(fragmentShader, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "shader", "striped.shader")));
             
-            GL.CompileShader(vertexShader);
+            GL.CompileShader(fragmentShader);
 
             var program = GL.CreateProgram();
-            GL.AttachShader(program, vertexShader);
+            GL.AttachShader(program, fragmentShader);
             GL.LinkProgram(program);
             // The shader can be detached and deleted after linking; the linked program keeps its
             // code.
-            GL.DetachShader(program, vertexShader);
-            GL.DeleteShader(vertexShader);
+            GL.DetachShader(program, fragmentShader);
+            GL.DeleteShader(fragmentShader);
             return program;
         }
 
