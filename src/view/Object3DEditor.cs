@@ -346,9 +346,9 @@ namespace Belraren.view
 			double.TryParse(textRotX.Text, out degreeAngle.X);
 			double.TryParse(textRotY.Text, out degreeAngle.Y);
 			double.TryParse(textRotZ.Text, out degreeAngle.Z);
-			var rotationAngle = Matrix4X4.CreateRotation(DegreesToRadians(degreeAngle));
+			var rotation = Matrix4X4.CreateRotation(DegreesToRadians(degreeAngle));
 
-			activeSelectedItem.Matrix = activeSelectedItem.Matrix.ApplyAtPosition(activeSelectedItem.GetCenter(), rotationAngle);
+			activeSelectedItem.Matrix = activeSelectedItem.Matrix.ApplyAtPosition(activeSelectedItem.GetCenter(), rotation);
 			// Drops the object so its lowest point rests at Z0 after rotation, before the typed
 			// translation is applied.
 			activeSelectedItem?.MoveToZ0();
@@ -372,13 +372,13 @@ namespace Belraren.view
 		{
 			Vector3 scaling = Vector3.One;
 
-			Vector3 scaleBoundsCenter = originalSelectedBounds.Size;
+			Vector3 referenceSize = originalSelectedBounds.Size;
 			// With "scale with size" checked, the boxes hold target sizes in mm and are divided by
 			// the current size: typing 40 for a 20 mm side gives 2. Unchecked, they are plain
 			// factors divided by one.
 			if (!checkScaleWithSize.Checked)
 			{
-				scaleBoundsCenter = Vector3.One;
+				referenceSize = Vector3.One;
 			}
 
 			if (LockAspectRatio)
@@ -390,11 +390,11 @@ namespace Belraren.view
 						// Picks the ratio furthest from 1 in either direction, because ratios
 						// below 1 are compared by their inverse. For example, ratios 0.5, 1.2 and
 						// 1 rank as 2, 1.2 and 1, so 0.5 is applied to all three axes.
-						var minScaleAxis = new double[] { newSize.X / scaleBoundsCenter.X, newSize.Y / scaleBoundsCenter.Y, newSize.Z / scaleBoundsCenter.Z }
-							.OrderByDescending(axis => axis < 1 ? 1 / axis : axis)
+						var uniformScale = new double[] { newSize.X / referenceSize.X, newSize.Y / referenceSize.Y, newSize.Z / referenceSize.Z }
+							.OrderByDescending(ratio => ratio < 1 ? 1 / ratio : ratio)
 							.First();
 
-						scaling.X = scaling.Y = scaling.Z = minScaleAxis;
+						scaling.X = scaling.Y = scaling.Z = uniformScale;
 					}
 					catch (Exception)
 					{
@@ -406,17 +406,17 @@ namespace Belraren.view
 				// A zero, negative or unparsed entry leaves that axis at 1, so it is unchanged.
 				if (newSize.X > 0)
 				{
-					scaling.X = newSize.X / scaleBoundsCenter.X;
+					scaling.X = newSize.X / referenceSize.X;
 				}
 
 				if (newSize.Y > 0)
 				{
-					scaling.Y = newSize.Y / scaleBoundsCenter.Y;
+					scaling.Y = newSize.Y / referenceSize.Y;
 				}
 
 				if (newSize.Z > 0)
 				{
-					scaling.Z = newSize.Z / scaleBoundsCenter.Z;
+					scaling.Z = newSize.Z / referenceSize.Z;
 				}
 			}
 
