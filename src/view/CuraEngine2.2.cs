@@ -200,23 +200,23 @@ namespace Belraren.view
 							// With a single material on a dual machine, the used extruder gets the
 							// mesh and the idle one gets every temperature set to 0, so it is not
 							// heated.
-							int e0, e1;
+							int usedExtruder, idleExtruder;
 							string fileToUse = file;
 							if(singleMaterilaJudge.Item2 == 1) //if is  No.1 material
 							{
-								e0 = 1;
-								e1 = 0;
+								usedExtruder = 1;
+								idleExtruder = 0;
 								// Material 1 meshes are exported to the dual file, so that file is
 								// loaded when extruder 1 is the one printing.
 								fileToUse = dualfile;
 							}
 							else //2 materiral
 							{
-								e0 = 0;
-								e1 = 1;
+								usedExtruder = 0;
+								idleExtruder = 1;
 							}
 
-							cmdLine.Append(" -e").Append(e0);
+							cmdLine.Append(" -e").Append(usedExtruder);
 							if (singleMaterilaJudge.Item2 == 1) //if is  No.1 material
 							{
 								cmdLine.Append(" -s material_print_temperature=").Append(secondTemperature);
@@ -231,7 +231,7 @@ namespace Belraren.view
 							cmdLine.Append(" -l ");
 							cmdLine.Append("\"").Append(fileToUse).Append("\"");
 
-							cmdLine.Append(" -e").Append(e1);
+							cmdLine.Append(" -e").Append(idleExtruder);
 							cmdLine.Append(" -s material_print_temperature=0");
 							cmdLine.Append(" -s material_initial_print_temperature=0");
 							cmdLine.Append(" -s material_final_print_temperature=0");
@@ -450,14 +450,13 @@ namespace Belraren.view
 				}
 				// An object whose material index is beyond the machine's extruder count is reset
 				// to -1, which falls back to extruder 0 below.
-				int thisMatterIndex = obj3D.WorldMaterialIndex();
-				if (thisMatterIndex >= materialCount)
+				if (obj3D.WorldMaterialIndex() >= materialCount)
 				{
 					obj3D.MaterialIndex = -1;
 				}
 
 				var matrix = obj3D.WorldMatrix();
-				var cancellingMatrix = "[";
+				var meshRotationMatrix = "[";
 
 
 				// Writes the upper-left 3x3 part of the world matrix, row by row, with up to six
@@ -465,19 +464,19 @@ namespace Belraren.view
 				// [[1,0,0],[0,1,0],[0,0,1]].
 				for (int i = 0; i < 3; i++)
 				{
-					cancellingMatrix += "[";
+					meshRotationMatrix += "[";
 					for (int j = 0; j < 3; j++)
 					{
-						cancellingMatrix += matrix[j, i].ToString("0.######");
-						if (j < 2) cancellingMatrix += ",";
+						meshRotationMatrix += matrix[j, i].ToString("0.######");
+						if (j < 2) meshRotationMatrix += ",";
 					}
-					cancellingMatrix += "]";
-					if (i < 2) cancellingMatrix += ",";
+					meshRotationMatrix += "]";
+					if (i < 2) meshRotationMatrix += ",";
 				}
-				cancellingMatrix += "]";
+				meshRotationMatrix += "]";
 				// Negative indices such as -1 (inherit or default) map to extruder 0.
 				var matIndex = obj3D.WorldMaterialIndex() > 0 ? obj3D.WorldMaterialIndex() : 0;
-				cmdLine.Append($" -e{matIndex} -s mesh_rotation_matrix={cancellingMatrix}");
+				cmdLine.Append($" -e{matIndex} -s mesh_rotation_matrix={meshRotationMatrix}");
 
 				// Objects on the second extruder carry their own temperatures and nozzle size, set
 				// right after their "-e" switch.
@@ -513,16 +512,16 @@ namespace Belraren.view
 			if ((materialCount > 1 )&& singleMaterilaJudge.Item1)
 			{
 				//judge material
-				int e1;
+				int idleExtruder;
 				// The idle extruder is the opposite of the one in use: material 1 in use leaves
 				// extruder 0 idle.
 				if (singleMaterilaJudge.Item2 == 1) //if is  No.1 material
 				{
-					e1 = 0;
+					idleExtruder = 0;
 				}
 				else //2 materiral
 				{
-					e1 = 1;
+					idleExtruder = 1;
 				}
 
 				if (useDualInSetting)
@@ -536,12 +535,12 @@ namespace Belraren.view
 				}
 				else
 				{
-					cmdLine.Append($" -e{e1} -s material_print_temperature=0");
+					cmdLine.Append($" -e{idleExtruder} -s material_print_temperature=0");
 					cmdLine.Append(" -s material_initial_print_temperature=0");
 					cmdLine.Append(" -s material_final_print_temperature=0");
 					cmdLine.Append(" -s material_print_temperature_layer_0=0");
 
-					if ((!Main.printerSettings.CurrentIsMixMachine()) || (e1 != 0))
+					if ((!Main.printerSettings.CurrentIsMixMachine()) || (idleExtruder != 0))
 					{
 						cmdLine.Append(" -s switch_extruder_retraction_amount=0");
 					}
@@ -692,8 +691,7 @@ namespace Belraren.view
 
 		public void LoadGcodeFileToScene()
 		{
-			string result_file =  ParseWii.StlToGCode(slicefile);
-			Main.main.LoadGCode(result_file, true , false);
+			Main.main.LoadGCode(ParseWii.StlToGCode(slicefile), true , false);
 		}
 
 		void OutputDataHandler(object sendingProcess,
@@ -710,7 +708,7 @@ namespace Belraren.view
 				if (outLine.Data.Contains("%") && outLine.Data.Contains("Progress"))
 				{
 					double prog;
- 					var strProgress = outLine.Data.ToString();
+ 					var strProgress = outLine.Data;
 					// Progress lines are expected to end with the value in the 8 characters before
 					// a final character. If parsing fails, prog stays 0.
 					double.TryParse(strProgress.Substring(strProgress.Length - 9, 8), out prog);

@@ -128,9 +128,9 @@ namespace Belraren.view
         this.combo_support_interface_extruder_nr.SelectedIndex = jFile.ParseExtruderUIStr2Index(jFile.GetUISettingStringValue("support_interface_extruder_nr"));
         this.combo_adhesion_extruder_nr.SelectedIndex = jFile.ParseExtruderUIStr2Index(jFile.GetUISettingStringValue("adhesion_extruder_nr"));
       }
-      catch (Exception ex1)
+      catch (Exception ex)
       {
-        WLog.Error("ReadJsonToAdvanceUI Error:" + ex1.Message);
+        WLog.Error("ReadJsonToAdvanceUI Error:" + ex.Message);
         // The underlying message goes only to the log; callers see a translated generic failure
         // and must not rely on the original exception type.
         throw new Exception(Trans.T("Read JsonObject fail!"));

@@ -79,13 +79,11 @@ namespace Belraren.view{
 
 
         private string selectExtruder(int selectedIndex){
-            string res = "-1";
-            return res;
+            return "-1";
         }
 
         private int parseStoreExtruder(string index){
-            int res = 0;
-            return res;
+            return 0;
         }
 
         private string selectInfillPattern(int selectedIndex)
@@ -279,14 +277,14 @@ namespace Belraren.view{
 
 
         // return {topSolid, topLayers}
-        private int[] caculate_top_layers_count(System.Windows.Forms.TextBox textboxDensity, double layerHeight)
+        private int[] caculate_top_layers_count(System.Windows.Forms.TextBox textboxThickness, double layerHeight)
         {
-            double topLayersD = ParseWii.stringToDouble(textboxDensity.Text);
+            double topThickness = ParseWii.stringToDouble(textboxThickness.Text);
             if (layerHeight == 0)
             {
                 return new int[] { 1, 1 };
             }
-            int topLayersSolid = (int)((topLayersD + 0.001) / layerHeight);//from topsolid_layers
+            int topLayersSolid = (int)((topThickness + 0.001) / layerHeight);//from topsolid_layers
             int topLayers = topLayersSolid > 1 ? topLayersSolid - 1 : topLayersSolid;
             return new int[] { topLayersSolid, topLayers };
         }
