@@ -9,9 +9,8 @@ using MatterHackers.DataConverters3D;
 namespace Belraren.view
 {
     /// <summary>
-    /// The members the other CuraEngine2 parts call: which materials the plate uses, the start and
-    /// end G-code, the basic panel's track speed, the advanced tab's dependent controls and the
-    /// advanced tab written back into the profiles.
+    /// Which materials the plate uses, the start and end G-code, the basic panel's track speed, the
+    /// advanced tab's dependent controls and the advanced tab written back into the profiles.
     /// </summary>
     public partial class CuraEngine2
     {
