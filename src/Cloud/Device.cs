@@ -5,7 +5,7 @@ namespace Belraren.Cloud
     public class Device
     {
 
-        public string stutas ; //also printer state menu show from host
+        public string status ; //also printer state menu show from host
         public bool isChecked;
         public string serialNumber;
 
@@ -14,10 +14,10 @@ namespace Belraren.Cloud
         /// <summary>
         /// By default a device is "offline", unchecked and has no owner (null belongToWho).
         /// </summary>
-        public Device(string _serialNumber, string _stutas = "offline", bool _isCheck = false, string _belongToWho = null)
+        public Device(string _serialNumber, string _status = "offline", bool _isCheck = false, string _belongToWho = null)
         {
             serialNumber = _serialNumber;
-            stutas = _stutas;
+            status = _status;
             isChecked = _isCheck;
             belongToWho = _belongToWho;
         }

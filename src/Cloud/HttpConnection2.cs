@@ -55,12 +55,12 @@ namespace Belraren.Cloud
             {
                 // Defaults to "80" when the value is absent. An empty stored value means BaseUrl
                 // gets no port.
-                string a = belrarenKey?.GetValue("OctoHTTPPort", "80").ToString();
-                if (string.IsNullOrEmpty(a))
+                string port = belrarenKey?.GetValue("OctoHTTPPort", "80").ToString();
+                if (string.IsNullOrEmpty(port))
                 {
                     return "";
                 }
-                return a;
+                return port;
             }
         }
 
@@ -405,7 +405,7 @@ namespace Belraren.Cloud
         public void GetVersion()
         {
             if (this.VersionUrl == null ) return;
-            WebStringRequest webStringRequest = new WebStringRequest(ProcessCancelResponse, RequestMethod.Get)
+            WebStringRequest webStringRequest = new WebStringRequest(ProcessVersionResponse, RequestMethod.Get)
             {
                 Url = VersionUrl,
                 XApiKey = OctoApiKey
@@ -437,7 +437,7 @@ namespace Belraren.Cloud
             SendComand(PrintHeadUrl, str);
         }
 
-        public void ProcessCancelResponse(object sender, RunWorkerCompletedEventArgs e)
+        public void ProcessVersionResponse(object sender, RunWorkerCompletedEventArgs e)
         {
         }
 
@@ -537,7 +537,7 @@ namespace Belraren.Cloud
             webClient.Headers.Add("Content-Type", "multipart/form-data; boundary=" + boundary);
             webClient.Headers.Add("X-Api-Key", OctoApiKey);
 
-            byte[] csSources = webClient.Encoding.GetBytes(fileBody);
+            byte[] bodyBytes = webClient.Encoding.GetBytes(fileBody);
 
             // Handlers are attached before UploadDataAsync starts, so no early progress or
             // completion event is missed.
@@ -570,7 +570,7 @@ namespace Belraren.Cloud
             try
             {
                 Uri address = new Uri(FileLocalUrl);
-                webClient.UploadDataAsync(address, csSources);
+                webClient.UploadDataAsync(address, bodyBytes);
             }
             catch (Exception)
             {
@@ -602,7 +602,6 @@ namespace Belraren.Cloud
         /// </summary>
         void ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            int num = e.ProgressPercentage;
             IsUploadingFile = true;
         }
 

@@ -294,7 +294,7 @@ namespace Belraren.Cloud
 
         public void addGroupBox()
         {
-            bool t_ = Main.main.cloudAccount.currentCloudUser.Contains("teacher");
+            bool isTeacher = Main.main.cloudAccount.currentCloudUser.Contains("teacher");
         }
 
         public JObject getDeviceIps(string _account, string _password)
@@ -324,8 +324,7 @@ namespace Belraren.Cloud
         public JObject getSubusers(string _account, string _password)
         {
             string url = "http://service.example/Post/GetRelevantInfo";
-            JObject res = postMesCloud("getSubusersInfo", _account, _password, null, url);
-            return res;
+            return postMesCloud("getSubusersInfo", _account, _password, null, url);
         }
 
         public void manageSubusers(string _account, string _password, Dictionary<string, UserBase> subusers)
@@ -411,9 +410,7 @@ namespace Belraren.Cloud
             StreamReader streamReader = new StreamReader(res.GetResponseStream(), Encoding.UTF8);
             responseBody = streamReader.ReadToEnd();
             streamReader.Close();
-            JObject objRes = Newtonsoft.Json.Linq.JObject.Parse(responseBody);
-
-            return objRes;
+            return Newtonsoft.Json.Linq.JObject.Parse(responseBody);
         }
 
         /// <summary>
@@ -552,9 +549,9 @@ namespace Belraren.Cloud
                     {
                         string.Concat(" 平均速度：", (offset / 1024 / second).ToString("0.00"), "KB/秒");
                     }
-                    string.Concat("已上传：", ((double)(offset * 100.0 / length)).ToString("F2"), "%");
-                    string.Concat(((double)(offset / 1048576.0)).ToString("F2"), "M/",
-                      ((double)(fileLength / 1048576.0)).ToString("F2"), "M");
+                    string.Concat("已上传：", (offset * 100.0 / length).ToString("F2"), "%");
+                    string.Concat((offset / 1048576.0).ToString("F2"), "M/",
+                      (fileLength / 1048576.0).ToString("F2"), "M");
                     Application.DoEvents();
                     size = binaryReader.Read(buffer, 0, bufferLength);
                 }
@@ -625,7 +622,7 @@ namespace Belraren.Cloud
         {
             if (str.Contains("."))
                 return str;
-            str = str.Trim().ToString().Replace(":", "-").ToLowerInvariant();
+            str = str.Trim().Replace(":", "-").ToLowerInvariant();
             String result = GetIPInfo().Where(ip => ip[0].ToLowerInvariant() == str.ToLowerInvariant()).Select(ip => ip[1]).FirstOrDefault();
             if (string.IsNullOrEmpty(result))
             {
@@ -1078,8 +1075,7 @@ namespace Belraren.Cloud
             request.Headers.Add("X-Api-Key", "YOUR_API_KEY");
 
             // Create POST data and convert it to a byte array.
-            string paste = jsonParas;
-            byte[] bs = Encoding.UTF8.GetBytes(paste);
+            byte[] bs = Encoding.UTF8.GetBytes(jsonParas);
 
             request.ContentLength = bs.Length;
             Stream stream;
@@ -1147,7 +1143,7 @@ namespace Belraren.Cloud
             }
         }
 
-        #region New Code
+        #region LAN connection
 
         private void buttonConnect_Click(object sender, EventArgs e)
         {
@@ -1351,7 +1347,7 @@ namespace Belraren.Cloud
             }
         }
 
-        #endregion New Code
+        #endregion LAN connection
 
         private void buttonCancel_Click(object sender, EventArgs e)
         {
