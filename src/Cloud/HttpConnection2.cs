@@ -398,7 +398,7 @@ namespace Belraren.Cloud
             JObject param = new JObject();
             param.Add("command", "cancel");
             string str = JsonConvert.SerializeObject(param);
-            SendComand(JobUrl, str);
+            SendCommand(JobUrl, str);
 
         }
 
@@ -421,7 +421,7 @@ namespace Belraren.Cloud
             param.Add("y", y);
             param.Add("z", z);
             string str = JsonConvert.SerializeObject(param);
-            SendComand(PrintHeadUrl, str);
+            SendCommand(PrintHeadUrl, str);
         }
 
         public void HomeAll()
@@ -434,7 +434,7 @@ namespace Belraren.Cloud
             axes.Add("z");
             param.Add("axes", axes);
             string str = JsonConvert.SerializeObject(param);
-            SendComand(PrintHeadUrl, str);
+            SendCommand(PrintHeadUrl, str);
         }
 
         public void ProcessVersionResponse(object sender, RunWorkerCompletedEventArgs e)
@@ -445,7 +445,7 @@ namespace Belraren.Cloud
         /// Fire and forget: callers can't await the request or see its errors. A POST's response
         /// body is read but not used.
         /// </summary>
-        void SendComand(string url, string content)
+        void SendCommand(string url, string content)
         {
             System.Threading.Tasks.Task.Run( () => 
             { 

@@ -53,7 +53,7 @@ namespace Belraren.view
         }
 
         /// <summary>The basic panel shows this plus 40 as its speed: the advanced infill speed less 40.</summary>
-        private double CaculateTrackSpeedValue()
+        private double CalculateTrackSpeedValue()
         {
             return ParseWii.stringToDouble(textSpeed_infill.Text, 60) - 40;
         }
@@ -62,7 +62,7 @@ namespace Belraren.view
         {
             if (Main.main.slicerPanel != null)
             {
-                Main.main.slicerPanel.textSpeed.Text = (CaculateTrackSpeedValue() + 40).ToString("0.0");
+                Main.main.slicerPanel.textSpeed.Text = (CalculateTrackSpeedValue() + 40).ToString("0.0");
             }
         }
 
@@ -166,9 +166,9 @@ namespace Belraren.view
             jFile.SetSettingValue("support_extruder_nr", combo_support_extruder_nr.SelectedIndex - 1);
             jFile.SetSettingValue("support_interface_extruder_nr", combo_support_interface_extruder_nr.SelectedIndex - 1);
             jFile.SetSettingValue("adhesion_extruder_nr", combo_adhesion_extruder_nr.SelectedIndex - 1);
-            Main.main.slicerPanel.layer0TemperatureDalta = ParseWii.stringToDouble(t_material_print_temperature_layer_0.Text, 0);
-            nozze0Size = ParseWii.stringToDouble(t_machine_nozzle0_size.Text, 0.4);
-            nozze1Size = ParseWii.stringToDouble(t_machine_nozzle1_size.Text, 0.4);
+            Main.main.slicerPanel.layer0TemperatureDelta = ParseWii.stringToDouble(t_material_print_temperature_layer_0.Text, 0);
+            nozzle0Size = ParseWii.stringToDouble(t_machine_nozzle0_size.Text, 0.4);
+            nozzle1Size = ParseWii.stringToDouble(t_machine_nozzle1_size.Text, 0.4);
             jFile.SaveAllJsonFile();
         }
     }

@@ -110,7 +110,7 @@ namespace Belraren.view
         // The raw layer-0 temperature token is also pushed to the slicer panel as a double; a
         // missing key yields 0 there, while the text box above gets null, which WinForms shows as
         // an empty field.
-        Main.main.slicerPanel.layer0TemperatureDalta = (double)(valueToken ?? 0);
+        Main.main.slicerPanel.layer0TemperatureDelta = (double)(valueToken ?? 0);
 
         // Combo indices come from parse helpers that map stored strings to list positions; the
         // order of items in each combo box must match what those helpers return, or the wrong
@@ -158,7 +158,7 @@ namespace Belraren.view
         // The basic speed box shows a derived value, the track speed result plus 40, rather than a
         // stored key; for example a computed 20 is displayed as "60.0". Edits to that box must
         // undo the same offset.
-        uip.textSpeed.Text = (CaculateTrackSpeedValue()+40).ToString("0.0");
+        uip.textSpeed.Text = (CalculateTrackSpeedValue()+40).ToString("0.0");
         uip.textInfillDensity.Text = jFile.GetUISettingStringValue("infill_sparse_density");
         uip.text_default_material_print_temperature.Text = jFile.GetUISettingStringValue("default_material_print_temperature");
         uip.combo_support_type.SelectedIndex = jFile.GetComboSupportIndex();

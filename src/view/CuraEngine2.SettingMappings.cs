@@ -230,7 +230,7 @@ namespace Belraren.view{
         }
 
 
-        private double  caculate_infill_line_distance( string infillDensityS)
+        private double  calculate_infill_line_distance( string infillDensityS)
         {
             double infillLD = 0;
 
@@ -240,7 +240,7 @@ namespace Belraren.view{
         }
 
 
-        private double caculate_support_line_distance( System.Windows.Forms.TextBox textboxDensity, int index)
+        private double calculate_support_line_distance( System.Windows.Forms.TextBox textboxDensity, int index)
         {
             double supportLD = 0;
 
@@ -277,7 +277,7 @@ namespace Belraren.view{
 
 
         // return {topSolid, topLayers}
-        private int[] caculate_top_layers_count(System.Windows.Forms.TextBox textboxThickness, double layerHeight)
+        private int[] calculate_top_layers_count(System.Windows.Forms.TextBox textboxThickness, double layerHeight)
         {
             double topThickness = ParseWii.stringToDouble(textboxThickness.Text);
             if (layerHeight == 0)

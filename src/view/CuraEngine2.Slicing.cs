@@ -84,7 +84,7 @@ namespace Belraren.view
 		/// Builds and starts the engine from pre-exported mesh files and returns without waiting;
 		/// completion is handled in ConversionExited. A false return means nothing was started.
 		/// </summary>
-		public bool Slice(string file, string dualfile, string slicerFilement, string printMode)
+		public bool Slice(string file, string dualfile, string slicerFilament, string printMode)
         {
 			var ci = CultureInfo.CurrentCulture;
 
@@ -98,7 +98,7 @@ namespace Belraren.view
 
 			WriteJson2File();
 
-			var singleMaterilaJudge = IsSingleMaterialModels();
+			var singleMaterialJudge = IsSingleMaterialModels();
 			// A non-null procConvert means an engine run is in progress; it is cleared only in
 			// ConversionExited, KillSlice or the early returns below, so only one slice runs at a
 			// time.
@@ -170,11 +170,11 @@ namespace Belraren.view
 						// Item1 is true when all models use a single material, and Item2 names
 						// that material. This branch handles dual mode, or models that really use
 						// both materials.
-						if(useDualInSetting || !singleMaterilaJudge.Item1)  //dual, dual
+						if(useDualInSetting || !singleMaterialJudge.Item1)  //dual, dual
 						{
 							// When only material 1 is used in dual mode, no mesh is loaded on
 							// extruder 0, but extruder 0 still exists for the engine.
-							if (!(singleMaterilaJudge.Item2 == 1 && singleMaterilaJudge.Item1))
+							if (!(singleMaterialJudge.Item2 == 1 && singleMaterialJudge.Item1))
 							{
 								cmdLine.Append(" -e0");
 								cmdLine.Append(" -l ");
@@ -187,8 +187,8 @@ namespace Belraren.view
 							cmdLine.Append(" -s material_final_print_temperature=").Append(secondTemperature);
 							// The first-layer temperature is the base temperature plus the panel
 							// delta, for example 200 + 5 = 205.
-							cmdLine.Append(" -s material_print_temperature_layer_0=").Append(secondTemperature + Main.main.slicerPanel.layer0TemperatureDalta);
-							cmdLine.Append(" -s machine_nozzle_size=").Append(nozze1Size);
+							cmdLine.Append(" -s material_print_temperature_layer_0=").Append(secondTemperature + Main.main.slicerPanel.layer0TemperatureDelta);
+							cmdLine.Append(" -s machine_nozzle_size=").Append(nozzle1Size);
 							if (dualfile != null)
 							{
 								cmdLine.Append(" -l ");
@@ -202,7 +202,7 @@ namespace Belraren.view
 							// heated.
 							int usedExtruder, idleExtruder;
 							string fileToUse = file;
-							if(singleMaterilaJudge.Item2 == 1) //if is  No.1 material
+							if(singleMaterialJudge.Item2 == 1) //if is  No.1 material
 							{
 								usedExtruder = 1;
 								idleExtruder = 0;
@@ -217,13 +217,13 @@ namespace Belraren.view
 							}
 
 							cmdLine.Append(" -e").Append(usedExtruder);
-							if (singleMaterilaJudge.Item2 == 1) //if is  No.1 material
+							if (singleMaterialJudge.Item2 == 1) //if is  No.1 material
 							{
 								cmdLine.Append(" -s material_print_temperature=").Append(secondTemperature);
 								cmdLine.Append(" -s material_initial_print_temperature=").Append(secondTemperature);
 								cmdLine.Append(" -s material_final_print_temperature=").Append(secondTemperature);
-								cmdLine.Append(" -s material_print_temperature_layer_0=").Append(secondTemperature + Main.main.slicerPanel.layer0TemperatureDalta);
-								cmdLine.Append(" -s machine_nozzle_size=").Append(nozze1Size);
+								cmdLine.Append(" -s material_print_temperature_layer_0=").Append(secondTemperature + Main.main.slicerPanel.layer0TemperatureDelta);
+								cmdLine.Append(" -s machine_nozzle_size=").Append(nozzle1Size);
 
 							}
 
@@ -238,7 +238,7 @@ namespace Belraren.view
 							cmdLine.Append(" -s material_print_temperature_layer_0=0");
 							// The switch retraction is left in place only on a mix machine whose
 							// used material is number 1.
-							if ((!Main.printerSettings.CurrentIsMixMachine()) || (singleMaterilaJudge.Item2 != 1))
+							if ((!Main.printerSettings.CurrentIsMixMachine()) || (singleMaterialJudge.Item2 != 1))
 							{
 								cmdLine.Append(" -s switch_extruder_retraction_amount=0");
 							}
@@ -383,14 +383,14 @@ namespace Belraren.view
 			{
 				LastSliceMaterial = Main.main.slicerPanel.comboMaterial1.Text;
 				LastInfillDensity = jFile.GetUISettingStringValue("infill_sparse_density");
-				var singleMaterilaJudge = IsSingleMaterialModels();
+				var singleMaterialJudge = IsSingleMaterialModels();
 				if (this.machine.ExtruderCount > 1)
 				{
 					// An extruder that is not used records an empty temperature, which keeps
 					// unused values out of the summary.
-					if (singleMaterilaJudge.Item1)
+					if (singleMaterialJudge.Item1)
 					{
-						if (singleMaterilaJudge.Item2 == 0)
+						if (singleMaterialJudge.Item2 == 0)
 						{
 							LastExtruder0Temp = this.FirstTemperature.ToString();
 							LastExtruder1Temp = "";
@@ -485,8 +485,8 @@ namespace Belraren.view
 					cmdLine.Append(" -s material_print_temperature=").Append(secondTemperature);
 					cmdLine.Append(" -s material_initial_print_temperature=").Append(secondTemperature);
 					cmdLine.Append(" -s material_final_print_temperature=").Append(secondTemperature);
-					cmdLine.Append(" -s material_print_temperature_layer_0=").Append(secondTemperature + Main.main.slicerPanel.layer0TemperatureDalta);
-					cmdLine.Append(" -s machine_nozzle_size=").Append(nozze1Size);
+					cmdLine.Append(" -s material_print_temperature_layer_0=").Append(secondTemperature + Main.main.slicerPanel.layer0TemperatureDelta);
+					cmdLine.Append(" -s machine_nozzle_size=").Append(nozzle1Size);
 				}
 
 				cmdLine.Append(" -l \"" + path + "\"");
@@ -508,14 +508,14 @@ namespace Belraren.view
 			// After all meshes are added, an extra extruder block is appended for single-material
 			// scenes: either the second extruder's real settings in dual mode, or zeroed
 			// temperatures for the idle extruder.
-			var singleMaterilaJudge = IsSingleMaterialModels();
-			if ((materialCount > 1 )&& singleMaterilaJudge.Item1)
+			var singleMaterialJudge = IsSingleMaterialModels();
+			if ((materialCount > 1 )&& singleMaterialJudge.Item1)
 			{
 				//judge material
 				int idleExtruder;
 				// The idle extruder is the opposite of the one in use: material 1 in use leaves
 				// extruder 0 idle.
-				if (singleMaterilaJudge.Item2 == 1) //if is  No.1 material
+				if (singleMaterialJudge.Item2 == 1) //if is  No.1 material
 				{
 					idleExtruder = 0;
 				}
@@ -530,8 +530,8 @@ namespace Belraren.view
 					cmdLine.Append(" -s material_print_temperature=").Append(secondTemperature);
 					cmdLine.Append(" -s material_initial_print_temperature=").Append(secondTemperature);
 					cmdLine.Append(" -s material_final_print_temperature=").Append(secondTemperature);
-					cmdLine.Append(" -s material_print_temperature_layer_0=").Append(secondTemperature + Main.main.slicerPanel.layer0TemperatureDalta);
-					cmdLine.Append(" -s machine_nozzle_size=").Append(nozze1Size);
+					cmdLine.Append(" -s material_print_temperature_layer_0=").Append(secondTemperature + Main.main.slicerPanel.layer0TemperatureDelta);
+					cmdLine.Append(" -s machine_nozzle_size=").Append(nozzle1Size);
 				}
 				else
 				{

@@ -25,7 +25,7 @@ namespace Belraren.view
 		/// Nozzle diameters in mm for the two extruders, both 0.4 by default, plus a machine length
 		/// limit of 500.
 		/// </summary>
-		double nozze0Size = 0.4, nozze1Size = 0.4, machineMaxLength = 500;
+		double nozzle0Size = 0.4, nozzle1Size = 0.4, machineMaxLength = 500;
 
 		/// <summary>
 		/// Upper bound for extruder temperatures. It falls back to 250 while Main.main.slicerPanel

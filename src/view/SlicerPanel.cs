@@ -17,7 +17,7 @@ namespace Belraren.view
     public class SlicerPanel : UserControl
     {
         /// <summary>The first layer's temperature increment over the print temperature.</summary>
-        public double layer0TemperatureDalta = 5;
+        public double layer0TemperatureDelta = 5;
 
         public ComboBox comboProfile = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
         public ComboBox comboMaterial1 = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };

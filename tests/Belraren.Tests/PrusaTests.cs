@@ -91,7 +91,7 @@ namespace Belraren.Tests
             Assert.Equal("Gyroid", combo.GetItem<SettingOption>(o => o.RealValue != "none").ShowText);
 
             bool guard = false;
-            combo.TrasnlateItemText(s => "x" + s, ref guard);
+            combo.TranslateItemText(s => "x" + s, ref guard);
             Assert.Null(combo.SelectedItem);
             combo.SetSelectedItem("gyroid");
             Assert.Equal(new object[] { "gyroid" }, changes);
@@ -101,7 +101,7 @@ namespace Belraren.Tests
             row.OnLanguageChanged();
             Assert.Single(changes);
             Assert.Equal("gyroid", ((SettingOption)combo.SelectedItem).RealValue);
-            combo.TrasnlateItemText(s => "x" + s, ref guard);
+            combo.TranslateItemText(s => "x" + s, ref guard);
             Assert.Equal(new[] { "xGrid", "xGyroid" }, combo.Items.Cast<SettingOption>().Select(o => o.ShowText));
             Assert.Equal("gyroid", ((SettingOption)combo.SelectedItem).RealValue);
         }

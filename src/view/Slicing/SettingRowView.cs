@@ -214,7 +214,7 @@ namespace Belraren.view.Slicing
             // are.
             if (ValueControl as ComboBox != null)
             {
-                (ValueControl as ComboBox).TrasnlateItemText(T, ref startSetValue);
+                (ValueControl as ComboBox).TranslateItemText(T, ref startSetValue);
             }
         }
     }
@@ -268,7 +268,7 @@ namespace Belraren.view.Slicing
         /// Items are copied out and re-added because changing ShowText alone does not refresh the
         /// shown text; the selection is restored by key without reporting a change.
         /// </summary>
-        public static void TrasnlateItemText(this ComboBox com, Func<string, string> tranlate, ref bool startSetValue)
+        public static void TranslateItemText(this ComboBox com, Func<string, string> translate, ref bool startSetValue)
         {
             object[] items = new object[com.Items.Count];
             com.Items.CopyTo(items, 0);
@@ -286,7 +286,7 @@ namespace Belraren.view.Slicing
                 {
                     // Translates from SourceText each time, so repeated language switches do not
                     // translate already translated text.
-                    opt.ShowText = tranlate(opt.SourceText);
+                    opt.ShowText = translate(opt.SourceText);
                     com.Items.Add(opt);
                 }
             }
